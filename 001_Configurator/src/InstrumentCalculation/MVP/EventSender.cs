@@ -1,0 +1,14 @@
+namespace InstrumentCalculation.MVP
+{
+    public class EventSender
+    {
+        /// <summary>
+        /// Invokes the delegate only when it has subscribers, so callers need no null check.
+        /// </summary>
+        public static void FireEvent(EventDelegate e)
+        {
+            if(e != null)
+                e();
+        }
+    }
+}
