@@ -1,4 +1,4 @@
-using Configurator.DataGridViewNumericUpDownElements;
+using DataGridViewNumericUpDownElements;
 
 namespace Configurator.Editing_Forms.Generics
 {
@@ -33,11 +33,11 @@ namespace Configurator.Editing_Forms.Generics
             this.btnDone = new System.Windows.Forms.Button();
             this.dgvWrites = new System.Windows.Forms.DataGridView();
             this.colWrite = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.colInstrument = new Configurator.DataGridViewNumericUpDownElements.DataGridViewNumericUpDownColumn();
-            this.colUpdateInterval = new Configurator.DataGridViewNumericUpDownElements.DataGridViewNumericUpDownColumn();
-            this.colSourceRegister = new Configurator.DataGridViewNumericUpDownElements.DataGridViewNumericUpDownColumn();
-            this.colCount = new Configurator.DataGridViewNumericUpDownElements.DataGridViewNumericUpDownColumn();
-            this.colTargetRegister = new Configurator.DataGridViewNumericUpDownElements.DataGridViewNumericUpDownColumn();
+            this.colInstrument = new DataGridViewNumericUpDownElements.DataGridViewNumericUpDownColumn();
+            this.colUpdateInterval = new DataGridViewNumericUpDownElements.DataGridViewNumericUpDownColumn();
+            this.colSourceRegister = new DataGridViewNumericUpDownElements.DataGridViewNumericUpDownColumn();
+            this.colCount = new DataGridViewNumericUpDownElements.DataGridViewNumericUpDownColumn();
+            this.colTargetRegister = new DataGridViewNumericUpDownElements.DataGridViewNumericUpDownColumn();
             ((System.ComponentModel.ISupportInitialize)(this.dgvWrites)).BeginInit();
             this.SuspendLayout();
             // 
