@@ -90,8 +90,7 @@ namespace InstrumentCalculation {
 			this.txtMilliseconds.TextChanged += this.MillisecondsChanged;
 			this.txtMilliseconds.Text = this.ProcessMilliseconds.ToString();
 			this.toolStripStatusLabel1.Text = "Current Line: " + 1;
-		    // Presenters subscribe before Load runs; this first call assumes at least one
-		    // LineChanged handler is attached, since FireEvent is called on the field directly.
+		    // Presenters subscribe before Load runs, so this first call already reaches them.
 		    this.LineChangedEvent.FireEvent();
 
 		    var menu = new ContextMenu();

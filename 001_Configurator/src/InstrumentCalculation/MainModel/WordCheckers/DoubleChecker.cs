@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using InstrumentCalculation.MainModel.StringHelpers;
 
 namespace InstrumentCalculation.MainModel.WordCheckers
 {

@@ -1,0 +1,7 @@
+namespace InstrumentCalculation.MainModel
+{
+    public interface IStringHelperFactory
+    {
+        IStringHelper CreateStringHelper(string theLine);
+    }
+}
