@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using BrasaTec.Messaging;
-using BrasaTec.Protocols;
+using Modbus;
 using BrasaTec.IO;
 using BrasaTec.Messaging.Queue;
 using System.Threading;
@@ -355,15 +355,15 @@ namespace BrasaTec
 
             switch (media_type)
             {
-                case Media.serial:
+                case Media.Serial:
                     error_count = _serial_status.error_count;
                     break;
 
-                case Media.ethernet:
+                case Media.Ethernet:
                     error_count = _tcp_status.error_count;
                     break;
 
-                case Media.daldavex:
+                case Media.DaldaVex:
                     error_count = _sd_status.error_count;
                     break;
             }

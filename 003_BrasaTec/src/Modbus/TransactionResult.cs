@@ -85,14 +85,14 @@ namespace Modbus
             Function = Fn;
         }
 
-        public TransactionResult(RX_CODE result_code, long tt, System.UInt16[] d, string m, int MessageID, MBFunctions Fn, CommunicationsMedia media)
+        public TransactionResult(RX_CODE code, long elapsed, System.UInt16[] registers, string ErrorText, int msgid, MBFunctions fun, CommunicationsMedia media)
         {
-            code = result_code;
-            transaction_time = tt;
-            data = d;
-            message = m;
-            ID = MessageID;
-            Function = Fn;
+            this.code = code;
+            transaction_time = elapsed;
+            data = registers;
+            message = ErrorText;
+            ID = msgid;
+            Function = fun;
             Media = media;
         }
     }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using BrasaTec.Messaging.Queue;
+using Modbus;
 
 namespace BrasaTec.IO
 {

@@ -39,7 +39,7 @@ public int GetPrivateProfileString(string section,string key, string default_str
      {
 	 LINE_LENGTH = ret_string.Length;
 
-	 System.IO.StreamReader ini_stream = System.IO.File.OpenText(ini_file);
+	 using (System.IO.StreamReader ini_stream = System.IO.File.OpenText(ini_file))
 
 	  if ( ini_stream != null )
 	  {

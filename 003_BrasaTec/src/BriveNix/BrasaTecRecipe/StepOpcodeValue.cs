@@ -255,7 +255,7 @@ namespace BriveNix.BrasaTecRecipe
             get
             {
                 if (List != null)
-                    return StepOpcodeValueType.ValueList;
+                    return StepOpcodeValueType.List;
                 else if (BitmapList != null)
                     return StepOpcodeValueType.Bitmap;
                 else
