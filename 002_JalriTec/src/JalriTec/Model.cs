@@ -43,6 +43,13 @@ namespace JalriTec
                     /// <summary>
                     /// 9120
                     /// </summary>
-                    BrasaTec9120
+                    BrasaTec9120,
+                    // The names the main form sets: 9100, 9120 and 9215 (mSub1) are the models the loop
+                    // formats apart, the other two use the default formatting.
+                    m9100 = BrasaTec9100,
+                    m9120 = BrasaTec9120,
+                    mSub1 = BrasaTec9215,
+                    m9072and74and80and90and92and94and95 = 10,
+                    m9000and10 = 11
                     }
 }

@@ -8,11 +8,10 @@ using BrasaTec.Recipe;
 using BriveNix.BrasaTecRecipe;
 using System.Xml.Serialization;
 using System.IO;
+using Configurator;
 
-namespace QUATEREN
+namespace Configurator
 {
-    public partial class BrasaTecRecipeCtrl : UserControl
-    {
         /// <summary>
         /// Device description read from and written to a ".Device" XML file. Public fields and
         /// properties are serialized.
@@ -31,6 +30,7 @@ namespace QUATEREN
             public int address = 0xfa;
             public int baud = 19200;
             public string ip = "192.168.1.200";
+            public int ethernetPort = 502;
             /// <summary>
             /// Excluded from the XML file, so it is never stored in or restored from the device
             /// file.
@@ -156,7 +156,12 @@ namespace QUATEREN
 
             public ControllerBackup() { }
         }
+}
 
+namespace QUATEREN
+{
+    public partial class BrasaTecRecipeCtrl : UserControl
+    {
         #region Class Members
 
         //Row offsets for recipe parameter information

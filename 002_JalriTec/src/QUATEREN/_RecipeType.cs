@@ -1,7 +1,9 @@
 namespace QUATEREN
 {
-  public enum _RecipeType {SPP12 = 0, SPP24 = 1, Vacuum = 2, SPP2 = 3};
-  public enum _RecipeInfoLocation { none =0, above =1, below =2, summary =3};
+  // The main form's names: the fixed 58-word recipe of older 9x00 firmware is the 12-step layout, the 9220
+  // runs vacuum recipes, the 9005/9205/9215 SPP2 recipes and the other newer models 24-step recipes.
+  public enum _RecipeType {SPP12 = 0, SPP24 = 1, Vacuum = 2, SPP2 = 3, m9x00type = SPP12, m9220type = Vacuum, moverthrottype = SPP2, moverv1type = SPP24};
+  public enum _RecipeInfoLocation { none =0, above =1, below =2, summary =3, Bottom =below};
   /// <summary>
   /// Each MAP24 entry sits 48 above its MAP12 counterpart, e.g. 100 versus 52.
   /// </summary>
