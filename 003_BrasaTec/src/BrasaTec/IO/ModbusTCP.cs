@@ -30,6 +30,9 @@ namespace BrasaTec.IO
         private long _bytes = 0;
         private long _requests = 0;
 
+        /// <summary>
+        /// The masters address unit 250, as the instruments answer.
+        /// </summary>
         public ModbusTCP(string ip, int unit)
         {
             _ip = ip;

@@ -48,8 +48,8 @@ namespace BriveNix.BrasaTecRecipe
         }
 
         /// <summary>
-        /// Setting the type rebuilds the opcode table; the 12-step SPP layout has 12 steps, the
-        /// others 24.
+        /// Setting the type rebuilds the opcode table, keeping the temperature and atmosphere
+        /// settings; the 12-step SPP layout has 12 steps, the others 24.
         /// </summary>
         public BrasaTecRecipeType Type
         {
@@ -97,6 +97,7 @@ namespace BriveNix.BrasaTecRecipe
                     }
                     _opcodes[o._name] = so;
                 }
+                ApplyDisplay();
                 ApplyPLCSetValOptions();
             }
         }
