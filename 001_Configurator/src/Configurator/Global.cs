@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using BriveNix;
+using BrasaTecRecipe = BriveNix.BrasaTecRecipe;
 using JalriTec;
 using System.Linq;
-using BriveNix.XML;
 
 namespace Configurator
 { 
@@ -51,13 +50,13 @@ namespace Configurator
     /// Merges the current poll's registers with the scan registers and regroups them into messages
     /// of at most 100 registers each.
     /// </summary>
-    public static List<PollMessage> UpdatePoll(string device, List<PollMessage> CurrentPoll, List<int> ScanRegisters)
+    public static List<Collection.PollMessage> UpdatePoll(string device, List<Collection.PollMessage> CurrentPoll, List<int> ScanRegisters)
     {
       List<int> PollRegisters = new List<int>();
-      List<PollMessage> NewPoll = new List<PollMessage>();
+      List<Collection.PollMessage> NewPoll = new List<Collection.PollMessage>();
 
 
-      foreach (PollMessage p in CurrentPoll)
+      foreach (Collection.PollMessage p in CurrentPoll)
       {
         // Each message covers every register from Offset to Offset + Count - 1.
         for (int i = 0; i < p.Count; i++) PollRegisters.Add(p.Offset + i);
@@ -80,12 +79,12 @@ namespace Configurator
           if ((offset + 100) > PollRegisters[++i]) count = PollRegisters[i] - offset + 1;
           else
           {
-            NewPoll.Add(new PollMessage(device, offset, count));
+            NewPoll.Add(new Collection.PollMessage(device, offset, count));
             offset = PollRegisters[i];
             count = 1;
           }
         }
-        NewPoll.Add(new PollMessage(device, offset, count));
+        NewPoll.Add(new Collection.PollMessage(device, offset, count));
       }
       return NewPoll;
     }

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using BrasaTec.Instrument;
 using System.Threading;
+using JalriTec;
 
 
 namespace Configurator

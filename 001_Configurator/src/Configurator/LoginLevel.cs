@@ -4,6 +4,6 @@ using JalriTec;
 namespace Configurator
 {
   // Access LVL Login levels...Now an enum.
-  public enum LoginLevel { NLI, field, service, manufacturing, supervisor, local=-1 };
+  public enum LoginLevel { NLI, field, service, manufacturing, supervisor, administrator, uberuser, local=-1 };
 
 }

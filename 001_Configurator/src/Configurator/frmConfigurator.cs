@@ -1105,7 +1105,7 @@ namespace Configurator {
                             loop2.Device = JalriTec.Model.m9100;
                             loop3.Device = JalriTec.Model.m9100;
                         }
-                        pvt9100 = Global.I.GetPVTType();
+                        pvt9100 = (JalriTec.PVT9100Type)Global.I.GetPVTType();
                         if (loop1.PVT9100 != pvt9100 || loop2.PVT9100 != pvt9100 || loop3.PVT9100 != pvt9100)
                         {
                             loop1.PVT9100 = pvt9100;
@@ -1114,7 +1114,7 @@ namespace Configurator {
                         }
                         break;
                     case 9120:
-                        pvt9120 = Global.I.GetPVTType();
+                        pvt9120 = (JalriTec.PVT9120Type)Global.I.GetPVTType();
                         if (loop1.Device != JalriTec.Model.m9120)
                         {
                             loop1.Device = JalriTec.Model.m9120;

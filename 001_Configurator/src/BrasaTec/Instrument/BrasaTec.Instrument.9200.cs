@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using BrasaTec.Version;
-using BrasaTec.BriveNix;
-using Configurator.Global;
+using static Configurator.Global;
 
 namespace BrasaTec.Instrument
 {

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using BrasaTec.Utilities;
 using System.Drawing;
 using Configurator;
+using JalriTec;
 
 namespace BrasaTec.Instrument
 {
@@ -711,7 +711,7 @@ namespace BrasaTec.Instrument
 
         public List<DataPair> vac_gauge_types = new List<DataPair>();
 
-        private PROG24[] eSPP = new PROG24[4];
+        private BrasaTec.Instrument.PROG24[] eSPP = new BrasaTec.Instrument.PROG24[4];
 
         #region object creation
 
@@ -901,12 +901,12 @@ namespace BrasaTec.Instrument
                 recipe_control_data.Add(data[p_off + 106 + i]);
             }
 
-            recipe_control_data.Add(data[p_off + 5 + PROG24.SPP_prog_num_st]);
-            recipe_control_data.Add(data[p_off + 5 + PROG24.SPP_run_time]);
-            recipe_control_data.Add(data[p_off + 5 + PROG24.SPP_soak_timer]);
-            recipe_control_data.Add(data[p_off + 5 + PROG24.SPP_alarm_value]);
-            recipe_control_data.Add(data[p_off + 5 + PROG24.SPP_total_rem_time]);
-            recipe_control_data.Add(data[p_off + PROG24.prog_hold]);
+            recipe_control_data.Add(data[p_off + 5 + BrasaTec.Instrument.PROG24.SPP_prog_num_st]);
+            recipe_control_data.Add(data[p_off + 5 + BrasaTec.Instrument.PROG24.SPP_run_time]);
+            recipe_control_data.Add(data[p_off + 5 + BrasaTec.Instrument.PROG24.SPP_soak_timer]);
+            recipe_control_data.Add(data[p_off + 5 + BrasaTec.Instrument.PROG24.SPP_alarm_value]);
+            recipe_control_data.Add(data[p_off + 5 + BrasaTec.Instrument.PROG24.SPP_total_rem_time]);
+            recipe_control_data.Add(data[p_off + BrasaTec.Instrument.PROG24.prog_hold]);
 
             return recipe_control_data;
         }
@@ -931,7 +931,7 @@ namespace BrasaTec.Instrument
         {
             // A program number above 2048 or negative (high bit set) is read as a running recipe;
             // values 0 to 2048 count as idle.
-            short od = data[p_off + 5 + PROG24.SPP_prog_num_st];
+            short od = data[p_off + 5 + BrasaTec.Instrument.PROG24.SPP_prog_num_st];
             if ((od > 2048) || (od < 0))
             {
                 return true;
@@ -956,7 +956,7 @@ namespace BrasaTec.Instrument
 
         public override bool RecipeInHold(ref short[] data)
         {
-            if ((data[p_off + 5 + PROG24.SPP_prog_num_st] > 2048) && (data[p_off + PROG24.prog_hold] == 1))
+            if ((data[p_off + 5 + BrasaTec.Instrument.PROG24.SPP_prog_num_st] > 2048) && (data[p_off + BrasaTec.Instrument.PROG24.prog_hold] == 1))
             {
                 return true;
             }
@@ -986,12 +986,12 @@ namespace BrasaTec.Instrument
 
         public override short SoakTime(ref short[] data)
         {
-            return data[p_off + 5 + PROG24.SPP_soak_timer];
+            return data[p_off + 5 + BrasaTec.Instrument.PROG24.SPP_soak_timer];
         }
 
         public override short ProgrammerAlarm(ref short[] data)
         {
-            return data[p_off + 5 + PROG24.SPP_alarm_value];
+            return data[p_off + 5 + BrasaTec.Instrument.PROG24.SPP_alarm_value];
         }
 
         public override void ClearProgrammerAlarm()
@@ -1018,21 +1018,21 @@ namespace BrasaTec.Instrument
             }
 
             w.Add(0);
-            Configurator.Global.I.DC.ConfirmRequest(p_off + 5 + PROG24.SPP_alarm_value, w);
+            Configurator.Global.I.DC.ConfirmRequest(p_off + 5 + BrasaTec.Instrument.PROG24.SPP_alarm_value, w);
         }
 
         public override void SetSoakTime(short time)
         {
             _w = new List<short>();
             _w.Add(time);
-            Configurator.Global.I.DC.ConfirmRequest(p_off + 5 + PROG24.SPP_soak_timer, _w);
+            Configurator.Global.I.DC.ConfirmRequest(p_off + 5 + BrasaTec.Instrument.PROG24.SPP_soak_timer, _w);
         }
 
         public override void SetQuenchTime(short time)
         {
             _w = new List<short>();
             _w.Add(time);
-            Configurator.Global.I.DC.ConfirmRequest(p_off + 5 + PROG24.SPP_Q_timer, _w);
+            Configurator.Global.I.DC.ConfirmRequest(p_off + 5 + BrasaTec.Instrument.PROG24.SPP_Q_timer, _w);
         }
         #endregion InstrumentBase overrides
 
@@ -1043,30 +1043,30 @@ namespace BrasaTec.Instrument
             return Configurator.Global.I.GetData(gen_inst_map + idx * 12, 12);
         }
 
-        public List<Int16> GetGenericList(int inst, int idx)
+        public override List<Int16> GetGenericList(int inst, int idx)
         {
             Configurator.Global.I.DC.ConfirmRequest(gen_list + inst * 12 + idx * 3, 3);
             return Configurator.Global.I.GetData(gen_list + inst * 12 + idx * 3, 3);
         }
 
-        public List<Int16> GetGenericIP(int idx)
+        public override List<Int16> GetGenericIP(int idx)
         {
             Configurator.Global.I.DC.ConfirmRequest(gen_IP_info + idx * 5, 5);
             return Configurator.Global.I.GetData(gen_IP_info + idx * 5, 5);
         }
 
-        public List<Int16> GetGenericBlockWrite(int idx)
+        public override List<Int16> GetGenericBlockWrite(int idx)
         {
             Configurator.Global.I.DC.ConfirmRequest(gen_blk_wr + idx * 5, 5);
             return Configurator.Global.I.GetData(gen_blk_wr + idx * 5, 5);
         }
 
-        public int GenericOffset()
+        public override int GenericOffset()
         {
             return BrasaTec9005.gen_list;
         }
 
-        public void PutGenericMap(int idx, List<Int16> data)
+        public override void PutGenericMap(int idx, List<Int16> data)
         {
             if (data.Count == 12)
             {
@@ -1074,7 +1074,7 @@ namespace BrasaTec.Instrument
             }
         }
 
-        public void PutGenericList(int inst, int idx, List<Int16> data)
+        public override void PutGenericList(int inst, int idx, List<Int16> data)
         {
             if (data.Count == 3)
             {
@@ -1082,7 +1082,7 @@ namespace BrasaTec.Instrument
             }
         }
 
-        public void PutGenericIP(int idx, List<Int16> data)
+        public override void PutGenericIP(int idx, List<Int16> data)
         {
             if (data.Count == 5)
             {
@@ -1090,7 +1090,7 @@ namespace BrasaTec.Instrument
             }
         }
 
-        public void PutGenericBlockWrite(int idx, List<Int16> data)
+        public override void PutGenericBlockWrite(int idx, List<Int16> data)
         {
             if (data.Count == 5)
             {
@@ -1465,17 +1465,17 @@ namespace BrasaTec.Instrument
                     if (i < 16)
                     {
                         offset = 0;
-                        d = data[p_off + 5 + PROG24.SPP_evts_act];
+                        d = data[p_off + 5 + BrasaTec.Instrument.PROG24.SPP_evts_act];
                     }
                     else if (i < 32 && i > com_stat)
                     {
                         offset = 1;
-                        d = data[p_off + 5 + PROG24.evts_out1];
+                        d = data[p_off + 5 + BrasaTec.Instrument.PROG24.evts_out1];
                     }
                     else
                     {
                         offset = 2;
-                        d = data[p_off + 5 + PROG24.evts_out2];
+                        d = data[p_off + 5 + BrasaTec.Instrument.PROG24.evts_out2];
                     }
 
                     if (c.output_events[i].Length > 0)
@@ -1489,7 +1489,7 @@ namespace BrasaTec.Instrument
                 }
                 else
                 {
-                    dp.Add(new DataPair("Event " + i, _df.BinaryString(data[p_off + 5 + PROG24.SPP_evts_act], i, "ON", "off")));
+                    dp.Add(new DataPair("Event " + i, _df.BinaryString(data[p_off + 5 + BrasaTec.Instrument.PROG24.SPP_evts_act], i, "ON", "off")));
                 }
             }
             dp.Add(new DataPair("Turn off all events", ""));
@@ -1509,7 +1509,7 @@ namespace BrasaTec.Instrument
             List<DataPair> dp = new List<DataPair>();
 
             SetProgrammer(sel_idx);
-            dp.Add(new DataPair("Program number to run", data[p_off + PROG24.ER_Prog_No].ToString(), p_off + PROG24.ER_Prog_No, data[p_off + PROG24.ER_Prog_No]));
+            dp.Add(new DataPair("Program number to run", data[p_off + BrasaTec.Instrument.PROG24.ER_Prog_No].ToString(), p_off + BrasaTec.Instrument.PROG24.ER_Prog_No, data[p_off + BrasaTec.Instrument.PROG24.ER_Prog_No]));
 
             if (!Configurator.Global.I.PollmapInitialized)
             {
@@ -1985,22 +1985,22 @@ namespace BrasaTec.Instrument
             List<DataPair> dp = new List<DataPair>();
 
             SetProgrammer(programmer);
-            dp.Add(new DataPair("Atm Instrument Number", (data[p_off + PROG24.zone_map_c + 1 + sel * 3] + 1).ToString(), p_off + PROG24.zone_map_c + 1 + sel * 3, data[p_off + PROG24.zone_map_c + 1 + sel * 3]));
-            dp.Add(new DataPair("Atm Zone Number", data[p_off + PROG24.zone_map_c + 2 + sel * 3].ToString(), p_off + PROG24.zone_map_c + 2 + sel * 3, data[p_off + PROG24.zone_map_c + 2 + sel * 3]));
+            dp.Add(new DataPair("Atm Instrument Number", (data[p_off + BrasaTec.Instrument.PROG24.zone_map_c + 1 + sel * 3] + 1).ToString(), p_off + BrasaTec.Instrument.PROG24.zone_map_c + 1 + sel * 3, data[p_off + BrasaTec.Instrument.PROG24.zone_map_c + 1 + sel * 3]));
+            dp.Add(new DataPair("Atm Zone Number", data[p_off + BrasaTec.Instrument.PROG24.zone_map_c + 2 + sel * 3].ToString(), p_off + BrasaTec.Instrument.PROG24.zone_map_c + 2 + sel * 3, data[p_off + BrasaTec.Instrument.PROG24.zone_map_c + 2 + sel * 3]));
 
             switch ((BrasaTec.Recipe.SPP2Type)data[p_off + Inst_SU])
             {
                 case BrasaTec.Recipe.SPP2Type.CARBON:
-                    dp.Add(new DataPair("Default Zone Offset, atm", _df.FormatData(data[p_off + PROG24.zone_def_off_c + sel], 2), p_off + PROG24.zone_def_off_c + sel, data[p_off + PROG24.zone_def_off_c + sel]));
+                    dp.Add(new DataPair("Default Zone Offset, atm", _df.FormatData(data[p_off + BrasaTec.Instrument.PROG24.zone_def_off_c + sel], 2), p_off + BrasaTec.Instrument.PROG24.zone_def_off_c + sel, data[p_off + BrasaTec.Instrument.PROG24.zone_def_off_c + sel]));
                     break;
                 default:
-                    dp.Add(new DataPair("Default Zone Offset, atm", _df.FormatData(data[p_off + PROG24.zone_def_off_c + sel], 2), p_off + PROG24.zone_def_off_c + sel, data[p_off + PROG24.zone_def_off_c + sel]));
+                    dp.Add(new DataPair("Default Zone Offset, atm", _df.FormatData(data[p_off + BrasaTec.Instrument.PROG24.zone_def_off_c + sel], 2), p_off + BrasaTec.Instrument.PROG24.zone_def_off_c + sel, data[p_off + BrasaTec.Instrument.PROG24.zone_def_off_c + sel]));
                     break;
             }
 
-            dp.Add(new DataPair("Temp Instrument Number", (data[p_off + PROG24.zone_map_t + 1 + sel * 3] + 1).ToString(), p_off + PROG24.zone_map_t + 1 + sel * 3, data[p_off + PROG24.zone_map_t + 1 + sel * 3]));
-            dp.Add(new DataPair("Temp Zone Number", data[p_off + PROG24.zone_map_t + 2 + sel * 3].ToString(), p_off + PROG24.zone_map_t + 2 + sel * 3, data[p_off + PROG24.zone_map_t + 2 + sel * 3]));
-            dp.Add(new DataPair("Default Zone Offset, temp", data[p_off + PROG24.zone_def_off_t + sel].ToString(), p_off + PROG24.zone_def_off_t + sel, data[p_off + PROG24.zone_def_off_t + sel]));
+            dp.Add(new DataPair("Temp Instrument Number", (data[p_off + BrasaTec.Instrument.PROG24.zone_map_t + 1 + sel * 3] + 1).ToString(), p_off + BrasaTec.Instrument.PROG24.zone_map_t + 1 + sel * 3, data[p_off + BrasaTec.Instrument.PROG24.zone_map_t + 1 + sel * 3]));
+            dp.Add(new DataPair("Temp Zone Number", data[p_off + BrasaTec.Instrument.PROG24.zone_map_t + 2 + sel * 3].ToString(), p_off + BrasaTec.Instrument.PROG24.zone_map_t + 2 + sel * 3, data[p_off + BrasaTec.Instrument.PROG24.zone_map_t + 2 + sel * 3]));
+            dp.Add(new DataPair("Default Zone Offset, temp", data[p_off + BrasaTec.Instrument.PROG24.zone_def_off_t + sel].ToString(), p_off + BrasaTec.Instrument.PROG24.zone_def_off_t + sel, data[p_off + BrasaTec.Instrument.PROG24.zone_def_off_t + sel]));
 
             if (!Configurator.Global.I.PollmapInitialized)
             {
@@ -2098,46 +2098,46 @@ namespace BrasaTec.Instrument
             mb_data = new List<short>();
             for (i = 0; i < 10; i++)
             {
-                mb_addr.Add(p_off + PROG24.ESP_name + i);
-                mb_data.Add(data[p_off + PROG24.ESP_name + i]);
+                mb_addr.Add(p_off + BrasaTec.Instrument.PROG24.ESP_name + i);
+                mb_data.Add(data[p_off + BrasaTec.Instrument.PROG24.ESP_name + i]);
             }
 
-            dp.Add(new DataPair("Programmer " + (sel + 1) + " Name", _df.FurnaceName(ref data, p_off + PROG24.ESP_name, 20), mb_addr, mb_data));
+            dp.Add(new DataPair("Programmer " + (sel + 1) + " Name", _df.FurnaceName(ref data, p_off + BrasaTec.Instrument.PROG24.ESP_name, 20), mb_addr, mb_data));
 
-            dp.Add(new DataPair("Temp Wait Limit", data[p_off + PROG24.def_limit_t].ToString(), p_off + relay4_assign, data[p_off + relay4_assign]));
+            dp.Add(new DataPair("Temp Wait Limit", data[p_off + BrasaTec.Instrument.PROG24.def_limit_t].ToString(), p_off + relay4_assign, data[p_off + relay4_assign]));
 
             switch ((BrasaTec.Recipe.SPP2Type)data[p_off + Inst_SU])
             {
                 case BrasaTec.Recipe.SPP2Type.CARBON:
-                    dp.Add(new DataPair("Atm Wait Limit", _df.FormatData(data[p_off + PROG24.def_limit_c], 2), p_off + relay3_assign, data[p_off + relay3_assign]));
+                    dp.Add(new DataPair("Atm Wait Limit", _df.FormatData(data[p_off + BrasaTec.Instrument.PROG24.def_limit_c], 2), p_off + relay3_assign, data[p_off + relay3_assign]));
                     break;
                 default:
-                    dp.Add(new DataPair("Atm Wait Limit", _df.FormatData(data[p_off + PROG24.def_limit_c], 0), p_off + relay3_assign, data[p_off + relay3_assign]));
+                    dp.Add(new DataPair("Atm Wait Limit", _df.FormatData(data[p_off + BrasaTec.Instrument.PROG24.def_limit_c], 0), p_off + relay3_assign, data[p_off + relay3_assign]));
                     break;
             }
-            dp.Add(new DataPair("Atmosphere Instrument", _df.InstrumentAssignment(data[p_off + PROG24.SPP_inst_ATM], MY_ID), p_off + PROG24.SPP_inst_ATM, data[p_off + PROG24.SPP_inst_ATM]));
-            dp.Add(new DataPair("Temperature Instrument", _df.InstrumentAssignment(data[p_off + PROG24.SPP_inst_TC], MY_ID), p_off + PROG24.SPP_inst_TC, data[p_off + PROG24.SPP_inst_TC]));
-            dp.Add(new DataPair("Event Instrument", _df.EventInstrumentAssignment(data[p_off + PROG24.SPP_inst_EVT], MY_ID), p_off + PROG24.SPP_inst_EVT, data[p_off + PROG24.SPP_inst_EVT]));
-            dp.Add(new DataPair("Quench Instrument", _df.InstrumentAssignment(data[p_off + PROG24.q_inst], MY_ID), p_off + PROG24.q_inst, data[p_off + PROG24.q_inst]));
+            dp.Add(new DataPair("Atmosphere Instrument", _df.InstrumentAssignment(data[p_off + BrasaTec.Instrument.PROG24.SPP_inst_ATM], MY_ID), p_off + BrasaTec.Instrument.PROG24.SPP_inst_ATM, data[p_off + BrasaTec.Instrument.PROG24.SPP_inst_ATM]));
+            dp.Add(new DataPair("Temperature Instrument", _df.InstrumentAssignment(data[p_off + BrasaTec.Instrument.PROG24.SPP_inst_TC], MY_ID), p_off + BrasaTec.Instrument.PROG24.SPP_inst_TC, data[p_off + BrasaTec.Instrument.PROG24.SPP_inst_TC]));
+            dp.Add(new DataPair("Event Instrument", _df.EventInstrumentAssignment(data[p_off + BrasaTec.Instrument.PROG24.SPP_inst_EVT], MY_ID), p_off + BrasaTec.Instrument.PROG24.SPP_inst_EVT, data[p_off + BrasaTec.Instrument.PROG24.SPP_inst_EVT]));
+            dp.Add(new DataPair("Quench Instrument", _df.InstrumentAssignment(data[p_off + BrasaTec.Instrument.PROG24.q_inst], MY_ID), p_off + BrasaTec.Instrument.PROG24.q_inst, data[p_off + BrasaTec.Instrument.PROG24.q_inst]));
 
             // q_events packs four 4-bit fields: end-of-quench in bits 0-3, speed in 4-7, run in
             // 8-11 and hold input in 12-15.
-            dp.Add(new DataPair("End of quench event", (data[p_off + PROG24.q_events] & 0x0f).ToString(), p_off + PROG24.q_events, data[p_off + PROG24.q_events]));
-            dp.Add(new DataPair("Quench speed event", ((data[p_off + PROG24.q_events] & 0xf0) >> 4).ToString(), p_off + PROG24.q_events, data[p_off + PROG24.q_events]));
-            dp.Add(new DataPair("Quench run event", ((data[p_off + PROG24.q_events] & 0xf00) >> 8).ToString(), p_off + PROG24.q_events, data[p_off + PROG24.q_events]));
+            dp.Add(new DataPair("End of quench event", (data[p_off + BrasaTec.Instrument.PROG24.q_events] & 0x0f).ToString(), p_off + BrasaTec.Instrument.PROG24.q_events, data[p_off + BrasaTec.Instrument.PROG24.q_events]));
+            dp.Add(new DataPair("Quench speed event", ((data[p_off + BrasaTec.Instrument.PROG24.q_events] & 0xf0) >> 4).ToString(), p_off + BrasaTec.Instrument.PROG24.q_events, data[p_off + BrasaTec.Instrument.PROG24.q_events]));
+            dp.Add(new DataPair("Quench run event", ((data[p_off + BrasaTec.Instrument.PROG24.q_events] & 0xf00) >> 8).ToString(), p_off + BrasaTec.Instrument.PROG24.q_events, data[p_off + BrasaTec.Instrument.PROG24.q_events]));
 
-            dp.Add(new DataPair("Default Hold Time", data[p_off + PROG24.def_hold_time].ToString(), p_off + PROG24.def_hold_time, data[p_off + PROG24.def_hold_time]));
-            dp.Add(new DataPair("Deviation Alarm Delay", data[p_off + PROG24.DEV_AL_dly].ToString(), p_off + PROG24.DEV_AL_dly, data[p_off + PROG24.DEV_AL_dly]));
-            dp.Add(new DataPair("Clear events/end of recipe", _df.YN(data[p_off + PROG24.EVT_CLEAR]), p_off + PROG24.EVT_CLEAR, data[p_off + PROG24.EVT_CLEAR]));
-            if ((data[p_off + PROG24.Q_strt_evt] >= 0) && (data[p_off + PROG24.Q_strt_evt] <= 31))
+            dp.Add(new DataPair("Default Hold Time", data[p_off + BrasaTec.Instrument.PROG24.def_hold_time].ToString(), p_off + BrasaTec.Instrument.PROG24.def_hold_time, data[p_off + BrasaTec.Instrument.PROG24.def_hold_time]));
+            dp.Add(new DataPair("Deviation Alarm Delay", data[p_off + BrasaTec.Instrument.PROG24.DEV_AL_dly].ToString(), p_off + BrasaTec.Instrument.PROG24.DEV_AL_dly, data[p_off + BrasaTec.Instrument.PROG24.DEV_AL_dly]));
+            dp.Add(new DataPair("Clear events/end of recipe", _df.YN(data[p_off + BrasaTec.Instrument.PROG24.EVT_CLEAR]), p_off + BrasaTec.Instrument.PROG24.EVT_CLEAR, data[p_off + BrasaTec.Instrument.PROG24.EVT_CLEAR]));
+            if ((data[p_off + BrasaTec.Instrument.PROG24.Q_strt_evt] >= 0) && (data[p_off + BrasaTec.Instrument.PROG24.Q_strt_evt] <= 31))
             {
-                switch (data[p_off + PROG24.Q_strt_evt])
+                switch (data[p_off + BrasaTec.Instrument.PROG24.Q_strt_evt])
                 {
                     case 0:
                         dp.Add(new DataPair("Start Quench", "On recipe opcode"));
                         break;
                     default:
-                        dp.Add(new DataPair("Start Quench", "Input " + data[p_off + PROG24.Q_strt_evt]));
+                        dp.Add(new DataPair("Start Quench", "Input " + data[p_off + BrasaTec.Instrument.PROG24.Q_strt_evt]));
                         break;
                 }
             }
@@ -2148,10 +2148,10 @@ namespace BrasaTec.Instrument
 
             // degree equals 12 here, so this shift moves the top nibble of q_events down to bits
             // 0-3.
-            dp.Add(new DataPair("Quench hold event", _df.QuenchHoldInput((data[p_off + PROG24.q_events] & 0xf000) >> degree), p_off + PROG24.q_events, data[p_off + PROG24.q_events]));
+            dp.Add(new DataPair("Quench hold event", _df.QuenchHoldInput((data[p_off + BrasaTec.Instrument.PROG24.q_events] & 0xf000) >> degree), p_off + BrasaTec.Instrument.PROG24.q_events, data[p_off + BrasaTec.Instrument.PROG24.q_events]));
 
-            dp.Add(new DataPair("Gas flow instrument", _df.FlowInstrument(data[p_off + PROG24.GEN_FLOW_inst] & 0xff), p_off + PROG24.GEN_FLOW_inst, data[p_off + PROG24.GEN_FLOW_inst]));
-            dp.Add(new DataPair("Air flow instrument", _df.FlowInstrument((data[p_off + PROG24.GEN_FLOW_inst] & 0xff00) >> 8), p_off + PROG24.GEN_FLOW_inst, data[p_off + PROG24.GEN_FLOW_inst]));
+            dp.Add(new DataPair("Gas flow instrument", _df.FlowInstrument(data[p_off + BrasaTec.Instrument.PROG24.GEN_FLOW_inst] & 0xff), p_off + BrasaTec.Instrument.PROG24.GEN_FLOW_inst, data[p_off + BrasaTec.Instrument.PROG24.GEN_FLOW_inst]));
+            dp.Add(new DataPair("Air flow instrument", _df.FlowInstrument((data[p_off + BrasaTec.Instrument.PROG24.GEN_FLOW_inst] & 0xff00) >> 8), p_off + BrasaTec.Instrument.PROG24.GEN_FLOW_inst, data[p_off + BrasaTec.Instrument.PROG24.GEN_FLOW_inst]));
 
             dp.Add(new DataPair("Valve 1 Instrument", _df.FlowInstrument(data[FM_assign11 + sel * 4] & 0xff), FM_assign11 + sel * 4, data[FM_assign11 + sel * 4]));
             dp.Add(new DataPair("Valve 2 Instrument", _df.FlowInstrument(data[FM_assign11 + sel * 4 + 1] & 0xff), FM_assign11 + sel * 4 + 1, data[FM_assign11 + sel * 4 + 1]));
@@ -2240,25 +2240,25 @@ namespace BrasaTec.Instrument
             List<DataPair> dp = new List<DataPair>();
 
             SetProgrammer(sel);
-            dp.Add(new DataPair("Hold instrument number", data[p_off + PROG24.hold_inst].ToString(), p_off + PROG24.hold_inst, data[p_off + PROG24.hold_inst]));
-            dp.Add(new DataPair("Hold Minimum PV", data[p_off + PROG24.hold_PV_min].ToString(), p_off + PROG24.hold_PV_min, data[p_off + PROG24.hold_PV_min]));
-            dp.Add(new DataPair("Hold Maximum PV", data[p_off + PROG24.hold_PV_max].ToString(), p_off + PROG24.hold_PV_max, data[p_off + PROG24.hold_PV_max]));
-            dp.Add(new DataPair("Event for Program Run", data[p_off + PROG24.event_run].ToString(), p_off + PROG24.event_run, data[p_off + PROG24.event_run]));
+            dp.Add(new DataPair("Hold instrument number", data[p_off + BrasaTec.Instrument.PROG24.hold_inst].ToString(), p_off + BrasaTec.Instrument.PROG24.hold_inst, data[p_off + BrasaTec.Instrument.PROG24.hold_inst]));
+            dp.Add(new DataPair("Hold Minimum PV", data[p_off + BrasaTec.Instrument.PROG24.hold_PV_min].ToString(), p_off + BrasaTec.Instrument.PROG24.hold_PV_min, data[p_off + BrasaTec.Instrument.PROG24.hold_PV_min]));
+            dp.Add(new DataPair("Hold Maximum PV", data[p_off + BrasaTec.Instrument.PROG24.hold_PV_max].ToString(), p_off + BrasaTec.Instrument.PROG24.hold_PV_max, data[p_off + BrasaTec.Instrument.PROG24.hold_PV_max]));
+            dp.Add(new DataPair("Event for Program Run", data[p_off + BrasaTec.Instrument.PROG24.event_run].ToString(), p_off + BrasaTec.Instrument.PROG24.event_run, data[p_off + BrasaTec.Instrument.PROG24.event_run]));
 
-            dp.Add(new DataPair("Event for Program Reset", data[p_off + PROG24.event_reset].ToString(), p_off + PROG24.event_reset, data[p_off + PROG24.event_reset]));
+            dp.Add(new DataPair("Event for Program Reset", data[p_off + BrasaTec.Instrument.PROG24.event_reset].ToString(), p_off + BrasaTec.Instrument.PROG24.event_reset, data[p_off + BrasaTec.Instrument.PROG24.event_reset]));
 
-            int activ = data[p_off + PROG24.event_hold];
-            int polar = data[p_off + PROG24.event_hold_pol];
+            int activ = data[p_off + BrasaTec.Instrument.PROG24.event_hold];
+            int polar = data[p_off + BrasaTec.Instrument.PROG24.event_hold_pol];
 
 
 
             List<int> mb_addr = new List<int>();
             List<short> mb_data = new List<short>();
 
-            mb_addr.Add(p_off + PROG24.event_hold);
-            mb_addr.Add(p_off + PROG24.event_hold_pol);
-            mb_data.Add(data[p_off + PROG24.event_hold]);
-            mb_data.Add(data[p_off + PROG24.event_hold_pol]);
+            mb_addr.Add(p_off + BrasaTec.Instrument.PROG24.event_hold);
+            mb_addr.Add(p_off + BrasaTec.Instrument.PROG24.event_hold_pol);
+            mb_data.Add(data[p_off + BrasaTec.Instrument.PROG24.event_hold]);
+            mb_data.Add(data[p_off + BrasaTec.Instrument.PROG24.event_hold_pol]);
 
             string s;
             for (int i = 0; i < 16; i++)
@@ -2628,15 +2628,15 @@ namespace BrasaTec.Instrument
 
             if (idx < 16)
             {
-                return _df.EditOnOff(ref data, p_off + 5 + PROG24.SPP_evts_sp, idx);
+                return _df.EditOnOff(ref data, p_off + 5 + BrasaTec.Instrument.PROG24.SPP_evts_sp, idx);
             }
             else if ((idx < 32) && (idx > com_stat))
             {
-                return _df.EditOnOff(ref data, p_off + 5 + PROG24.evts_out1, idx - 16);
+                return _df.EditOnOff(ref data, p_off + 5 + BrasaTec.Instrument.PROG24.evts_out1, idx - 16);
             }
             else if ((idx > 31) && (idx < OUTPUT_EVENTS))
             {
-                return _df.EditOnOff(ref data, p_off + 5 + PROG24.evts_out2, idx - 32);
+                return _df.EditOnOff(ref data, p_off + 5 + BrasaTec.Instrument.PROG24.evts_out2, idx - 32);
             }
             else
             {
@@ -2649,11 +2649,11 @@ namespace BrasaTec.Instrument
 
                             mb_data.Add(0);
 
-                            Configurator.Global.I.DC.ConfirmRequest(p_off + 5 + PROG24.SPP_evts_sp, mb_data);
+                            Configurator.Global.I.DC.ConfirmRequest(p_off + 5 + BrasaTec.Instrument.PROG24.SPP_evts_sp, mb_data);
                             dp.Add(new DataPair((p_off + 5) + "9", "0"));
-                            Configurator.Global.I.DC.ConfirmRequest(p_off + 5 + PROG24.evts_out1, mb_data);
+                            Configurator.Global.I.DC.ConfirmRequest(p_off + 5 + BrasaTec.Instrument.PROG24.evts_out1, mb_data);
                             dp.Add(new DataPair((p_off + 5) + "26", "0"));
-                            Configurator.Global.I.DC.ConfirmRequest(p_off + 5 + PROG24.evts_out2, mb_data);
+                            Configurator.Global.I.DC.ConfirmRequest(p_off + 5 + BrasaTec.Instrument.PROG24.evts_out2, mb_data);
                             dp.Add(new DataPair((p_off + 5) + "27", "0"));
                         }
                         break;
@@ -2662,11 +2662,11 @@ namespace BrasaTec.Instrument
                         {
                             mb_data.Add(-1);
 
-                            Configurator.Global.I.DC.ConfirmRequest(p_off + 5 + PROG24.SPP_evts_sp, mb_data);
+                            Configurator.Global.I.DC.ConfirmRequest(p_off + 5 + BrasaTec.Instrument.PROG24.SPP_evts_sp, mb_data);
                             dp.Add(new DataPair((p_off + 5) + "9", "-1"));
-                            Configurator.Global.I.DC.ConfirmRequest(p_off + 5 + PROG24.evts_out1, mb_data);
+                            Configurator.Global.I.DC.ConfirmRequest(p_off + 5 + BrasaTec.Instrument.PROG24.evts_out1, mb_data);
                             dp.Add(new DataPair((p_off + 5) + "26", "-1"));
-                            Configurator.Global.I.DC.ConfirmRequest(p_off + 5 + PROG24.evts_out2, mb_data);
+                            Configurator.Global.I.DC.ConfirmRequest(p_off + 5 + BrasaTec.Instrument.PROG24.evts_out2, mb_data);
                             dp.Add(new DataPair((p_off + 5) + "27", "-1"));
                         }
                         break;
@@ -2681,7 +2681,7 @@ namespace BrasaTec.Instrument
             switch (idx)
             {
                 case 0:
-                    dp = _df.EditNumber("Enter program to run (0 for buffered)", p_off + PROG24.ER_Prog_No, 0, -1, 300);
+                    dp = _df.EditNumber("Enter program to run (0 for buffered)", p_off + BrasaTec.Instrument.PROG24.ER_Prog_No, 0, -1, 300);
                     break;
                 default:
                     return new List<DataPair>();
@@ -2956,7 +2956,7 @@ namespace BrasaTec.Instrument
                     {
                         options.Add(i.ToString());
                     }
-                    Configurator.frmEditList listEdit = new Configurator.frmEditList(ref data, p_off + PROG24.zone_map_c + 1 + sub_idx * 3, -1, 16, options);
+                    Configurator.frmEditList listEdit = new Configurator.frmEditList(ref data, p_off + BrasaTec.Instrument.PROG24.zone_map_c + 1 + sub_idx * 3, -1, 16, options);
                     if (listEdit.ShowDialog() == DialogResult.OK)
                     {
                         returnme = listEdit.WriteValues();
@@ -2964,16 +2964,16 @@ namespace BrasaTec.Instrument
 
                     break;
                 case 1:
-                    returnme = _df.EditNumber("Enter atm zone number", p_off + PROG24.zone_map_c + 2 + (sub_idx * 3), 0, 0, 5);
+                    returnme = _df.EditNumber("Enter atm zone number", p_off + BrasaTec.Instrument.PROG24.zone_map_c + 2 + (sub_idx * 3), 0, 0, 5);
                     break;
                 case 2:
                     switch ((BrasaTec.Recipe.SPP2Type)data[p_off + Inst_SU])
                     {
                         case BrasaTec.Recipe.SPP2Type.CARBON:
-                            returnme = _df.EditNumber("Enter default atm zone offset", p_off + PROG24.zone_def_off_c + sub_idx, 2, -100, 100);
+                            returnme = _df.EditNumber("Enter default atm zone offset", p_off + BrasaTec.Instrument.PROG24.zone_def_off_c + sub_idx, 2, -100, 100);
                             break;
                         default:
-                            returnme = _df.EditNumber("Enter default atm zone offset", p_off + PROG24.zone_def_off_c + sub_idx, 0, -32000, 32000);
+                            returnme = _df.EditNumber("Enter default atm zone offset", p_off + BrasaTec.Instrument.PROG24.zone_def_off_c + sub_idx, 0, -32000, 32000);
                             break;
                     }
                     break;
@@ -2982,7 +2982,7 @@ namespace BrasaTec.Instrument
                     {
                         options.Add(i.ToString());
                     }
-                    listEdit = new Configurator.frmEditList(ref data, p_off + PROG24.zone_map_t + 1 + sub_idx * 3, -1, 16, options);
+                    listEdit = new Configurator.frmEditList(ref data, p_off + BrasaTec.Instrument.PROG24.zone_map_t + 1 + sub_idx * 3, -1, 16, options);
                     if (listEdit.ShowDialog() == DialogResult.OK)
                     {
                         returnme = listEdit.WriteValues();
@@ -2990,10 +2990,10 @@ namespace BrasaTec.Instrument
                     break;
 
                 case 4:
-                    returnme = _df.EditNumber("Enter temp zone number", p_off + PROG24.zone_map_t + 2 + (sub_idx * 3), 0, 0, 5);
+                    returnme = _df.EditNumber("Enter temp zone number", p_off + BrasaTec.Instrument.PROG24.zone_map_t + 2 + (sub_idx * 3), 0, 0, 5);
                     break;
                 case 5:
-                    returnme = _df.EditNumber("Enter default temp zone offset", p_off + PROG24.zone_def_off_t + sub_idx, 0, -32000, 32000);
+                    returnme = _df.EditNumber("Enter default temp zone offset", p_off + BrasaTec.Instrument.PROG24.zone_def_off_t + sub_idx, 0, -32000, 32000);
                     break;
 
                 default:
@@ -3147,33 +3147,33 @@ namespace BrasaTec.Instrument
                     returnme = _df.EditPVTType(ref data, p_off + Inst_SU);
                     break;
                 case 1:
-                    returnme = _df.EditText("Enter new device name", p_off + PROG24.ESP_name, 20);
+                    returnme = _df.EditText("Enter new device name", p_off + BrasaTec.Instrument.PROG24.ESP_name, 20);
                     break;
                 case 2:
-                    returnme = _df.EditNumber("Enter new temperature wait limit", p_off + PROG24.def_limit_t, 0, 0, 4000);
+                    returnme = _df.EditNumber("Enter new temperature wait limit", p_off + BrasaTec.Instrument.PROG24.def_limit_t, 0, 0, 4000);
                     break;
                 case 3:
                     switch ((BrasaTec.Recipe.SPP2Type)data[p_off + Inst_SU])
                     {
                         case BrasaTec.Recipe.SPP2Type.CARBON:
-                            returnme = _df.EditNumber("Enter new atmosphere wait limit", p_off + PROG24.def_limit_c, 2, 0, 40);
+                            returnme = _df.EditNumber("Enter new atmosphere wait limit", p_off + BrasaTec.Instrument.PROG24.def_limit_c, 2, 0, 40);
                             break;
                         default:
-                            returnme = _df.EditNumber("Enter new atmosphere wait limit", p_off + PROG24.def_limit_c, 0, 0, 4000);
+                            returnme = _df.EditNumber("Enter new atmosphere wait limit", p_off + BrasaTec.Instrument.PROG24.def_limit_c, 0, 0, 4000);
                             break;
                     }
                     break;
                 case 4:
-                    returnme = _df.EditInstrumentAssignments(ref data, p_off + PROG24.SPP_inst_ATM, 25);
+                    returnme = _df.EditInstrumentAssignments(ref data, p_off + BrasaTec.Instrument.PROG24.SPP_inst_ATM, 25);
                     break;
                 case 5:
-                    returnme = _df.EditInstrumentAssignments(ref data, p_off + PROG24.SPP_inst_TC, 25);
+                    returnme = _df.EditInstrumentAssignments(ref data, p_off + BrasaTec.Instrument.PROG24.SPP_inst_TC, 25);
                     break;
                 case 6:
-                    returnme = _df.EditLCEventInstrumentAssignments(ref data, p_off + PROG24.SPP_inst_EVT, 25);
+                    returnme = _df.EditLCEventInstrumentAssignments(ref data, p_off + BrasaTec.Instrument.PROG24.SPP_inst_EVT, 25);
                     break;
                 case 7:
-                    returnme = _df.EditInstrumentAssignments(ref data, p_off + PROG24.q_inst, 25);
+                    returnme = _df.EditInstrumentAssignments(ref data, p_off + BrasaTec.Instrument.PROG24.q_inst, 25);
                     break;
                 case 8:
                     s = new List<string>();
@@ -3181,7 +3181,7 @@ namespace BrasaTec.Instrument
                     {
                         s.Add(i.ToString());
                     }
-                    returnme = _df.EditList(ref data, p_off + PROG24.q_events, s, 0, 4);
+                    returnme = _df.EditList(ref data, p_off + BrasaTec.Instrument.PROG24.q_events, s, 0, 4);
                     break;
                 case 9:
                     s = new List<string>();
@@ -3189,7 +3189,7 @@ namespace BrasaTec.Instrument
                     {
                         s.Add(j.ToString());
                     }
-                    returnme = _df.EditList(ref data, p_off + PROG24.q_events, s, 4, 4);
+                    returnme = _df.EditList(ref data, p_off + BrasaTec.Instrument.PROG24.q_events, s, 4, 4);
                     break;
                 case 10:
                     s = new List<string>();
@@ -3197,16 +3197,16 @@ namespace BrasaTec.Instrument
                     {
                         s.Add(k.ToString());
                     }
-                    returnme = _df.EditList(ref data, p_off + PROG24.q_events, s, 8, 4);
+                    returnme = _df.EditList(ref data, p_off + BrasaTec.Instrument.PROG24.q_events, s, 8, 4);
                     break;
                 case 11:
-                    returnme = _df.EditNumber("Enter new hold time (min)", p_off + PROG24.def_hold_time, 0, 10000);
+                    returnme = _df.EditNumber("Enter new hold time (min)", p_off + BrasaTec.Instrument.PROG24.def_hold_time, 0, 10000);
                     break;
                 case 12:
-                    returnme = _df.EditNumber("enter new dev alarm delay (min)", p_off + PROG24.DEV_AL_dly, 0, 10000);
+                    returnme = _df.EditNumber("enter new dev alarm delay (min)", p_off + BrasaTec.Instrument.PROG24.DEV_AL_dly, 0, 10000);
                     break;
                 case 13:
-                    returnme = _df.ToggleEdit(ref data, p_off + PROG24.EVT_CLEAR, "no", "yes", 0);
+                    returnme = _df.ToggleEdit(ref data, p_off + BrasaTec.Instrument.PROG24.EVT_CLEAR, "no", "yes", 0);
                     break;
                 case 14:
                     s = new List<string>();
@@ -3215,7 +3215,7 @@ namespace BrasaTec.Instrument
                     {
                         s.Add("Input " + l);
                     }
-                    return _df.EditList(ref data, p_off + PROG24.Q_strt_evt, s, -1, 16);
+                    return _df.EditList(ref data, p_off + BrasaTec.Instrument.PROG24.Q_strt_evt, s, -1, 16);
                 case 15:
                     s = new List<string>();
                     s.Add("none");
@@ -3223,7 +3223,7 @@ namespace BrasaTec.Instrument
                     {
                         s.Add("Input " + m);
                     }
-                    returnme = _df.EditList(ref data, p_off + PROG24.q_events, s, 12, 4);
+                    returnme = _df.EditList(ref data, p_off + BrasaTec.Instrument.PROG24.q_events, s, 12, 4);
                     break;
                 case 16:
                     s = new List<string>();
@@ -3233,7 +3233,7 @@ namespace BrasaTec.Instrument
                         s.Add("Slave " + n);
                     }
                     //gas flow instrument
-                    returnme = _df.EditList(ref data, p_off + PROG24.GEN_FLOW_inst, s, 0, 8);
+                    returnme = _df.EditList(ref data, p_off + BrasaTec.Instrument.PROG24.GEN_FLOW_inst, s, 0, 8);
                     break;
                 case 17:
                     s = new List<string>();
@@ -3243,7 +3243,7 @@ namespace BrasaTec.Instrument
                         s.Add("Slave " + o);
                     }
                     //air flow instrument
-                    returnme = _df.EditList(ref data, p_off + PROG24.GEN_FLOW_inst, s, 8, 8);
+                    returnme = _df.EditList(ref data, p_off + BrasaTec.Instrument.PROG24.GEN_FLOW_inst, s, 8, 8);
                     break;
                 case 18:
                     s = new List<string>();
@@ -3337,15 +3337,15 @@ namespace BrasaTec.Instrument
             switch (idx)
             {
                 case 0:
-                    return _df.EditNumber("Enter hold instrument number", p_off + PROG24.hold_inst, 0, 0, 32);
+                    return _df.EditNumber("Enter hold instrument number", p_off + BrasaTec.Instrument.PROG24.hold_inst, 0, 0, 32);
                 case 1:
-                    return _df.EditNumber("Enter minimum PV", p_off + PROG24.hold_PV_min, 0, 0, 4000);
+                    return _df.EditNumber("Enter minimum PV", p_off + BrasaTec.Instrument.PROG24.hold_PV_min, 0, 0, 4000);
                 case 2:
-                    return _df.EditNumber("Enter maximum PV", p_off + PROG24.hold_PV_max, 0, 0, 4000);
+                    return _df.EditNumber("Enter maximum PV", p_off + BrasaTec.Instrument.PROG24.hold_PV_max, 0, 0, 4000);
                 case 3:
-                    return _df.EditNumber("Enter event for program run", p_off + PROG24.event_run, 0, -1, 15);
+                    return _df.EditNumber("Enter event for program run", p_off + BrasaTec.Instrument.PROG24.event_run, 0, -1, 15);
                 case 4:
-                    return _df.EditNumber("Enter event for program reset", p_off + PROG24.event_reset, 0, -1, 15);
+                    return _df.EditNumber("Enter event for program reset", p_off + BrasaTec.Instrument.PROG24.event_reset, 0, -1, 15);
                 default:
                     List<string> s1 = new List<string>();
                     List<string> s2 = new List<string>();
@@ -3353,7 +3353,7 @@ namespace BrasaTec.Instrument
                     s1.Add("active");
                     s2.Add("closed");
                     s2.Add("open");
-                    return _df.EditDoubleList(ref data, p_off + PROG24.event_hold, s1, p_off + PROG24.event_hold_pol, s2, idx - 5, 1, idx - 5, 1, false);
+                    return _df.EditDoubleList(ref data, p_off + BrasaTec.Instrument.PROG24.event_hold, s1, p_off + BrasaTec.Instrument.PROG24.event_hold_pol, s2, idx - 5, 1, idx - 5, 1, false);
             }
         }
 
@@ -3508,12 +3508,12 @@ namespace BrasaTec.Instrument
             switch ((BrasaTec.Recipe.SPP2Type)c.data[p_off + Inst_SU])
             {
                 case BrasaTec.Recipe.SPP2Type.CARBON:
-                    dataex.data_ex.Add(new DataPair("CO Factor", c.data[prog_loop + PROG24.SPP_co_fact].ToString(), prog_loop + PROG24.SPP_co_fact, 0));
+                    dataex.data_ex.Add(new DataPair("CO Factor", c.data[prog_loop + BrasaTec.Instrument.PROG24.SPP_co_fact].ToString(), prog_loop + BrasaTec.Instrument.PROG24.SPP_co_fact, 0));
                     dataex.data_ex[dataex.data_ex.Count - 1].forecolor = Color.Teal;
-                    dataex.data_ex.Add(new DataPair("Probe mV: " + (c.data[prog_loop + PROG24.SPP_prb_mv] / 10), "TC: " + c.data[prog_loop + PROG24.SPP_prb_tc], 0, 0));
+                    dataex.data_ex.Add(new DataPair("Probe mV: " + (c.data[prog_loop + BrasaTec.Instrument.PROG24.SPP_prb_mv] / 10), "TC: " + c.data[prog_loop + BrasaTec.Instrument.PROG24.SPP_prb_tc], 0, 0));
                     break;
                 case BrasaTec.Recipe.SPP2Type.DEWPOINT:
-                    dataex.data_ex.Add(new DataPair("H Factor", c.data[prog_loop + PROG24.SPP_h_fact].ToString(), prog_loop + PROG24.SPP_h_fact, 0));
+                    dataex.data_ex.Add(new DataPair("H Factor", c.data[prog_loop + BrasaTec.Instrument.PROG24.SPP_h_fact].ToString(), prog_loop + BrasaTec.Instrument.PROG24.SPP_h_fact, 0));
                     dataex.data_ex[dataex.data_ex.Count - 1].forecolor = Color.Blue;
                     break;
 
@@ -3574,24 +3574,24 @@ namespace BrasaTec.Instrument
                     break;
             }
 
-            if (c.data[prog_loop + PROG24.SPP_Q_timer] > 0)
+            if (c.data[prog_loop + BrasaTec.Instrument.PROG24.SPP_Q_timer] > 0)
             {
 
-                if ((c.data[prog_loop + PROG24.SPP_evts_act] & 64) != 0)
+                if ((c.data[prog_loop + BrasaTec.Instrument.PROG24.SPP_evts_act] & 64) != 0)
                 {
                     // The timer is split by PROG24_size (60) into two-digit fields, so 125 shows
                     // as 02:05; the remaining count is shown less one.
-                    dataex.data_ex.Add(new DataPair("Quench Time: " + (c.data[prog_loop + PROG24.SPP_Q_time] / PROG24_size).ToString("00") + ":" + (c.data[prog_loop + PROG24.SPP_Q_time] % PROG24_size).ToString("00"), "Remaining: " + ((c.data[prog_loop + PROG24.SPP_Q_timer] - 1) / PROG24_size).ToString("00") + ":" + ((c.data[prog_loop + PROG24.SPP_Q_timer] - 1) % PROG24_size).ToString("00") + " high", prog_loop + PROG24.SPP_Q_timer, 0));
+                    dataex.data_ex.Add(new DataPair("Quench Time: " + (c.data[prog_loop + BrasaTec.Instrument.PROG24.SPP_Q_time] / PROG24_size).ToString("00") + ":" + (c.data[prog_loop + BrasaTec.Instrument.PROG24.SPP_Q_time] % PROG24_size).ToString("00"), "Remaining: " + ((c.data[prog_loop + BrasaTec.Instrument.PROG24.SPP_Q_timer] - 1) / PROG24_size).ToString("00") + ":" + ((c.data[prog_loop + BrasaTec.Instrument.PROG24.SPP_Q_timer] - 1) % PROG24_size).ToString("00") + " high", prog_loop + BrasaTec.Instrument.PROG24.SPP_Q_timer, 0));
                 }
                 else
                 {
-                    dataex.data_ex.Add(new DataPair("Quench Time: " + (c.data[prog_loop + PROG24.SPP_Q_time] / PROG24_size).ToString("00") + ":" + (c.data[prog_loop + PROG24.SPP_Q_time] % PROG24_size).ToString("00"), "Remaining: " + ((c.data[prog_loop + PROG24.SPP_Q_timer] - 1) / PROG24_size).ToString("00") + ":" + ((c.data[prog_loop + PROG24.SPP_Q_timer] - 1) % PROG24_size).ToString("00") + " low", prog_loop + PROG24.SPP_Q_timer, 0));
+                    dataex.data_ex.Add(new DataPair("Quench Time: " + (c.data[prog_loop + BrasaTec.Instrument.PROG24.SPP_Q_time] / PROG24_size).ToString("00") + ":" + (c.data[prog_loop + BrasaTec.Instrument.PROG24.SPP_Q_time] % PROG24_size).ToString("00"), "Remaining: " + ((c.data[prog_loop + BrasaTec.Instrument.PROG24.SPP_Q_timer] - 1) / PROG24_size).ToString("00") + ":" + ((c.data[prog_loop + BrasaTec.Instrument.PROG24.SPP_Q_timer] - 1) % PROG24_size).ToString("00") + " low", prog_loop + BrasaTec.Instrument.PROG24.SPP_Q_timer, 0));
                 }
                 dataex.data_ex[dataex.data_ex.Count - 1].forecolor = Color.Orange;
             }
 
             // input events
-            w = (c.data[prog_loop + PROG24.SPP_evts_in] & 0xffff);
+            w = (c.data[prog_loop + BrasaTec.Instrument.PROG24.SPP_evts_in] & 0xffff);
             i = 0;
             output = false;
             dataex.input_events.Add(new DataPair("INPUTS", ""));
@@ -3603,7 +3603,7 @@ namespace BrasaTec.Instrument
                 if (!output && i > com_stat)
                 {
                     output = true;
-                    w = (c.data[prog_loop + PROG24.evts_in1] & 0xffff);
+                    w = (c.data[prog_loop + BrasaTec.Instrument.PROG24.evts_in1] & 0xffff);
                 }
                 if ((w & 0x1) == 1)
                 {
@@ -3630,7 +3630,7 @@ namespace BrasaTec.Instrument
             // ouput_events
             first_zero = false;
             output = false;
-            w = (c.data[prog_loop + PROG24.SPP_evts_act] & 0xffff);
+            w = (c.data[prog_loop + BrasaTec.Instrument.PROG24.SPP_evts_act] & 0xffff);
             j = 0;
             dataex.output_events.Add(new DataPair("OUTPUTS", ""));
             while ((w != 0) && (j < c.output_events.Count))
@@ -3638,12 +3638,12 @@ namespace BrasaTec.Instrument
                 if (j > com_stat && !first_zero)
                 {
                     first_zero = true;
-                    w = (c.data[prog_loop + PROG24.evts_out1] & 0xffff);
+                    w = (c.data[prog_loop + BrasaTec.Instrument.PROG24.evts_out1] & 0xffff);
                 }
                 if (j > 31 && !output)
                 {
                     output = true;
-                    w = (c.data[prog_loop + PROG24.evts_out2] & 0xffff);
+                    w = (c.data[prog_loop + BrasaTec.Instrument.PROG24.evts_out2] & 0xffff);
                 }
                 if ((w & 0x1) == 1)
                 {
@@ -3757,10 +3757,10 @@ namespace BrasaTec.Instrument
                     switch (loop)
                     {
                         case 1:
-                            edit = new Configurator.frmEditNumber("Edit Setpoint", p_off + 5 + PROG24.SPP_pc_sp, 2, 40);
+                            edit = new Configurator.frmEditNumber("Edit Setpoint", p_off + 5 + BrasaTec.Instrument.PROG24.SPP_pc_sp, 2, 40);
                             break;
                         case 2:
-                            edit = new Configurator.frmEditNumber("Edit Setpoint", p_off + 5 + PROG24.SPP_tc_sp, 0, 4000, -300);
+                            edit = new Configurator.frmEditNumber("Edit Setpoint", p_off + 5 + BrasaTec.Instrument.PROG24.SPP_tc_sp, 0, 4000, -300);
                             break;
                     }
                     break;
@@ -3768,10 +3768,10 @@ namespace BrasaTec.Instrument
                     switch (loop)
                     {
                         case 1:
-                            edit = new Configurator.frmEditNumber("Edit Setpoint", p_off + 5 + PROG24.SPP_pc_sp, 0, 4000, -300);
+                            edit = new Configurator.frmEditNumber("Edit Setpoint", p_off + 5 + BrasaTec.Instrument.PROG24.SPP_pc_sp, 0, 4000, -300);
                             break;
                         case 2:
-                            edit = new Configurator.frmEditNumber("Edit Setpoint", p_off + 5 + PROG24.SPP_tc_sp, 0, 4000, -300);
+                            edit = new Configurator.frmEditNumber("Edit Setpoint", p_off + 5 + BrasaTec.Instrument.PROG24.SPP_tc_sp, 0, 4000, -300);
                             break;
                     }
                     break;
@@ -3797,18 +3797,18 @@ namespace BrasaTec.Instrument
 
             if (_dp.mb.Count > 0)
             {
-                if (_dp.mb[0] == p_off + 5 + PROG24.SPP_Q_timer)
+                if (_dp.mb[0] == p_off + 5 + BrasaTec.Instrument.PROG24.SPP_Q_timer)
                 {
                     // call edit
-                    edit_soak = new Configurator.Editing_Forms.frmEditSoak(Configurator.Global.I.ActiveDevice.data[p_off + 5 + BrasaTec9005.PROG24.SPP_Q_timer], true);
+                    edit_soak = new Configurator.Editing_Forms.frmEditSoak(Configurator.Global.I.ActiveDevice.data[p_off + 5 + BrasaTec.Instrument.PROG24.SPP_Q_timer], true);
                 }
-                else if (_dp.mb[0] == p_off + 5 + PROG24.SPP_co_fact)
+                else if (_dp.mb[0] == p_off + 5 + BrasaTec.Instrument.PROG24.SPP_co_fact)
                 {
-                    edit = new Configurator.frmEditNumber("Edit CO Factor", p_off + 5 + PROG24.SPP_co_fact, 0, 4000, -300);
+                    edit = new Configurator.frmEditNumber("Edit CO Factor", p_off + 5 + BrasaTec.Instrument.PROG24.SPP_co_fact, 0, 4000, -300);
                 }
-                else if (_dp.mb[0] == p_off + 5 + PROG24.SPP_h_fact)
+                else if (_dp.mb[0] == p_off + 5 + BrasaTec.Instrument.PROG24.SPP_h_fact)
                 {
-                    edit = new Configurator.frmEditNumber("Edit H Factor", p_off + 5 + PROG24.SPP_h_fact, 0, 4000, -300);
+                    edit = new Configurator.frmEditNumber("Edit H Factor", p_off + 5 + BrasaTec.Instrument.PROG24.SPP_h_fact, 0, 4000, -300);
                 }
                 else
                 {

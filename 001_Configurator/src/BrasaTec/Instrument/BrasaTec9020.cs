@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using BriveNix;
 using Configurator;
+using JalriTec;
 
 namespace BrasaTec.Instrument
 {
@@ -145,39 +146,39 @@ namespace BrasaTec.Instrument
 
         #region Processing Data
 
-        public bool Programmable()
+        public override bool Programmable()
         {
             return false; 
         }
 
-        public DataPair ProgramBuffer()
+        public override DataPair ProgramBuffer()
         {
             return new DataPair();
         }
 
-        public PVTType GetPVTType(ref short[] data)
+        public override PVTType GetPVTType(ref short[] data)
         {
             return PVTType.carbon;
         }
 
-        public Recipe.SPPType GetSPPType(ref short[] data)
+        public override Recipe.SPPType GetSPPType(ref short[] data)
         {
             return Recipe.SPPType.Axial;
         }
 
-        public List<short> GetProcessData(int loop, ref short[] data)
+        public override List<short> GetProcessData(int loop, ref short[] data)
         {
             List<short> l = new List<short>();
             return(l);
         }
-        public List<short> GetRawProcessData(int loop, ref short[] data)
+        public override List<short> GetRawProcessData(int loop, ref short[] data)
         {
             List<short> l = new List<short>();
             return (l);
         }
 
-        public List<short> GetRecipeControlData(ref short[] data) { return (new List<short>()); }
-        public List<short> GetIPData(ref short[] data)
+        public override List<short> GetRecipeControlData(ref short[] data) { return (new List<short>()); }
+        public override List<short> GetIPData(ref short[] data)
         {
             List<short> ip = new List<short>();
             // degree happens to equal 12 and serves as the count here: 12 registers from 914 to
@@ -189,7 +190,7 @@ namespace BrasaTec.Instrument
             return (ip);
         }
         
-        public bool PutIPData(List<short> ip)
+        public override bool PutIPData(List<short> ip)
         {
             return Global.I.DC.ConfirmRequest(IP_addr, ip);
         }
@@ -197,26 +198,26 @@ namespace BrasaTec.Instrument
 
         #region Remote Recipe Programming Control
 
-        public bool RecipeRunning(ref short[] data) { return (false); }
-        public void AdvanceRecipe() { }
-        public void StartRecipe(short p_num_step) { }
-        public bool RecipeInHold(ref short[] data) { return (false); }
-        public void HoldRecipe() { }
-        public void ResumeRecipe() { }
-        public void StopRecipe() { }
+        public override bool RecipeRunning(ref short[] data) { return (false); }
+        public override void AdvanceRecipe() { }
+        public override void StartRecipe(short p_num_step) { }
+        public override bool RecipeInHold(ref short[] data) { return (false); }
+        public override void HoldRecipe() { }
+        public override void ResumeRecipe() { }
+        public override void StopRecipe() { }
 
-        public short SoakTime(ref short[] data) { return (0); }
-        public short ProgrammerAlarm(ref short[] data) { return (0); }
-        public void ClearProgrammerAlarm() { }
+        public override short SoakTime(ref short[] data) { return (0); }
+        public override short ProgrammerAlarm(ref short[] data) { return (0); }
+        public override void ClearProgrammerAlarm() { }
 
-        public void SetSoakTime(short time) { }
-        public void SetQuenchTime(short time) { }
+        public override void SetSoakTime(short time) { }
+        public override void SetQuenchTime(short time) { }
 
         #endregion
 
         #region Select Controller Menu 
 
-        public List<DataPair> GetMenuItems()
+        public override List<DataPair> GetMenuItems()
         {
             List<DataPair> dp = new List<DataPair>();
             for (int i = 0; i < _menuitems.Count; i++)
@@ -226,12 +227,12 @@ namespace BrasaTec.Instrument
             return (dp);
         }
 
-        public List<DataPair> GetMenuItems(LoginLevel ll, Controller c)
+        public override List<DataPair> GetMenuItems(LoginLevel ll, Controller c)
         {
             return (_df.GetMenuItems(ll, c, _menuitems));
         }
 
-        public List<DataPair> GetMenuItems(List<int> menu)
+        public override List<DataPair> GetMenuItems(List<int> menu)
         {
             List<DataPair> dp = new List<DataPair>();
             foreach (int idx in menu)
@@ -248,7 +249,7 @@ namespace BrasaTec.Instrument
         /// NLI and supervisor get only item 0, the live reading view. Uberuser and administrator
         /// get every item. Any other level gets an empty menu.
         /// </summary>
-        public List<int> GetDefaultMenu(LoginLevel ll)
+        public override List<int> GetDefaultMenu(LoginLevel ll)
         {
             List<int> l = new List<int>();
 
@@ -282,7 +283,7 @@ namespace BrasaTec.Instrument
 
         #region Get Menu Details
 
-        public List<DataPair> GetMenuDetails(int menuidx, ref short[] data, int selection, Controller c)
+        public override List<DataPair> GetMenuDetails(int menuidx, ref short[] data, int selection, Controller c)
         {
             switch (menuidx)
             {
@@ -309,7 +310,7 @@ namespace BrasaTec.Instrument
         /// Only the Analog Input Setup menu has submenus. The eight modules give selection values 0
         /// to 7, which AISetup and EditAISetup turn into register offsets.
         /// </summary>
-        public List<string> GetSubmenuDetails(int menuidx, ref short[] data)
+        public override List<string> GetSubmenuDetails(int menuidx, ref short[] data)
         {
             List<string> l = new List<string>();
             switch (menuidx)
@@ -562,7 +563,7 @@ namespace BrasaTec.Instrument
         /// menuidx follows the positions in _menuitems. Item 0 is read-only, so editing it returns
         /// an empty list.
         /// </summary>
-        public List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, LoginLevel ll)
+        public override List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, LoginLevel ll)
         {
             switch (menuidx)
             {
@@ -693,7 +694,7 @@ namespace BrasaTec.Instrument
                             _pollmap.Add(9100);
                         }
                         UpdatePollmap();
-                        var f = new Configurator.Calibration_Forms.frmBrasaTecAICalibration(ll);
+                        var f = new Configurator.Calibration_Forms.frmAIBoardCalibrationPVT(ref data, 9020);
                         f.ShowDialog(); 
                         return new List<DataPair>(); 
                     default:
@@ -708,7 +709,7 @@ namespace BrasaTec.Instrument
         /// <summary>
         /// This is the same set of blocks as the constructor's initial poll map.
         /// </summary>
-        public List<int> BackupPoll()
+        public override List<int> BackupPoll()
         {
             List<int> bcks = new List<int>();
             bcks.Add(0);
@@ -722,7 +723,7 @@ namespace BrasaTec.Instrument
          /// These registers keep the target unit's own values on restore: host address, host baud
          /// and mode settings, and all 12 IP registers (914-925).
          /// </summary>
-         public List<int> DoNotRestore()
+         public override List<int> DoNotRestore()
         {
             List<int> no_re = new List<int>();
             no_re.Add(BrasaTec9020.our_addr);
@@ -737,7 +738,7 @@ namespace BrasaTec.Instrument
             return no_re;
         }
 
-        public List<DataPair> Backup(ref short[] data)
+        public override List<DataPair> Backup(ref short[] data)
         {
             List<DataPair> l = new List<DataPair>();
             AddToList(ref l, new DataPair("Revision","", System.Drawing.Color.Blue));
@@ -774,9 +775,9 @@ namespace BrasaTec.Instrument
 
         #region Other Methods
 
-        public int ActiveLoops(ref short[] data) { return (0); }
+        public override int ActiveLoops(ref short[] data) { return (0); }
 
-        public short Degree(Controller c)
+        public override short Degree(Controller c)
         {
             return c.data[BrasaTec9020.degree];
         }

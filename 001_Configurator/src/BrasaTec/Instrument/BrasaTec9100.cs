@@ -7,6 +7,7 @@ using Configurator;
 using Configurator.Calibration_Forms;
 using Configurator.Editing_Forms;
 using BrasaTec.Recipe;
+using JalriTec;
 
 namespace BrasaTec.Instrument
 {
@@ -502,24 +503,24 @@ namespace BrasaTec.Instrument
             _menuitems.Add("Calibration");
         }
 
-        public bool Programmable()
+        public override bool Programmable()
         {
             return false;
         }
 
-        public DataPair ProgramBuffer()
+        public override DataPair ProgramBuffer()
         {
             return new DataPair();
         }
 
-        public PVTType GetPVTType(ref short[] data)
+        public override PVTType GetPVTType(ref short[] data)
         {
             // The raw register is cast without a range check, so an unlisted code becomes an
             // unnamed enum value.
             return (PVTType)data[PVT_type];
         }
 
-        public int ActiveLoops(ref short[] data)
+        public override int ActiveLoops(ref short[] data)
         {
             // Dual-loop types report 3 active loops. All other values, including unknown PVT
             // codes, report 1.
@@ -539,12 +540,12 @@ namespace BrasaTec.Instrument
             }
         }
 
-        public SPPType GetSPPType(ref short[] data)
+        public override SPPType GetSPPType(ref short[] data)
         {
             return SPPType.sequential;
         }
 
-        public List<short> GetProcessData(int loop, ref short[] data)
+        public override List<short> GetProcessData(int loop, ref short[] data)
         {
             List<short> res = new List<short>();
             // Each list holds PV, SP, output, auto/manual, and for loop 1 the O2 mode as well. A
@@ -689,7 +690,7 @@ namespace BrasaTec.Instrument
             return res;
         }
 
-        public List<short> GetRawProcessData(int loop, ref short[] data)
+        public override List<short> GetRawProcessData(int loop, ref short[] data)
         {
             List<short> res = new List<short>();
 
@@ -726,12 +727,12 @@ namespace BrasaTec.Instrument
             return res;
         }
 
-        public List<short> GetRecipeControlData(ref short[] data)
+        public override List<short> GetRecipeControlData(ref short[] data)
         {
             return new List<short>();
         }
 
-        public List<short> GetIPData(ref short[] data)
+        public override List<short> GetIPData(ref short[] data)
         {
             List<short> res = new List<short>();
             // Reads twelve consecutive registers starting at 914: four for the address, four for
@@ -743,65 +744,65 @@ namespace BrasaTec.Instrument
             return res;
         }
 
-        public bool PutIPData(List<short> ip)
+        public override bool PutIPData(List<short> ip)
         {
             return Global.I.DC.ConfirmRequest(IP_addr, ip);
         }
 
 
-        public bool RecipeRunning(ref short[] data)
+        public override bool RecipeRunning(ref short[] data)
         {
             return false;
         }
 
-        public void AdvanceRecipe()
+        public override void AdvanceRecipe()
         {
         }
 
-        public void StartRecipe(short p_num_step)
+        public override void StartRecipe(short p_num_step)
         {
         }
 
-        public bool RecipeInHold(ref short[] data)
+        public override bool RecipeInHold(ref short[] data)
         {
             return false;
         }
 
-        public void HoldRecipe()
+        public override void HoldRecipe()
         {
         }
 
-        public void ResumeRecipe()
+        public override void ResumeRecipe()
         {
         }
 
-        public void StopRecipe()
+        public override void StopRecipe()
         {
         }
 
-        public short SoakTime(ref short[] data)
-        {
-            return 0;
-        }
-
-        public short ProgrammerAlarm(ref short[] data)
+        public override short SoakTime(ref short[] data)
         {
             return 0;
         }
 
-        public void ClearProgrammerAlarm()
+        public override short ProgrammerAlarm(ref short[] data)
+        {
+            return 0;
+        }
+
+        public override void ClearProgrammerAlarm()
         {
         }
 
-        public void SetSoakTime(short time)
+        public override void SetSoakTime(short time)
         {
         }
 
-        public void SetQuenchTime(short time)
+        public override void SetQuenchTime(short time)
         {
         }
 
-        public List<DataPair> GetMenuItems()
+        public override List<DataPair> GetMenuItems()
         {
             List<DataPair> res = new List<DataPair>();
             for (int i = 0; i < _menuitems.Count; i++)
@@ -811,12 +812,12 @@ namespace BrasaTec.Instrument
             return res;
         }
 
-        public List<DataPair> GetMenuItems(LoginLevel ll, Controller c)
+        public override List<DataPair> GetMenuItems(LoginLevel ll, Controller c)
         {
             return _df.GetMenuItems(ll, c, _menuitems);
         }
 
-        public List<DataPair> GetMenuItems(List<int> menu)
+        public override List<DataPair> GetMenuItems(List<int> menu)
         {
             List<DataPair> res = new List<DataPair>();
 
@@ -832,7 +833,7 @@ namespace BrasaTec.Instrument
             return res;
         }
 
-        public List<int> GetDefaultMenu(LoginLevel ll)
+        public override List<int> GetDefaultMenu(LoginLevel ll)
         {
             List<int> res = new List<int>();
             switch (ll)
@@ -863,7 +864,7 @@ namespace BrasaTec.Instrument
             return res;
         }
 
-        public List<DataPair> GetMenuDetails(int menuidx, ref short[] data, int selection, Controller c)
+        public override List<DataPair> GetMenuDetails(int menuidx, ref short[] data, int selection, Controller c)
         {
             // Menu indices must follow the order of _menuitems in the constructor. Index 13 is
             // Calibration, and any other index returns an empty list.
@@ -901,7 +902,7 @@ namespace BrasaTec.Instrument
             return new List<DataPair>();
         }
 
-        public List<string> GetSubmenuDetails(int menuidx, ref short[] data)
+        public override List<string> GetSubmenuDetails(int menuidx, ref short[] data)
         {
             List<string> res = new List<string>();
             switch (menuidx)
@@ -1884,7 +1885,7 @@ namespace BrasaTec.Instrument
             return res;
         }
 
-        public List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, LoginLevel ll)
+        public override List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, LoginLevel ll)
         {
             // A negative submenu index selects the first submenu.
             if (submenuidx < 0)
@@ -2495,7 +2496,7 @@ namespace BrasaTec.Instrument
                             _pollmap.Add(BrasaTec9100.MY_ID);
                         }
                         UpdatePollmap();
-                        frmBrasaTecAICalibration fsaic = new frmBrasaTecAICalibration(ll);
+                        frmAIBoardCalibrationPVT fsaic = new frmAIBoardCalibrationPVT(ref data, BrasaTec9100.MY_ID);
                         fsaic.ShowDialog();
                         return new List<DataPair>();
                     case 1:
@@ -2583,12 +2584,12 @@ namespace BrasaTec.Instrument
             return res;
         }
 
-        public short Degree(Controller c)
+        public override short Degree(Controller c)
         {
             return c.data[BrasaTec9100.degree];
         }
 
-        public DataEx DisplayDataEx(Controller c)
+        public override DataEx DisplayDataEx(Controller c)
         {
             DataEx res = new DataEx();
 
@@ -2630,14 +2631,14 @@ namespace BrasaTec.Instrument
             return res;
         }
 
-        public List<short> AuxAnalogInputData(Controller c)
+        public override List<short> AuxAnalogInputData(Controller c)
         {
             List<short> res = new List<short>();
 
             return res;
         }
 
-        public void EditSetpoint(ref short[] data, int loop)
+        public override void EditSetpoint(ref short[] data, int loop)
         {
             frmEditNumber fcn = null;
             // A loop number that the chosen type does not handle leaves fcn null, and no editor
@@ -2704,7 +2705,7 @@ namespace BrasaTec.Instrument
             }
         }
 
-        public void EditAutoManual(ref short[] data, int loop)
+        public override void EditAutoManual(ref short[] data, int loop)
         {
             List<string> am = new List<string>();
             frmEditList fel = null;
@@ -2725,7 +2726,7 @@ namespace BrasaTec.Instrument
             fel.ShowDialog();
         }
 
-        public void EditOutput(ref short[] data, int loop)
+        public override void EditOutput(ref short[] data, int loop)
         {
             frmEditNumber fcn = null;
             if (loop == 1)
@@ -2749,7 +2750,7 @@ namespace BrasaTec.Instrument
             }
         }
 
-        public void EditDataEx(DataPair _dp)
+        public override void EditDataEx(DataPair _dp)
         {
             frmEditNumber fcn = null;
             frmEditSoak fes = null;
@@ -2780,7 +2781,7 @@ namespace BrasaTec.Instrument
             }
         }
 
-        public List<int> BackupPoll()
+        public override List<int> BackupPoll()
         {
             List<int> res = new List<int>();
 
@@ -2798,7 +2799,7 @@ namespace BrasaTec.Instrument
             return res;
         }
 
-        public List<int> DoNotRestore()
+        public override List<int> DoNotRestore()
         {
             List<int> ign = new List<int>();
             ign.Add(BrasaTec9100.our_addr);
@@ -2824,7 +2825,7 @@ namespace BrasaTec.Instrument
         /// The backup reuses the display builders. While the pollmap is uninitialized, each call
         /// also resets it, so the map left behind is the one set by AuxSPConfig, the last call.
         /// </summary>
-        public List<DataPair> Backup(ref short[] data)
+        public override List<DataPair> Backup(ref short[] data)
         {
             List<DataPair> res = new List<DataPair>();
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Text;
 using System.Threading;
+using JalriTec;
 
 namespace BrasaTec.Instrument
 {
@@ -15,7 +16,7 @@ namespace BrasaTec.Instrument
     public class BrasaTec9120 : InstrumentBase
     {
         /// <summary>
-        /// PVT type codes, stored in register AIB_instA. They match the DPVT9120Type cases used in
+        /// PVT type codes, stored in register AIB_instA. They match the PVT9120Type cases used in
         /// the switches below.
         /// </summary>
         public const int CARBON = 0;
@@ -289,12 +290,12 @@ namespace BrasaTec.Instrument
         /// This controller has no recipe programmer. The recipe members below return neutral values
         /// or do nothing.
         /// </summary>
-        public bool Programmable()
+        public override bool Programmable()
         {
             return false;
         }
 
-        public DataPair ProgramBuffer()
+        public override DataPair ProgramBuffer()
         {
             return new DataPair();
         }
@@ -303,7 +304,7 @@ namespace BrasaTec.Instrument
         /// Reads the PVT type code straight from the device. Any code outside the PVTType enum
         /// still casts without error.
         /// </summary>
-        public PVTType GetPVTType(ref short[] data)
+        public override PVTType GetPVTType(ref short[] data)
         {
             return (PVTType)data[AIB_instA];
         }
@@ -312,24 +313,24 @@ namespace BrasaTec.Instrument
         /// Simple nitrider, and any code not listed, runs one loop. Every other listed type reports
         /// 3.
         /// </summary>
-        public int ActiveLoops(ref short[] data)
+        public override int ActiveLoops(ref short[] data)
         {
-            switch ((DPVT9120Type)data[AIB_instA])
+            switch ((PVT9120Type)data[AIB_instA])
             {
-                case DPVT9120Type.carbon:
-                case DPVT9120Type.dewpoint:
-                case DPVT9120Type.oxygen:
-                case DPVT9120Type.millivolt:
-                case DPVT9120Type.probe_redundancy:
-                case DPVT9120Type.dual_loop:
+                case PVT9120Type.carbon:
+                case PVT9120Type.dewpoint:
+                case PVT9120Type.oxygen:
+                case PVT9120Type.millivolts:
+                case PVT9120Type.probe_redundancy:
+                case PVT9120Type.dual_loop:
                     return 3;
-                case DPVT9120Type.simple_nitrider:
+                case PVT9120Type.simple_nitrider:
                 default:
                     return 1;
             }
         }
 
-        public BrasaTec.Recipe.SPPType GetSPPType(ref short [] data)
+        public override BrasaTec.Recipe.SPPType GetSPPType(ref short [] data)
         {
             return BrasaTec.Recipe.SPPType.none;
         }
@@ -338,13 +339,13 @@ namespace BrasaTec.Instrument
         /// Returns PV, SP, output and auto/manual for the loop. Output registers hold tenths of a
         /// percent, so 875 becomes 87. Loops other than 1 or 2 give an empty list.
         /// </summary>
-        public List<short> GetProcessData(int loop, ref short[] data)
+        public override List<short> GetProcessData(int loop, ref short[] data)
         {
             List<short> ret = new List<short>();
 
-            switch ((DPVT9120Type)data[AIB_instA])
+            switch ((PVT9120Type)data[AIB_instA])
             {
-                case DPVT9120Type.oxygen:
+                case PVT9120Type.oxygen:
                     switch (loop)
                     {
                         case 1:
@@ -387,7 +388,7 @@ namespace BrasaTec.Instrument
                     break;
                 // Redundant probe mode has no control loop here. Each loop shows only its probe
                 // input value from registers 700/701, and zeros fill the other slots.
-                case DPVT9120Type.probe_redundancy:
+                case PVT9120Type.probe_redundancy:
                     switch (loop)
                     {
                         case 1:
@@ -404,7 +405,7 @@ namespace BrasaTec.Instrument
                             break;
                     }
                     break;
-                case DPVT9120Type.millivolt:
+                case PVT9120Type.millivolts:
                 default:
                     switch (loop)
                     {
@@ -430,13 +431,13 @@ namespace BrasaTec.Instrument
         /// Unlike GetProcessData, the non-carbon branch ignores the loop number and returns loop 1
         /// values. Its output value is not divided by 10.
         /// </summary>
-        public List<short> GetRawProcessData(int loop, ref short[] data)
+        public override List<short> GetRawProcessData(int loop, ref short[] data)
         {
             List<short> ret = new List<short>();
 
-            switch ((DPVT9120Type)data[AIB_instA])
+            switch ((PVT9120Type)data[AIB_instA])
             {
-                case DPVT9120Type.carbon:
+                case PVT9120Type.carbon:
                     switch (loop)
                     {
                         case 1:
@@ -465,7 +466,7 @@ namespace BrasaTec.Instrument
             return ret;
         }
 
-        public List<short> GetRecipeControlData(ref short[] data)
+        public override List<short> GetRecipeControlData(ref short[] data)
         {
             return new List<short>();
         }
@@ -473,7 +474,7 @@ namespace BrasaTec.Instrument
         /// <summary>
         /// Registers 914-925 hold the IP address, mask and gateway, four octets each in that order.
         /// </summary>
-        public List<short> GetIPData(ref short[] data)
+        public override List<short> GetIPData(ref short[] data)
         {
             List<short> ret = new List<short>();
 
@@ -489,57 +490,57 @@ namespace BrasaTec.Instrument
         /// Writes the 12-register network block starting at 914. The list order must match
         /// GetIPData.
         /// </summary>
-        public bool PutIPData(List<short> ip)
+        public override bool PutIPData(List<short> ip)
         {
             return Configurator.Global.I.DC.ConfirmRequest(914, ip);
         }
 
 
         #region Recipe
-        public bool RecipeRunning(ref short[] data)
+        public override bool RecipeRunning(ref short[] data)
         {
             return false;
         }
 
-        public void AdvanceRecipe()
+        public override void AdvanceRecipe()
         {
 
         }
 
-        public void StartRecipe(short p_num_step)
+        public override void StartRecipe(short p_num_step)
         { }
 
-        public bool RecipeInHold(ref short[] data)
+        public override bool RecipeInHold(ref short[] data)
         {
             return false;
         }
 
-        public void HoldRecipe()
+        public override void HoldRecipe()
         { }
 
-        public void ResumeRecipe()
+        public override void ResumeRecipe()
         { }
 
-        public void StopRecipe()
+        public override void StopRecipe()
         { }
 
-        public short SoakTime(ref short[] data)
+        public override short SoakTime(ref short[] data)
         {
             return 0;
         }
 
-        public short ProgrammerAlarm(ref short[] data)
+        public override short ProgrammerAlarm(ref short[] data)
         {
             return 0;
         }
 
-        public void ClearProgrammerAlarm()
+        public override void ClearProgrammerAlarm()
         { }
 
-        public void SetSoakTime(short time)
+        public override void SetSoakTime(short time)
         { }
 
-        public void SetQuenchTime(short time)
+        public override void SetQuenchTime(short time)
         { }
 
         #endregion
@@ -547,12 +548,12 @@ namespace BrasaTec.Instrument
         /// <summary>
         /// Start address of the factory default area.
         /// </summary>
-        public int SetFactoryDefaultOffset()
+        public override int SetFactoryDefaultOffset()
         {
             return FD_log;
         }
 
-        public List<DataPair> GetMenuItems()
+        public override List<DataPair> GetMenuItems()
         {
             List<DataPair> items = new List<DataPair>();
             for (int i = 0; i < _menuitems.Count; i++)
@@ -566,7 +567,7 @@ namespace BrasaTec.Instrument
         /// Menu filtering by login level and controller is done by _df. The indexes it returns
         /// still refer to _menuitems positions.
         /// </summary>
-        public List<DataPair> GetMenuItems(Configurator.LoginLevel ll, Configurator.Controller c)
+        public override List<DataPair> GetMenuItems(Configurator.LoginLevel ll, Configurator.Controller c)
         {
             return _df.GetMenuItems(ll, c, _menuitems);
         }
@@ -575,7 +576,7 @@ namespace BrasaTec.Instrument
         /// Indexes outside _menuitems are skipped silently, so a stored menu list with stale
         /// indexes still loads.
         /// </summary>
-        public List<DataPair> GetMenuItems(List<int> menu)
+        public override List<DataPair> GetMenuItems(List<int> menu)
         {
             List<DataPair> items = new List<DataPair>();
             foreach (int i in menu)
@@ -592,7 +593,7 @@ namespace BrasaTec.Instrument
         /// NLI sees the first 4 menus and supervisor the first 6. Administrator and uberuser see
         /// all. Any other level gets an empty menu.
         /// </summary>
-        public List<int> GetDefaultMenu(Configurator.LoginLevel ll)
+        public override List<int> GetDefaultMenu(Configurator.LoginLevel ll)
         {
             List<int> r = new List<int>();
 
@@ -625,7 +626,7 @@ namespace BrasaTec.Instrument
         /// Cases must stay in the same order as the _menuitems list built in the constructor. The
         /// selected index is the position in that list.
         /// </summary>
-        public List<DataPair> GetMenuDetails(int menuidx, ref short[] data, int selection, Configurator.Controller c)
+        public override List<DataPair> GetMenuDetails(int menuidx, ref short[] data, int selection, Configurator.Controller c)
         {
             switch (menuidx)
             {
@@ -679,32 +680,32 @@ namespace BrasaTec.Instrument
         /// Only menus with per-item submenus return names. For PID, a type with no entry here
         /// (nitrider, redundant probe) returns an empty list.
         /// </summary>
-        public List<string> GetSubmenuDetails(int menuidx, ref short[] data)
+        public override List<string> GetSubmenuDetails(int menuidx, ref short[] data)
         {
             List<string> ret = new List<string>();
 
             switch (menuidx)
             {
                 case 5: // PID
-                    switch ((DPVT9120Type)data[AIB_instA])
+                    switch ((PVT9120Type)data[AIB_instA])
                     {
-                        case DPVT9120Type.carbon:
+                        case PVT9120Type.carbon:
                             ret.Add("Loop 1 - %C");
                             ret.Add("Loop 2 - Temperature");
                             break;
-                        case DPVT9120Type.dewpoint:
+                        case PVT9120Type.dewpoint:
                             ret.Add("Loop 1 - Dewpoint");
                             ret.Add("Loop 2 - Temperature");
                             break;
-                        case DPVT9120Type.oxygen:
+                        case PVT9120Type.oxygen:
                             ret.Add("Loop 1 - O2");
                             ret.Add("Loop 2 - Temperature");
                             break;
-                        case DPVT9120Type.millivolt:
+                        case PVT9120Type.millivolts:
                             ret.Add("Loop 1 - Millivolts");
                             ret.Add("Loop 2 - Temperature");
                             break;
-                        case DPVT9120Type.dual_loop:
+                        case PVT9120Type.dual_loop:
                             ret.Add("Loop 1");
                             ret.Add("Loop 2");
                             break;
@@ -2053,7 +2054,7 @@ namespace BrasaTec.Instrument
         /// <summary>
         /// A negative submenu index (nothing selected) is treated as the first submenu.
         /// </summary>
-        public List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, Configurator.LoginLevel ll)
+        public override List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, Configurator.LoginLevel ll)
         {
             if (submenuidx < 0)
             {
@@ -2770,14 +2771,14 @@ namespace BrasaTec.Instrument
                         case 0:
                             // Input 2's type depends on the PVT type. Redundant probe fixes it,
                             // dual loop allows any type, and the rest allow thermocouples only.
-                            switch ((DPVT9120Type)data[AIB_instA])
+                            switch ((PVT9120Type)data[AIB_instA])
                             {
-                                case DPVT9120Type.probe_redundancy:
+                                case PVT9120Type.probe_redundancy:
                                     System.Windows.Forms.MessageBox.Show("Setting is fixed by the PVT Type selection.");
                                     return new List<DataPair>();
-                                case DPVT9120Type.dual_loop:
+                                case PVT9120Type.dual_loop:
                                     return _df.EditInputTypes(ref data, 21);
-                                case DPVT9120Type.simple_nitrider:
+                                case PVT9120Type.simple_nitrider:
                                 default:
                                     return _df.EditInputTypesTCOnly(ref data, 21);
                             }
@@ -2921,7 +2922,7 @@ namespace BrasaTec.Instrument
         List<DataPair> EditAIConfiguration(int idx, ref short[] data, Configurator.LoginLevel ll)
         {
             Configurator.Calibration_Forms.frmBrasaTecAIBCalibration dlg2;
-            Configurator.Calibration_Forms.frmBrasaTecAICalibration dlg3;
+            Configurator.Calibration_Forms.frmAIBoardCalibrationPVT dlg3;
             // This applies only to 9120AIB
             if (data[10] == 3)
             {
@@ -2936,7 +2937,7 @@ namespace BrasaTec.Instrument
                             _pollmap.Add(ADAM_offset1);
                         }
                         UpdatePollmap();
-                        dlg3 = new Configurator.Calibration_Forms.frmBrasaTecAICalibration(ll);
+                        dlg3 = new Configurator.Calibration_Forms.frmAIBoardCalibrationPVT(ref data, MY_ID);
                         dlg3.ShowDialog();
                         return new List<DataPair>();
                     case 1:
@@ -3148,7 +3149,7 @@ namespace BrasaTec.Instrument
             return new List<DataPair>();
         }
 
-        public short Degree(Configurator.Controller c)
+        public override short Degree(Configurator.Controller c)
         {
             return c.data[Cal_backB];
         }
@@ -3158,7 +3159,7 @@ namespace BrasaTec.Instrument
         /// Alarm word bit 0 is end of cycle, shown with its address so EditDataEx can acknowledge
         /// it. Any other alarm bits show one generic ALARM row.
         /// </summary>
-        public Configurator.DataEx DisplayDataEx(Configurator.Controller c)
+        public override Configurator.DataEx DisplayDataEx(Configurator.Controller c)
         {
             Configurator.DataEx ret = new Configurator.DataEx();
 
@@ -3174,9 +3175,9 @@ namespace BrasaTec.Instrument
                     ret.data_ex.Add(new DataPair("ALARM", "", System.Drawing.Color.Red));
                 }
             }
-            switch ((DPVT9120Type)c.data[AIB_instA])
+            switch ((PVT9120Type)c.data[AIB_instA])
             {
-                case DPVT9120Type.carbon:
+                case PVT9120Type.carbon:
                     // Integer division: a %C value of 85 shows as 0.
                     ret.data_ex.Add(new DataPair("%C", (c.data[Process_var] / 100).ToString(), Process_var, 0));
                     ret.data_ex.Add(new DataPair("Temp", c.data[Sec_Process_var].ToString(), Sec_Process_var, 0));
@@ -3184,26 +3185,26 @@ namespace BrasaTec.Instrument
                     ret.data_ex.Add(new DataPair("CO Factor", c.data[CO_factor].ToString(), CO_factor, 0));
                     ret.data_ex[ret.data_ex.Count - 1].forecolor = System.Drawing.Color.Teal;
                     break;
-                case DPVT9120Type.dewpoint:
+                case PVT9120Type.dewpoint:
                     ret.data_ex.Add(new DataPair("Dewpoint", c.data[Process_var].ToString(), Process_var, 0));
                     ret.data_ex.Add(new DataPair("Temp", c.data[701].ToString(), 701, 0));
                     ret.data_ex[ret.data_ex.Count - 1].forecolor = System.Drawing.Color.Red;
                     ret.data_ex.Add(new DataPair("H Factor", c.data[H_factor].ToString(), H_factor, 0));
                     ret.data_ex[ret.data_ex.Count - 1].forecolor = System.Drawing.Color.Blue;
                     break;
-                case DPVT9120Type.oxygen:
+                case PVT9120Type.oxygen:
                     ret.data_ex.Add(new DataPair("Sensor mV", (c.data[Probe_MV] / 10).ToString(), Probe_MV, 0));
                     ret.data_ex.Add(new DataPair("Sensor TC", c.data[Sec_Process_var].ToString(), Sec_Process_var, 0));
                     ret.data_ex[ret.data_ex.Count - 1].forecolor = System.Drawing.Color.Red;
                     break;
-                case DPVT9120Type.millivolt:
+                case PVT9120Type.millivolts:
                     ret.data_ex.Add(new DataPair("Sensor mV", (c.data[Process_var] / 10).ToString(), Process_var, 0));
                     ret.data_ex.Add(new DataPair("Sensor TC", c.data[Sec_Process_var].ToString(), Sec_Process_var, 0));
                     ret.data_ex[ret.data_ex.Count - 1].forecolor = System.Drawing.Color.Red;
                     ret.data_ex.Add(new DataPair("Pump:", _df.BinaryString(c.data[S_pump_status], 0, "ON", "off"), S_pump_status, 0));
                     ret.data_ex[ret.data_ex.Count - 1].forecolor = System.Drawing.Color.Black;
                     break;
-                case DPVT9120Type.simple_nitrider:
+                case PVT9120Type.simple_nitrider:
                     if (c.data[248] < 1)
                     {
                         ret.data_ex.Add(new DataPair("H2", "bad coms", Hydrogen, 0));
@@ -3215,7 +3216,7 @@ namespace BrasaTec.Instrument
                         ret.data_ex.Add(new DataPair("H2", (c.data[Hydrogen] / 100).ToString("0.0") + "%", Hydrogen, 0));
                     }
                     break;
-                case DPVT9120Type.probe_redundancy:
+                case PVT9120Type.probe_redundancy:
                     if (c.data[PR_PRB_sel] == 0)
                     {
                         ret.data_ex.Add(new DataPair("Probe 1", "Selected", PR_PRB_sel, 0));
@@ -3348,7 +3349,7 @@ namespace BrasaTec.Instrument
         /// <summary>
         /// Returns the whole 100-register aux input block from 2100.
         /// </summary>
-        public List<short> AuxAnalogInputData(Configurator.Controller c)
+        public override List<short> AuxAnalogInputData(Configurator.Controller c)
         {
             List<short> ret = new List<short>();
 
@@ -3364,13 +3365,13 @@ namespace BrasaTec.Instrument
         /// Setpoint limits depend on PVT type and loop. Inst_calc (4000) is the upper bound and
         /// -300 the lower. Simple nitrider has no editable setpoint.
         /// </summary>
-        public void EditSetpoint(ref short[] data, int loop)
+        public override void EditSetpoint(ref short[] data, int loop)
         {
             Configurator.frmEditNumber edit_sp = null;
 
-            switch ((DPVT9120Type)data[AIB_instA])
+            switch ((PVT9120Type)data[AIB_instA])
             {
-                case DPVT9120Type.carbon:
+                case PVT9120Type.carbon:
                     switch (loop)
                     {
                         case 1:
@@ -3381,7 +3382,7 @@ namespace BrasaTec.Instrument
                             break;
                     }
                     break;
-                case DPVT9120Type.dewpoint:
+                case PVT9120Type.dewpoint:
                     switch (loop)
                     {
                         case 1:
@@ -3399,7 +3400,7 @@ namespace BrasaTec.Instrument
                             break;
                     }
                     break;
-                case DPVT9120Type.oxygen:
+                case PVT9120Type.oxygen:
                     switch (loop)
                     {
                         case 1:
@@ -3410,10 +3411,10 @@ namespace BrasaTec.Instrument
                             break;
                     }
                     break;
-                case DPVT9120Type.millivolt:
-                case DPVT9120Type.probe_redundancy:
-                case DPVT9120Type.dual_loop:
-                case DPVT9120Type.test:
+                case PVT9120Type.millivolts:
+                case PVT9120Type.probe_redundancy:
+                case PVT9120Type.dual_loop:
+                case PVT9120Type.test:
                     switch (loop)
                     {
                         case 1:
@@ -3424,7 +3425,7 @@ namespace BrasaTec.Instrument
                             break;
                     }
                     break;
-                case DPVT9120Type.simple_nitrider:
+                case PVT9120Type.simple_nitrider:
                     return;
                 default:
                     edit_sp = new Configurator.frmEditNumber("Edit Setpoint", Setpoint, 0, Inst_calc, -300);
@@ -3436,7 +3437,7 @@ namespace BrasaTec.Instrument
             }
         }
 
-        public void EditAutoManual(ref short[] data, int loop)
+        public override void EditAutoManual(ref short[] data, int loop)
         {
             List<string> droplist = new List<string>();
             Configurator.frmEditList edit_list = null;
@@ -3459,7 +3460,7 @@ namespace BrasaTec.Instrument
         /// Output can only be set while the loop is in manual (auto_man 0). The 40.96 factor is the
         /// scale passed to the editor.
         /// </summary>
-        public void EditOutput(ref short[] data, int loop)
+        public override void EditOutput(ref short[] data, int loop)
         {
             Configurator.frmEditNumber edit_output = null;
 
@@ -3479,7 +3480,7 @@ namespace BrasaTec.Instrument
             }
         }
 
-        public void EditDataEx(DataPair _dp)
+        public override void EditDataEx(DataPair _dp)
         {
             Configurator.frmEditNumber edit_num = null;
             Configurator.Editing_Forms.frmEditSoak edit_soak = null;
@@ -3592,10 +3593,7 @@ namespace BrasaTec.Instrument
             }
             UpdatePollmap();
 
-            Configurator.Editing_Forms.frmInstrumentCalculations dlg = new Configurator.Editing_Forms.frmInstrumentCalculations(9220);
-            dlg.ShowDialog();
-
-            return new List<DataPair>();
+            return EditInstrumentCalculations(1, ref Configurator.Global.I.ActiveDevice.data);
         }
 
         /// <summary>
@@ -3680,7 +3678,7 @@ namespace BrasaTec.Instrument
         /// <summary>
         /// Backup reads blocks 0-900 in steps of 100, plus the extra areas used by the menus above.
         /// </summary>
-        public List<int> BackupPoll()
+        public override List<int> BackupPoll()
         {
             List<int> ret = new List<int>();
 
@@ -3704,7 +3702,7 @@ namespace BrasaTec.Instrument
         /// Port settings and the IP block are never restored, so a backup taken from another unit
         /// does not change how this one communicates.
         /// </summary>
-        public List<int> DoNotRestore()
+        public override List<int> DoNotRestore()
         {
             List<int> ret = new List<int>();
 
@@ -3732,7 +3730,7 @@ namespace BrasaTec.Instrument
         /// Section headers are name-only blue rows. Each section reuses the menu builders, which
         /// also reset the poll map as a side effect.
         /// </summary>
-        public List<DataPair> Backup(ref short[] data)
+        public override List<DataPair> Backup(ref short[] data)
         {
             List<DataPair> ret = new List<DataPair>();
 

@@ -896,7 +896,7 @@ namespace BrasaTec.Instrument
         /// Indicates that a device is able to be programmed
         /// </summary>
         /// <returns>True if the instrument is programmable</returns>
-        public bool Programmable()
+        public override bool Programmable()
         {
             return true;
         }
@@ -905,7 +905,7 @@ namespace BrasaTec.Instrument
         /// Returns the offset where the programming data resides
         /// </summary>
         /// <returns>a data pair containing the offset and the size</returns>
-        public DataPair ProgramBuffer()
+        public override DataPair ProgramBuffer()
         {
             // The edit buffer is at 9800 with 24 steps. The running recipe table is at 25106, not
             // here.
@@ -931,7 +931,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="data">BrasaTec.Recipe.SPPType.nadaProg</param>
         /// <returns></returns>
-        public SPPType GetSPPType(ref short[] data)
+        public override SPPType GetSPPType(ref short[] data)
         {
             return SPPType.prog24_BrasaTec;
         }
@@ -940,7 +940,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="data">The instrument's current data set</param>
         /// <returns>An integer value representing the # of active loops</returns>
-        public int ActiveLoops(ref short[] data)
+        public override int ActiveLoops(ref short[] data)
         {
             return 1;
         }
@@ -950,7 +950,7 @@ namespace BrasaTec.Instrument
         /// <param name="loop">The loop number to work with</param>
         /// <param name="data">The instrument's current data set</param>
         /// <returns>A list of formatted process data values for the specified loop</returns>
-        public List<short> GetProcessData(int loop, ref short[] data)
+        public override List<short> GetProcessData(int loop, ref short[] data)
         {
             List<short> v = new List<short>();
 
@@ -974,7 +974,7 @@ namespace BrasaTec.Instrument
         /// <param name="loop">The loop number to work with</param>
         /// <param name="data">The instrument's current data set</param>
         /// <returns>A list of raw process data values for the specified loop</returns>
-        public List<short> GetRawProcessData(int loop, ref short[] data)
+        public override List<short> GetRawProcessData(int loop, ref short[] data)
         {
             return GetProcessData(loop, ref data);
         }
@@ -984,7 +984,7 @@ namespace BrasaTec.Instrument
         /// <param name="data">The instrument's current data set</param>
         /// <returns>A list of data representing the instrument's recipe control area 
         /// combining programmer and resume state</returns>
-        public List<short> GetRecipeControlData(ref short[] data)
+        public override List<short> GetRecipeControlData(ref short[] data)
         {
             List<short> v = new List<short>();
             // The 100 step words from 25106 come first, then six status words. Indices 100 to 105
@@ -1002,7 +1002,7 @@ namespace BrasaTec.Instrument
         #endregion
         #region IP Address
 
-        public List<short> GetIPData(ref short[] data)
+        public override List<short> GetIPData(ref short[] data)
         {
             List<short> ip = new List<short>();
             // Twelve words: address, mask and gateway, four octets each.
@@ -1011,7 +1011,7 @@ namespace BrasaTec.Instrument
             return ip;
         }
 
-        public bool PutIPData(List<short> ip)
+        public override bool PutIPData(List<short> ip)
         {
             return Configurator.Global.I.DC.ConfirmRequest(IP_addr, ip);
         }
@@ -1025,7 +1025,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="data">Specifies this model's current data set</param>
         /// <returns>True if a recipe is running</returns>
-        public bool RecipeRunning(ref short[] data)
+        public override bool RecipeRunning(ref short[] data)
         {
             // Register 25025 is treated as running when it is above 2048 or negative, so it
             // carries the step in units of 2048. For example, step 3 reads 6144, and a set top bit
@@ -1041,7 +1041,7 @@ namespace BrasaTec.Instrument
         /// Starts the specified recipe step/control sequence
         /// </summary>
         /// <param name="p_num_step">The program number / step to start</param>
-        public void StartRecipe(short p_num_step)
+        public override void StartRecipe(short p_num_step)
         {
             _w = new List<short>();
             _w.Add(p_num_step);
@@ -1050,7 +1050,7 @@ namespace BrasaTec.Instrument
             _w.Add(80);
             Configurator.Global.I.DC.ConfirmRequest(434, _w);
         }
-        public void AdvanceRecipe()
+        public override void AdvanceRecipe()
         {
             _w = new List<short>();
             _w.Add(104);
@@ -1058,7 +1058,7 @@ namespace BrasaTec.Instrument
         }
 
 
-        public bool RecipeInHold(ref short[] data)
+        public override bool RecipeInHold(ref short[] data)
         {
             // Hold needs both an active step (above 2048) and resume state 1. Unlike
             // RecipeRunning, a negative 25025 never reports hold here.
@@ -1070,7 +1070,7 @@ namespace BrasaTec.Instrument
         /// <summary>
         /// Holds the active control sequence
         /// </summary>
-        public void HoldRecipe()
+        public override void HoldRecipe()
         {
             _w = new List<short>();
             _w.Add(92);
@@ -1079,7 +1079,7 @@ namespace BrasaTec.Instrument
         /// <summary>
         /// Resumes a paused control sequence
         /// </summary>
-        public void ResumeRecipe()
+        public override void ResumeRecipe()
         {
             _w = new List<short>();
             _w.Add(98);
@@ -1088,7 +1088,7 @@ namespace BrasaTec.Instrument
         /// <summary>
         /// Stops a running control sequence
         /// </summary>
-        public void StopRecipe()
+        public override void StopRecipe()
         {
             _w = new List<short>();
             _w.Add(86);
@@ -1099,7 +1099,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="data">The instrument's current dataset</param>
         /// <returns>The soak time in progress</returns>
-        public short SoakTime(ref short[] data)
+        public override short SoakTime(ref short[] data)
         {
             return data[25027];
         }
@@ -1108,14 +1108,14 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="data">The instrument's current dataset</param>
         /// <returns>The error code being reported</returns>
-        public short ProgrammerAlarm(ref short[] data)
+        public override short ProgrammerAlarm(ref short[] data)
         {
             return data[25028];
         }
         /// <summary>
         /// Clears an interpreter largely caused by events on the device being programmed
         /// </summary>
-        public void ClearProgrammerAlarm()
+        public override void ClearProgrammerAlarm()
         {
             _w = new List<short>();
             switch (Configurator.Global.I.ActiveDevice.data[25028])
@@ -1161,7 +1161,7 @@ namespace BrasaTec.Instrument
         /// Changes the current soak time in process
         /// </summary>
         /// <param name="time"></param>
-        public void SetSoakTime(short time)
+        public override void SetSoakTime(short time)
         {
             _w = new List<short>();
             _w.Add(time);
@@ -1171,7 +1171,7 @@ namespace BrasaTec.Instrument
         /// Sets the quench time to the passed value
         /// </summary>
         /// <param name="time">The quench time value / min</param>
-        public void SetQuenchTime(short time)
+        public override void SetQuenchTime(short time)
         {
             _w = new List<short>();
             _w.Add(time);
@@ -1185,7 +1185,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="idx">The 0 based generic instrument number</param>
         /// <returns>A list of data containing the map data for the instrument</returns>
-        public List<short> GetGenericMap(int idx)
+        public override List<short> GetGenericMap(int idx)
         {
             // Each generic map entry is 12 words from 24200. The read is confirmed before the
             // local copy is returned.
@@ -1198,19 +1198,19 @@ namespace BrasaTec.Instrument
         /// <param name="inst">The 0 based generic instrument number</param>
         /// <param name="idx">The offset associated with 'inst'</param>
         /// <returns>A list of data containing the list data for the instrument</returns>
-        public List<short> GetGenericList(int inst, int idx)
+        public override List<short> GetGenericList(int inst, int idx)
         {
             // A generic instrument's list is 12 words, as 4 entries of 3, from 24000.
             Configurator.Global.I.DC.ConfirmRequest((short)(gen_list + inst * 12 + idx * 3), 3);
             return Configurator.Global.I.GetData(gen_list + inst * 12 + idx * 3, 3);
         }
-        public List<short> GetGenericIP(int idx)
+        public override List<short> GetGenericIP(int idx)
         {
             // IP and block write entries are 5 words each.
             Configurator.Global.I.DC.ConfirmRequest((short)(gen_IP_info + idx * 5), 5);
             return Configurator.Global.I.GetData(gen_IP_info + idx * 5, 5);
         }
-        public List<short> GetGenericBlockWrite(int idx)
+        public override List<short> GetGenericBlockWrite(int idx)
         {
             Configurator.Global.I.DC.ConfirmRequest((short)(gen_blk_wr + idx * 5), 5);
             return Configurator.Global.I.GetData(gen_blk_wr + idx * 5, 5);
@@ -1219,7 +1219,7 @@ namespace BrasaTec.Instrument
         /// Returns the offset caused by the generic list instrument configuration
         /// </summary>
         /// <returns>The integer specifying the backup/restore offset</returns>
-        public int GenericOffset()
+        public override int GenericOffset()
         {
             return gen_list;
         }
@@ -1228,7 +1228,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="idx">The 0 based instrument the map is intended for</param>
         /// <param name="data">The list of data containing the map entry</param>
-        public void PutGenericMap(int idx, List<short> data)
+        public override void PutGenericMap(int idx, List<short> data)
         {
             // Writes of the wrong length are dropped silently, so a short list never shifts into
             // the next entry.
@@ -1243,21 +1243,21 @@ namespace BrasaTec.Instrument
         /// <param name="inst">The 0 based instrument number the list data is intended for</param>
         /// <param name="idx">The 0 based list item within the instrument</param>
         /// <param name="data">The list of data containing the list entry</param>
-        public void PutGenericList(int inst, int idx, List<short> data)
+        public override void PutGenericList(int inst, int idx, List<short> data)
         {
             if (data.Count == 3)
             {
                 Configurator.Global.I.DC.ConfirmRequest((short)(gen_list + inst * 12 + idx * 3), data);
             }
         }
-        public void PutGenericIP(int idx, List<short> data)
+        public override void PutGenericIP(int idx, List<short> data)
         {
             if (data.Count == 5)
             {
                 Configurator.Global.I.DC.ConfirmRequest((short)(gen_IP_info + idx * 5), data);
             }
         }
-        public void PutGenericBlockWrite(int idx, List<short> data)
+        public override void PutGenericBlockWrite(int idx, List<short> data)
         {
             if (data.Count == 5)
             {
@@ -1265,7 +1265,7 @@ namespace BrasaTec.Instrument
             }
         }
 
-        public int SetFactoryDefaultOffset()
+        public override int SetFactoryDefaultOffset()
         {
             return FD_log;
         }
@@ -1289,11 +1289,11 @@ namespace BrasaTec.Instrument
         /// <param name="ll">Specifies the login level</param>
         /// <param name="c">The controller this instrument is associated with</param>
         /// <returns>A list of data pairs representing the menu items</returns>
-        public List<DataPair> GetMenuItems(Configurator.LoginLevel ll, Configurator.Controller c)
+        public override List<DataPair> GetMenuItems(Configurator.LoginLevel ll, Configurator.Controller c)
         {
             return _df.GetMenuItems(ll, c, _menuitems);
         }
-        public List<DataPair> GetMenuItems()
+        public override List<DataPair> GetMenuItems()
         {
             List<DataPair> list = new List<DataPair>();
             for (int x = 0; x < _menuitems.Count; x++)
@@ -1302,7 +1302,7 @@ namespace BrasaTec.Instrument
             }
             return list;
         }
-        public List<DataPair> GetMenuItems(List<int> menu)
+        public override List<DataPair> GetMenuItems(List<int> menu)
         {
             List<DataPair> list = new List<DataPair>();
             foreach (int i in menu)
@@ -1320,7 +1320,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="ll"></param>
         /// <returns></returns>
-        public List<int> GetDefaultMenu(Configurator.LoginLevel ll)
+        public override List<int> GetDefaultMenu(Configurator.LoginLevel ll)
         {
             List<int> menu = new List<int>();
             switch (ll)
@@ -1349,7 +1349,7 @@ namespace BrasaTec.Instrument
             }
             return menu;
         }
-        public List<DataPair> GetMenuDetails(int menuidx, ref short[] data, int selection, Configurator.Controller c)
+        public override List<DataPair> GetMenuDetails(int menuidx, ref short[] data, int selection, Configurator.Controller c)
         {
             switch (menuidx)
             {
@@ -1425,7 +1425,7 @@ namespace BrasaTec.Instrument
                     return new List<DataPair>();
             }
         }
-        public List<string> GetSubmenuDetails(int menuidx, ref short[] data)
+        public override List<string> GetSubmenuDetails(int menuidx, ref short[] data)
         {
             List<string> list = new List<string>();
             switch (menuidx)
@@ -2705,7 +2705,7 @@ namespace BrasaTec.Instrument
 
         #endregion
         #region edit handler
-        public List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, Configurator.LoginLevel ll)
+        public override List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, Configurator.LoginLevel ll)
         {
             switch (menuidx)
             {
@@ -3892,7 +3892,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="c">A controller class</param>
         /// <returns>The degree symbol</returns>
-        public short Degree(Configurator.Controller c)
+        public override short Degree(Configurator.Controller c)
         {
             return c.data[degree];
         }
@@ -3902,7 +3902,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="c">The controller to extract the information from</param>
         /// <returns>A DataEx data class containing the parsed information</returns>
-        public Configurator.DataEx DisplayDataEx(Configurator.Controller c)
+        public override Configurator.DataEx DisplayDataEx(Configurator.Controller c)
         {
             Configurator.DataEx dex = new Configurator.DataEx();
             short alarm;
@@ -4098,7 +4098,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="c">The controller this data is associated with</param>
         /// <returns>A list of all raw AI data</returns>
-        public List<short > AuxAnalogInputData( Configurator.Controller c )
+        public override List<short > AuxAnalogInputData( Configurator.Controller c )
         {
             List<short> v = new List<short>();
             for (int x = 0; x < 100; x++)
@@ -4106,15 +4106,15 @@ namespace BrasaTec.Instrument
             return v;
         }
 
-        public void EditSetpoint( ref short[] data, int loop)
+        public override void EditSetpoint( ref short[] data, int loop)
         {
             // The setpoint is edited at 25008, the same register GetProcessData returns as the
             // setpoint, over the range -300 to 4000.
-            Configurator.frmEditNumber fen = new Configurator.frmEditNumber("Edit Setpoint", 25008, 0.0, 4000.0, -300.0);
+            Configurator.frmEditNumber fen = new Configurator.frmEditNumber("Edit Setpoint", 25008, 0, 4000, -300);
             if (fen != null)
                 fen.ShowDialog();
         }
-        public void EditAutoManual( ref short[] data, int loop)
+        public override void EditAutoManual( ref short[] data, int loop)
         {
             // loop is 1 based here, and the auto/manual registers repeat every 5 (129, 134).
             int n = (loop - 1) * 5;
@@ -4125,18 +4125,18 @@ namespace BrasaTec.Instrument
             Configurator.frmEditList fel = new Configurator.frmEditList(ref data, (auto_man + n), -1, 0, list);
              fel.ShowDialog();
         }
-        public void EditOutput( ref short[] data, int loop)
+        public override void EditOutput( ref short[] data, int loop)
         {
             int n = (loop - 1) * 5;
             // Output can be set only in manual (auto_man 0).
             if (data[auto_man + n] == 0)
             {
                 // 40.96 is passed as the scale factor between percent and the stored output value.
-                Configurator.frmEditNumber fen = new Configurator.frmEditNumber("Edit Output", Control_out + n, 40.96, 100.0, -100.0);
+                Configurator.frmEditNumber fen = new Configurator.frmEditNumber("Edit Output", Control_out + n, 40.96, 100, -100);
                 fen.ShowDialog();
             }
         }
-        public void EditDataEx(DataPair _dp)
+        public override void EditDataEx(DataPair _dp)
         {
             Configurator.Editing_Forms.frmEditSoak fesk = null;
             Configurator.Special_Tools.frmTimerControl tc;
@@ -4176,7 +4176,7 @@ namespace BrasaTec.Instrument
         #endregion
 
         #region backup and restore
-        public List<int> BackupPoll()
+        public override List<int> BackupPoll()
         {
             List<int> list = new List<int>();
             // Registers 0 to 999 are read in blocks of 100, followed by the other areas the backup
@@ -4212,7 +4212,7 @@ namespace BrasaTec.Instrument
         /// These registers are skipped on restore: the address, all port baud/mode words (1-8) and
         /// the 12 IP words. A restored file then cannot change how the tool reaches the controller.
         /// </summary>
-        public List<int> DoNotRestore()
+        public override List<int> DoNotRestore()
         {
             List<int> list = new List<int>();
             list.Add(our_addr);
@@ -4228,7 +4228,7 @@ namespace BrasaTec.Instrument
                 list.Add(IP_addr + x);              // and the IP_info table 
             return list;
         }
-        public List<DataPair> Backup(ref short[] data)
+        public override List<DataPair> Backup(ref short[] data)
         {
             List<DataPair> list = new List<DataPair>();
             AddToList(ref list, new DataPair("Revision", "", System.Drawing.Color.Blue));

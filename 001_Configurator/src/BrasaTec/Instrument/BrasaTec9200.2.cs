@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using BrasaTec.Recipe;
-using BrasaTec.Base;
 using Configurator;
+using JalriTec;
 
 namespace BrasaTec.Instrument
 {
@@ -101,25 +101,25 @@ namespace BrasaTec.Instrument
 
         #region generic sharedN9000 functions
 
-        public bool Programmable() { return true; }
+        public override bool Programmable() { return true; }
 
-        public DataPair ProgramBuffer()
+        public override DataPair ProgramBuffer()
         { 
             // The second value is fixed at 12 regardless of buffer contents.
             return new DataPair(recipe_edit_buffer.ToString(), 12.ToString()); 
         }
 
-        public PVTType GetPVTType(ref short[] data)
+        public override PVTType GetPVTType(ref short[] data)
         {
             return (PVTType)data[12];
         }
 
-        public BrasaTec.Recipe.SPPType GetSPPType(ref short[] data)
+        public override BrasaTec.Recipe.SPPType GetSPPType(ref short[] data)
         {
             return (BrasaTec.Recipe.SPPType)data[SPP_type];
         }
 
-        public List<short> GetProcessData(int loop, ref short[] data)
+        public override List<short> GetProcessData(int loop, ref short[] data)
         {
             List<short> ret = new List<short>();
             switch(loop)
@@ -166,7 +166,7 @@ namespace BrasaTec.Instrument
             return ret;
         }
 
-        public List<short> GetRawProcessData(int loop, ref short[] data)
+        public override List<short> GetRawProcessData(int loop, ref short[] data)
         {
             List<short> ret = new List<short>();
             switch (loop)
@@ -195,7 +195,7 @@ namespace BrasaTec.Instrument
             return ret;
         }
 
-        public List<short> GetRecipeControlData(ref short[] data)
+        public override List<short> GetRecipeControlData(ref short[] data)
         {
             List<short> control_data = new List<short>();
             // The first Sec_Reset words of the program buffer come first, then the status words in
@@ -213,7 +213,7 @@ namespace BrasaTec.Instrument
             return control_data;
         }
 
-        public List<short> GetIPData(ref short[] data)
+        public override List<short> GetIPData(ref short[] data)
         {
             List<short> ip = new List<short>();
             // The IP block is read as 12 consecutive words starting at IP_addr.
@@ -224,13 +224,13 @@ namespace BrasaTec.Instrument
             return ip;
         }
 
-        public bool PutIPData(List<short> ip)
+        public override bool PutIPData(List<short> ip)
         {
             return Global.I.DC.ConfirmRequest(IP_addr, ip);
         }
 
         #region program control
-        public bool RecipeRunning(ref short[] data)
+        public override bool RecipeRunning(ref short[] data)
         {
             // A program/step word above AIB_TC_ext1_T5 means a program is loaded and running.
             if (data[SPP_prog_num_st] > AIB_TC_ext1_T5)
@@ -241,7 +241,7 @@ namespace BrasaTec.Instrument
         /// <summary>
         /// The start request writes two words: the program/step number, then load_TC_enable.
         /// </summary>
-        public void StartRecipe(short p_num_step)
+        public override void StartRecipe(short p_num_step)
         {
             _w.Clear();
             _w.Add(p_num_step);
@@ -253,14 +253,14 @@ namespace BrasaTec.Instrument
         /// Advance, hold, resume and stop all write a single word to register 435 and differ only
         /// in the value sent.
         /// </summary>
-        public void AdvanceRecipe()
+        public override void AdvanceRecipe()
         {
             _w.Clear();
             _w.Add((short)SPP_prb_tc);
             Global.I.DC.ConfirmRequest(435, _w);
         }
 
-        public bool RecipeInHold(ref short[] data)
+        public override bool RecipeInHold(ref short[] data)
         {
             // A hold only counts while a program is running. A set hold flag on its own is
             // ignored.
@@ -269,33 +269,33 @@ namespace BrasaTec.Instrument
             return false;
         }
 
-        public void HoldRecipe()
+        public override void HoldRecipe()
         {
             _w.Clear();
             _w.Add((short)def_limit_t);
             Global.I.DC.ConfirmRequest(435, _w);
         }
 
-        public void ResumeRecipe()
+        public override void ResumeRecipe()
         {
             _w.Clear();
             _w.Add((short)Dig_IN3_assign);
             Global.I.DC.ConfirmRequest(435, _w);
         }
 
-        public void StopRecipe()
+        public override void StopRecipe()
         {
             _w.Clear();
             _w.Add((short)Relay3_assign);
             Global.I.DC.ConfirmRequest(435, _w);
         }
         
-        public short SoakTime(ref short[] data)
+        public override short SoakTime(ref short[] data)
         {
             return data[SPP_soak_timer];
         }
 
-        public short ProgrammerAlarm(ref short[] data)
+        public override short ProgrammerAlarm(ref short[] data)
         {
             return data[SPP_alarm_value];
         }
@@ -305,7 +305,7 @@ namespace BrasaTec.Instrument
         /// write goes out before the alarm is cleared, so the device never sees the alarm gone
         /// while the timer is still unset.
         /// </summary>
-        public void ClearProgrammerAlarm()
+        public override void ClearProgrammerAlarm()
         {
             _w.Clear();
             if (Global.I.ActiveDevice.data[SPP_alarm_value] == SPP_h_fact)//hours
@@ -338,14 +338,14 @@ namespace BrasaTec.Instrument
             Global.I.DC.ConfirmRequest(SPP_alarm_value, _w);
         }
 
-        public void SetSoakTime(short time)
+        public override void SetSoakTime(short time)
         {
             _w.Clear();
             _w.Add(time);
             Global.I.DC.ConfirmRequest(SPP_soak_timer, _w);
         }
 
-        public void SetQuenchTime(short time)
+        public override void SetQuenchTime(short time)
         {
             _w.Clear();
             _w.Add(time);
@@ -370,7 +370,7 @@ namespace BrasaTec.Instrument
             return "";
         }
 
-        public int SetFactoryDefaultOffset()
+        public override int SetFactoryDefaultOffset()
         {
             return FD_log;
         }
@@ -378,7 +378,7 @@ namespace BrasaTec.Instrument
         /// Returns 3 by default and 7 when a third loop runs, under the same conditions that make
         /// GetProcessData return loop 3 values.
         /// </summary>
-        public int ActiveLoops(ref short[] data)
+        public override int ActiveLoops(ref short[] data)
         {
             int pll = 3;
             switch ((PVTType)data[12])
@@ -410,12 +410,12 @@ namespace BrasaTec.Instrument
             get { return this._pollmap; }
         }
 
-        public List<DataPair> GetMenuItems(LoginLevel ll, Controller c)
+        public override List<DataPair> GetMenuItems(LoginLevel ll, Controller c)
         {
             return _df.GetMenuItems(ll, c, _menuitems);
         }
 
-        public List<DataPair> GetMenuItems()
+        public override List<DataPair> GetMenuItems()
         {
             List<DataPair> dps = new List<DataPair>();
             for (int i = 0; i < _menuitems.Count; i++)
@@ -429,7 +429,7 @@ namespace BrasaTec.Instrument
         /// Indices outside the menu are dropped silently, and duplicates are kept in the order
         /// given.
         /// </summary>
-        public List<DataPair> GetMenuItems(List<int> menu)
+        public override List<DataPair> GetMenuItems(List<int> menu)
         {
             List<DataPair> dps = new List<DataPair>();
             foreach (int m in menu)
@@ -444,7 +444,7 @@ namespace BrasaTec.Instrument
         /// The NLI level sees the first three menus. Supervisor sees the first modeE menus and
         /// administrator or uberuser see all. Any other level gets an empty menu.
         /// </summary>
-        public List<int> GetDefaultMenu(LoginLevel ll)
+        public override List<int> GetDefaultMenu(LoginLevel ll)
         {
             List<int> menu = new List<int>();
             switch (ll)
@@ -472,7 +472,7 @@ namespace BrasaTec.Instrument
             return menu;
         }
 
-        public List<DataPair> GetMenuDetails(int menuidx, ref short[] data, int selection, Controller c)
+        public override List<DataPair> GetMenuDetails(int menuidx, ref short[] data, int selection, Controller c)
         {
             // Case numbers must match the positions in _menuitems. An unknown index yields an
             // empty list, not an exception.
@@ -520,7 +520,7 @@ namespace BrasaTec.Instrument
             }
         }
 
-        public List<string> GetSubmenuDetails(int menuidx, ref short[] data)
+        public override List<string> GetSubmenuDetails(int menuidx, ref short[] data)
         {
             List<string> submenu = new List<string>();
             switch (menuidx)

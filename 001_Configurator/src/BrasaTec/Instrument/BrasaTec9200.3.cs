@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using BriveNix;
-using BriveNix.DataComm;
-using BrasaTec.ConfiguratorBase;
-using BrasaTec.FurnaceSupport;
+using JalriTec;
 
 namespace BrasaTec.Instrument
 {

@@ -7,61 +7,12 @@ using System.Diagnostics;
 
 using Configurator;
 using Configurator.Editing_Forms;
-using BrasaTec.DisplayPrograms9200;
-using BrasaTec.DisplayPrograms;
 using Configurator.Editing_Forms.Generics;
-using BrasaTec.Global;
 
 namespace BrasaTec.Instrument
 {
 	public partial class BrasaTec9200 : InstrumentBase
 	{
-        public const int PLC = 20; // This value is used as the ASCII value for SPP instruments
-        public const int programbuffer = 20000;
-        public const int DP_block0 = 800; // The first block is the decimal points
-        public const int product_ID = 900;
-        public const int Inst_calc_enable = 659;
-        public const int Probe_seq = 151;  // to turn probe on or off
-
-        // Tables in the instrument
-        public const int modeE = 10;
-        public const int IN3_DP = 30;
-        public const int CC_SP_UL = 33;
-        public const int PLCnum2wrx = 868;
-        public const int AOut1_off = 68;  // This is for the number of items in the instrument variable list
-        public const int Alarm2_Setpt = 40;  // This is for the number of items in the instrument variable list
-        public const int Reset = 47;
-        public const int Rate = 48;
-        public const int PV_DP = 127;  //Decimal point for PV
-        public const int Setpoint = 128;
-        public const int Sec_PV_DP = 132;
-        public const int Thrd_PV_DP = 137;
-        public const int SPP_evts_sp = 109;
-        public const int BrasaTec_ai = 2100;
-        public const int Cal_back = 2200;
-        public const int AIB_off_enable = 2159;
-        public const int BrasaTec_ai_type = 2160;
-        public const int ADAM_Offset = 9110;
-        public const int Security = 872;
-        public const int Curve_Data = 19000;
-        public const int SL_RT_enable1 = 3531;
-        public const int SL_RT_enable2 = 3532;
-        public const int SL_RT_enable3 = 3533;
-        public const int SL_RT_offset1 = 3534;
-        public const int SL_RT_offset2 = 3535;
-        public const int SL_RT_offset3 = 3536;
-        public const int SL_RT_delay1 = 3537;
-        public const int SL_RT_delay2 = 3538;
-        public const int SL_RT_delay3 = 3539;
-        public const int Inst_calc = 4000;
-        public const int TC_CORR1_T1 = 2840;
-
-        // Generic Instrument Tables
-        public const int gen_list = 24000;
-        public const int gen_inst_map = 24200;
-        public const int gen_IP_info = 24400;
-        public const int gen_blk_wr = 24500;
-
         #region menu Lists
        
         #region Menu 0 Security
@@ -685,7 +636,7 @@ namespace BrasaTec.Instrument
         /// Each generic instrument map is 12 registers long, so map idx starts at 24200 + 12 * idx.
         /// ConfirmRequest is called before GetData so that the cached values are current.
         /// </summary>
-        public List<short> GetGenericMap(int idx)
+        public override List<short> GetGenericMap(int idx)
         {
             Configurator.Global.I.DC.ConfirmRequest(gen_inst_map + idx * 12, 12);
             return Configurator.Global.I.GetData(gen_inst_map + idx * 12, 12);
@@ -695,7 +646,7 @@ namespace BrasaTec.Instrument
         /// Instrument inst has four 3-register entries in a 12-register slot. For example, inst 2,
         /// idx 1 is at 24000 + 24 + 3 = 24027.
         /// </summary>
-        public List<short> GetGenericList(int inst, int idx)
+        public override List<short> GetGenericList(int inst, int idx)
         {
             Configurator.Global.I.DC.ConfirmRequest(gen_list + inst * 12 + idx * 3, 3);
             return Configurator.Global.I.GetData(gen_list + inst * 12 + idx * 3, 3);
@@ -705,19 +656,19 @@ namespace BrasaTec.Instrument
         /// IP entries and block-write entries are each five registers long, starting at 24400 and
         /// 24500.
         /// </summary>
-        public List<short> GetGenericIP(int idx)
+        public override List<short> GetGenericIP(int idx)
         {
             Configurator.Global.I.DC.ConfirmRequest(gen_IP_info + idx * 5, 5);
             return Configurator.Global.I.GetData(gen_IP_info + idx * 5, 5);
         }
 
-        public List<short> GetGenericBlockWrite(int idx)
+        public override List<short> GetGenericBlockWrite(int idx)
         {
             Configurator.Global.I.DC.ConfirmRequest(gen_blk_wr + idx * 5, 5);
             return Configurator.Global.I.GetData(gen_blk_wr + idx * 5, 5);
         }
 
-        public int GenericOffset()
+        public override int GenericOffset()
         {
             return gen_list;
         }
@@ -726,7 +677,7 @@ namespace BrasaTec.Instrument
         /// Data whose count is not exactly 12 is silently not written. This keeps a short list from
         /// writing only part of an entry and a long list from overflowing into the next entry.
         /// </summary>
-        public void PutGenericMap(int idx, List<short> data)
+        public override void PutGenericMap(int idx, List<short> data)
         {
             if (data.Count == 12)
                 Configurator.Global.I.DC.ConfirmRequest(gen_inst_map + idx * 12, data);
@@ -735,7 +686,7 @@ namespace BrasaTec.Instrument
         /// <summary>
         /// Only exactly three values are written; any other count is ignored.
         /// </summary>
-        public void PutGenericList(int inst, int idx, List<short> data)
+        public override void PutGenericList(int inst, int idx, List<short> data)
         {
             if (data.Count == 3)
                 Configurator.Global.I.DC.ConfirmRequest(gen_list + inst * 12 + idx * 3, data);
@@ -744,13 +695,13 @@ namespace BrasaTec.Instrument
         /// <summary>
         /// Only exactly five values are written; any other count is ignored.
         /// </summary>
-        public void PutGenericIP(int idx, List<short> data)
+        public override void PutGenericIP(int idx, List<short> data)
         {
             if (data.Count == 5)
                 Configurator.Global.I.DC.ConfirmRequest(gen_IP_info + idx * 5, data);
         }
 
-        public void PutGenericBlockWrite(int idx, List<short> data)
+        public override void PutGenericBlockWrite(int idx, List<short> data)
         {
             if (data.Count == 5)
                 Configurator.Global.I.DC.ConfirmRequest(gen_blk_wr + idx * 5, data);
@@ -761,7 +712,7 @@ namespace BrasaTec.Instrument
         // Menu determines which of the big 20 menu items we're using
         // idx determines which of the options User chooses off of the list by the way, we did this in order of modbus tables
         // I took the dataobject indices from 8028, so the correlation should be intact
-        public List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, LoginLevel ll)
+        public override List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, LoginLevel ll)
         {
             // The case numbers follow the menu order, not the option numbers in the comments. A
             // new menu must be added here at the same index the menu list uses.

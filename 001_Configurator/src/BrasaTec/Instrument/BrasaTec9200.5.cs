@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using BrasaTec.Profile;
+using JalriTec;
 
 namespace BrasaTec.Instrument
 {

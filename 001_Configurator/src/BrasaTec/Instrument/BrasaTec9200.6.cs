@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Configurator;
-using BrasaTec.Device;
 using Configurator.Tuning;
 using Configurator.Editing_Forms;
+using JalriTec;
 
 namespace BrasaTec.Instrument
 {
@@ -168,7 +168,7 @@ namespace BrasaTec.Instrument
                     
                     // Dividing the masked type word by 8 drops its low three bits, leaving the
                     // field that AlarmDP turns into the setpoint's decimal places.
-                    int dp = (data[Alarm1_type + 3 * sub_idx] & BrasaTec_comm.SPP_prog_num_st) / 8;
+                    int dp = (data[Alarm1_type + 3 * sub_idx] & SPP_prog_num_st) / 8;
                     
                     // Each alarm owns three consecutive registers (setpoint, type, hysteresis), so
                     // alarm n is reached by adding 3 * n to the alarm 1 address.
@@ -470,8 +470,8 @@ namespace BrasaTec.Instrument
                 case 3:
                     
                     // The current range is one bit of the assignment register, selected by
-                    // BrasaTec_comm.degree, so toggling it leaves the assignment itself unchanged.
-                    return _df.ToggleEdit(ref data, DAC1_assign + sub_offset, "4 - 20 mA", "0 - 20 mA", BrasaTec_comm.degree);
+                    // degree, so toggling it leaves the assignment itself unchanged.
+                    return _df.ToggleEdit(ref data, DAC1_assign + sub_offset, "4 - 20 mA", "0 - 20 mA", degree);
 
                 default:
 
@@ -491,7 +491,7 @@ namespace BrasaTec.Instrument
             {
                 case 0:
                     
-                    return _df.EditNumber("Enter new level 1 passcode", BrasaTec_comm.pass_code, 0, Int16.MinValue, Int16.MaxValue);
+                    return _df.EditNumber("Enter new level 1 passcode", pass_code, 0, Int16.MinValue, Int16.MaxValue);
 
                 case 1:
                     
@@ -597,11 +597,11 @@ namespace BrasaTec.Instrument
                 case 3:
 
                     // A value of -1 is allowed for the run and reset events.
-                    return _df.EditNumber("Enter event for program run", event_run, 0, -1, BrasaTec_comm.degree);
+                    return _df.EditNumber("Enter event for program run", event_run, 0, -1, degree);
                 
                 case 4:
 
-                    return _df.EditNumber("Enter event for program reset", event_reset, 0, -1, BrasaTec_comm.degree);
+                    return _df.EditNumber("Enter event for program reset", event_reset, 0, -1, degree);
                 
                 default:
 
@@ -955,7 +955,7 @@ namespace BrasaTec.Instrument
                             _pollmap.Add(def_limit_LTC);
                             _pollmap.Add(IN1_value);
                             _pollmap.Add(DP_block0);
-                            _pollmap.Add(BrasaTec_comm.programbuffer);
+                            _pollmap.Add(programbuffer);
                         }
 
                         UpdatePollmap();

@@ -4,10 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Configurator;
 using Configurator.Editing_Forms;
-using Configurator.frmFileMenu;
-using BrasaTec.Instrument.Bottom_Panel_Forms;
-using BrasaTec.Instrument.Editing_Forms;
-using BrasaTec.Instrument.Top_Panel_Forms;
+using JalriTec;
 
 namespace BrasaTec.Instrument
 {
@@ -93,7 +90,7 @@ namespace BrasaTec.Instrument
         /// <summary>
         /// Returns the raw register without conversion.
         /// </summary>
-        public short Degree(Controller c)
+        public override short Degree(Controller c)
         {
             return c.data[degree];
         }
@@ -102,7 +99,7 @@ namespace BrasaTec.Instrument
         /// Builds the upper display in a fixed order: type-specific process lines, alarms, the
         /// quench timer, active input events, active output events, then PLC alarms for nitriders.
         /// </summary>
-        public DataEx DisplayDataEx(Controller c)
+        public override DataEx DisplayDataEx(Controller c)
         {
             // upper display lines
             DataEx upper = new DataEx();
@@ -117,7 +114,7 @@ namespace BrasaTec.Instrument
                     upper.data_ex[upper.data_ex.Count - 1].forecolor = Color.Teal;
                     // Probe millivolts are scaled down by modeE before display. The temperature is
                     // shown raw.
-                    upper.data_ex.Add(new DataPair("Probe mV: " + (c.data[Probe_MV] / this.modeE), "TC: " + c.data[Probe_temperature], 0, 0));
+                    upper.data_ex.Add(new DataPair("Probe mV: " + (c.data[Probe_MV] / modeE), "TC: " + c.data[Probe_temperature], 0, 0));
                     break;
                 case PVTType.dewpoint:
                     upper.data_ex.Add(new DataPair("H Factor", c.data[H_factor].ToString(), H_factor, 0));
@@ -357,7 +354,7 @@ namespace BrasaTec.Instrument
         /// <summary>
         /// Copies 100 consecutive registers starting at BrasaTec_ai, always in register order.
         /// </summary>
-        public List<short> AuxAnalogInputData(Controller c)
+        public override List<short> AuxAnalogInputData(Controller c)
         {
             List<short> aux_AI_data = new List<short>();
             for (int i = 0; i < 100; i++)
@@ -370,7 +367,7 @@ namespace BrasaTec.Instrument
         /// The editor used depends on both the controller type and the loop number. Combinations
         /// not listed leave editsp null, so no dialog opens.
         /// </summary>
-        public void EditSetpoint(ref short[] data, int loop)
+        public override void EditSetpoint(ref short[] data, int loop)
         {
             frmEditNumber editsp = null;
 
@@ -509,7 +506,7 @@ namespace BrasaTec.Instrument
                 editsp.ShowDialog();
         }
 
-        public void EditAutoManual(ref short[] data, int loop)
+        public override void EditAutoManual(ref short[] data, int loop)
         {
             // Each loop's registers sit five apart, so loop 1 uses offset 0, loop 2 uses +5 and
             // loop 3 uses +10.
@@ -522,7 +519,7 @@ namespace BrasaTec.Instrument
             educh.ShowDialog();
         }
 
-        public void EditOutput(ref short[] data, int loop)
+        public override void EditOutput(ref short[] data, int loop)
         {
             int add = (loop - 1) * 5;
             // Output is editable only in manual mode (0). In auto the call does nothing.
@@ -537,7 +534,7 @@ namespace BrasaTec.Instrument
         #endregion
 
         #region Dataex and Events Edits
-        public void EditDataEx(DataPair _dp)
+        public override void EditDataEx(DataPair _dp)
         {
             frmEditNumber edit_number = null;
             frmEditSoak edit_soak = null;
@@ -587,7 +584,7 @@ namespace BrasaTec.Instrument
         /// pass in the values to poll in each group
         /// </summary>
         /// <returns></returns>
-        public List<int> BackupPoll()
+        public override List<int> BackupPoll()
         {
             List<int> mb = new List<int>();
             // Produces one block start every 100 registers for modeE blocks, then appends the
@@ -610,7 +607,7 @@ namespace BrasaTec.Instrument
         /// Used to not restore device specific values
         /// </summary>
         /// <returns></returns>
-        public List<int> DoNotRestore()
+        public override List<int> DoNotRestore()
         {
             List<int> mb = new List<int>();
             // These registers hold per-device identity such as the address, low configuration
@@ -635,7 +632,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="data"></param>
         /// <returns></returns>
-        public List<DataPair> Backup(ref short[] data)
+        public override List<DataPair> Backup(ref short[] data)
         {
             // Output is a flat list in which each blue, value-less entry acts as a section header
             // for the rows after it. The order of sections is the order shown.

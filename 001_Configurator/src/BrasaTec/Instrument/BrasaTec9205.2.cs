@@ -98,12 +98,12 @@ namespace BrasaTec.Instrument
 			}
 		}
 
-		public bool Programmable()
+		public override bool Programmable()
 		{
 			return true;
 		}
 
-		public DataPair ProgramBuffer()
+		public override DataPair ProgramBuffer()
 		{
 			int mb = recipe_edit_buffer;
 			return new DataPair(mb.ToString(),
@@ -114,7 +114,7 @@ namespace BrasaTec.Instrument
 			return (DPVTType)data[12];
 		}
 
-		public SPPType GetSPPType(ref short[] data)
+		public override SPPType GetSPPType(ref short[] data)
 		{
 			switch((DPVTType)data[12])
 			{
@@ -130,7 +130,7 @@ namespace BrasaTec.Instrument
 			}
 		}
 
-		public int ActiveLoops(ref short[] data)
+		public override int ActiveLoops(ref short[] data)
 		{
 			switch((DPVTType)data[12])
 			{
@@ -145,7 +145,7 @@ namespace BrasaTec.Instrument
 		}
 
 		// read in the process data
-		public List<short> GetProcessData(int loop, ref short[] data) 
+		public override List<short> GetProcessData(int loop, ref short[] data) 
 		{
 			List<short> l = new List<short>();
 
@@ -199,12 +199,12 @@ namespace BrasaTec.Instrument
 			return l;
 		}
 
-		public List<short> GetRawProcessData(int loop, ref short[] data) 
+		public override List<short> GetRawProcessData(int loop, ref short[] data) 
 		{
 			return GetProcessData(loop, ref data);
 		}
 
-		public List<short> GetRecipeControlData(ref short[] data)
+		public override List<short> GetRecipeControlData(ref short[] data)
 		{
 			List<short> l = new List<short>();
 			// The first 100 entries are the recipe step words at 25106 to 25205. Callers index the
@@ -225,7 +225,7 @@ namespace BrasaTec.Instrument
 			return l;
 		}
 
-		public List<short> GetIPData(ref short[] data)
+		public override List<short> GetIPData(ref short[] data)
 		{
 			List<short> l = new List<short>();
 			for(int i = 0; i < 12; i++)
@@ -235,13 +235,13 @@ namespace BrasaTec.Instrument
 			return l;
 		}
 
-		public bool PutIPData(List<short> ip)
+		public override bool PutIPData(List<short> ip)
 		{
 			return Global.I.DC.ConfirmRequest(
 				IP_addr, ip);
 		}
 
-		public bool RecipeRunning(ref short[] data)
+		public override bool RecipeRunning(ref short[] data)
 		{
 			// program is running only when 
 			//it is not idle.
@@ -253,7 +253,7 @@ namespace BrasaTec.Instrument
 			return false;	
 		}
 
-		public void StartRecipe(short p_num_step)
+		public override void StartRecipe(short p_num_step)
 		{
 			_w = new List<short>();
 			_w.Add(p_num_step);
@@ -265,7 +265,7 @@ namespace BrasaTec.Instrument
 			Global.I.DC.ConfirmRequest(434, _w);
 		}
 
-		public void AdvanceRecipe()
+		public override void AdvanceRecipe()
 		{
 			_w = new List<short>();
 			// Register 435 is the single command word; 104 means advance, 92 hold, 98 resume and
@@ -275,7 +275,7 @@ namespace BrasaTec.Instrument
 			Global.I.DC.ConfirmRequest(435, _w);
 		}
 
-		public bool RecipeInHold(ref short[] data)
+		public override bool RecipeInHold(ref short[] data)
 		{
 			// Hold requires both a running state (above 2048) and the flag at 25002 equal to 1. A
 			// negative state is never reported as held even though RecipeRunning counts it as
@@ -286,38 +286,38 @@ namespace BrasaTec.Instrument
 			return false;
 		}
 
-		public void HoldRecipe()
+		public override void HoldRecipe()
 		{
 			_w = new List<short>();
 			_w.Add(92);
 			Global.I.DC.ConfirmRequest(435, _w);
 		}
 
-		public void ResumeRecipe()
+		public override void ResumeRecipe()
 		{
 			_w = new List<short>();
 			_w.Add(98);
 			Global.I.DC.ConfirmRequest(435, _w);
 		}
 
-		public void StopRecipe()
+		public override void StopRecipe()
 		{
 			_w = new List<short>();
 			_w.Add(86);
 			Global.I.DC.ConfirmRequest(435, _w);
 		}
 
-		public short SoakTime(ref short[] data)
+		public override short SoakTime(ref short[] data)
 		{
 			return data[25027];
 		}
 
-		public short ProgrammerAlarm(ref short[] data)
+		public override short ProgrammerAlarm(ref short[] data)
 		{
 			return data[25028];
 		}
 
-		public void ClearProgrammerAlarm()
+		public override void ClearProgrammerAlarm()
 		{
 			//if the alarm is 112, then there was an abrupt fail on a wait
 			//if the  is 115, the a result was out of range on an EV wait
@@ -355,7 +355,7 @@ namespace BrasaTec.Instrument
 		}
 
 		// sets the current soak time
-		public void SetSoakTime(short time)
+		public override void SetSoakTime(short time)
 		{
 			// single write to memory address of soak time (25027)
 			// _w is time so write it
@@ -365,7 +365,7 @@ namespace BrasaTec.Instrument
 		}
 
 		// sets the current quench time
-		public void SetQuenchTime(short time)
+		public override void SetQuenchTime(short time)
 		{
 			// single write to memory address (25022)
 			// _w is time so write it
@@ -375,7 +375,7 @@ namespace BrasaTec.Instrument
 		}
 
 		// returns the soft link map for statistics
-		public List<short> GetGenericMap(int idx) 
+		public override List<short> GetGenericMap(int idx) 
 		{
 			// Each generic instrument map entry is 12 words, so entry idx starts at gen_inst_map +
 			// idx*12; idx 2 starts 24 words in. The block is requested from the device before the
@@ -385,7 +385,7 @@ namespace BrasaTec.Instrument
 		}
 
 		// returns the index of the soft link
-		public List<short> GetGenericList(int inst, int idx) 
+		public override List<short> GetGenericList(int inst, int idx) 
 		{
 			// Each instrument owns 12 words of list space made of four 3-word entries; instrument
 			// 1, entry 2 starts at gen_list + 18. Nothing here limits idx to 0 to 3, so a larger
@@ -394,24 +394,24 @@ namespace BrasaTec.Instrument
 			return Global.I.GetData(gen_list + (inst * 12) + (idx * 3), 3);
 		}
 
-		public List<short> GetGenericIP(int idx) 
+		public override List<short> GetGenericIP(int idx) 
 		{
 			Global.I.DC.ConfirmRequest(gen_IP_info + (idx * 5), 5);
 			return Global.I.GetData(gen_IP_info + (idx * 5), 5);
 		}
 
-		public List<short> GetGenericBlockWrite(int idx) 
+		public override List<short> GetGenericBlockWrite(int idx) 
 		{
 			Global.I.DC.ConfirmRequest(gen_blk_wr + (idx * 5), 5);
 			return Global.I.GetData(gen_blk_wr + (idx * 5), 5);
 		}
 
-		public int GenericOffset()
+		public override int GenericOffset()
 		{
 			return gen_list;
 		}
 
-		public void PutGenericMap(int idx, List<short> data) 
+		public override void PutGenericMap(int idx, List<short> data) 
 		{
 			// Writes are only sent when the list has exactly the entry size (12, 3 or 5 words);
 			// any other length is dropped without notice and no result is returned.
@@ -419,23 +419,23 @@ namespace BrasaTec.Instrument
 				Global.I.DC.ConfirmRequest(gen_inst_map + (idx * 12), data);
 		}
 
-		public void PutGenericList(int inst, int idx, List<short> data) 
+		public override void PutGenericList(int inst, int idx, List<short> data) 
 		{
 			if(data.Count == 3)
 				Global.I.DC.ConfirmRequest(gen_list + (inst * 12) + (idx * 3), data);
 		}
-		public void PutGenericIP(int idx, List<short> data) 
+		public override void PutGenericIP(int idx, List<short> data) 
 		{
 			if(data.Count == 5)
 				Global.I.DC.ConfirmRequest(gen_IP_info + (idx * 5), data);
 		}
-		public void PutGenericBlockWrite(int idx, List<short> data) 
+		public override void PutGenericBlockWrite(int idx, List<short> data) 
 		{
 			if(data.Count == 5)
 				Global.I.DC.ConfirmRequest(gen_blk_wr + (idx * 5), data);
 		}
 
-		public int SetFactoryDefaultOffset()
+		public override int SetFactoryDefaultOffset()
 		{
 			return FD_log;
 		}
@@ -446,12 +446,12 @@ namespace BrasaTec.Instrument
 		// if we find it, we add all the items.
 		// this list of items is not complete so we also
 		// have to remove other items if out of box setup is not there.
-		public List<DataPair> GetMenuItems(LoginLevel ll, Controller c)
+		public override List<DataPair> GetMenuItems(LoginLevel ll, Controller c)
 		{
 			return _df.GetMenuItems(ll, c, this._menuitems);
 		}
 
-		public List<DataPair> GetMenuItems()
+		public override List<DataPair> GetMenuItems()
 		{
 			List<DataPair> l = new List<DataPair>();
 			for(int i = 0; i < this._menuitems.Count; i++)
@@ -462,7 +462,7 @@ namespace BrasaTec.Instrument
 			return l;
 		}
 
-		public List<DataPair> GetMenuItems(List<int> menu)
+		public override List<DataPair> GetMenuItems(List<int> menu)
 		{
 			List<DataPair> l = new List<DataPair>();
 			foreach(int i in menu)
@@ -478,7 +478,7 @@ namespace BrasaTec.Instrument
 			return l;
 		}
 
-		public List<int> GetDefaultMenu(LoginLevel ll)
+		public override List<int> GetDefaultMenu(LoginLevel ll)
 		{
 			List<int> l = new List<int>();
 			// Any login level not listed here gets an empty menu. NLI sees items 0 to 3 and
@@ -503,7 +503,7 @@ namespace BrasaTec.Instrument
 			return l;
 		}
 
-		public List<DataPair> GetMenuDetails(int menuidx, 
+		public override List<DataPair> GetMenuDetails(int menuidx, 
 			ref short[] data, int selection, Controller c)
 		{
 			// These indices must match the order of _menuitems built in the constructor; inserting
@@ -591,7 +591,7 @@ namespace BrasaTec.Instrument
 			}
 		}
 
-		public List<string> GetSubmenuDetails(int menuidx, 
+		public override List<string> GetSubmenuDetails(int menuidx, 
 			ref short[] data)
 		{
 			List<string> l = new List<string>();

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BrasaTec.PropertyDictionary;
 
 namespace BrasaTec.Instrument
 {

@@ -5,48 +5,8 @@ using System.Windows.Forms;
 using Configurator;
 namespace BrasaTec.Instrument
 {
-    public class BrasaTec9205 : InstrumentBase
+    public partial class BrasaTec9205 : InstrumentBase
     {
-        public const int PLC = 20;
-        public const int AD1_fil_time = 17;
-        public const int CC_SP_UL = 33;      // accepted range -9999 through 9999
-        public const int Prop_band = 46;
-        public const int Reset = 47;         // accepted range for all loops 0 to 100; units are resets per minute; valid if proportional band is not 0
-        public const int Rate = 48;              // accepted range for all loops 0 to 100; units are minutes; valid if proportional band is not 0
-        public const int Cycle_time = 49;
-        public const int BO_time = 62;
-        public const int BO_rec_wait = 63;
-        public const int BO_interval = 64;
-        public const int BO_min_MV = 65;
-        public const int BO_max_TC = 66;
-        public const int Dig_IN_usage = 98;
-        public const int Setpoint = 128;
-        public const int Probe_seq = 151;
-        public const int integral_preset = 220;
-        public const int Control_low_limit = 221;
-        public const int Control_high_limit = 222;
-        public const int Control_mode = 223; //dual reverse, single reverse, dual direct, single direct
-        public const int cal_port = 239;
-        public const int PO_acc1P = 400;
-        public const int PO_acc1 = 409;
-        public const int PID_1_SW_1 = 460;
-        public const int PID_1_SW_2 = 461;
-        public const int LP_SP_LL = 491;
-        public const int LP_SP_UL = 492;
-        public const int Inst_calc_enable = 659;
-        public const int PLCMyNode = 860;
-        public const int PLCNode = 861;
-        public const int PLCTbl = 862;
-        public const int PLC_IMD_V = 863;
-        public const int Web_port_flag4 = 999;
-        public const int Slave_instrument_data = 1000;
-        public const int Inst_calc = 4000;
-        public const int VAC_com_stat = 2000;
-        public const int AIB_TC_ext1_T1 = 2040;
-        public const int W2_SL_PV1 = 3100;
-        public const int TC_CORR1_T1 = 2840;
-        public const int CAL_log = 28512;
-
         #region Generic Device Specific Setup
         /// <summary>
         /// The curve list is a set of click items. The poll map is extended only while
@@ -239,7 +199,7 @@ namespace BrasaTec.Instrument
         /// unknown) return an empty list. Only PID, zone, alarm, input, output, curve, alternate
         /// PID and AI pages use submenuidx.
         /// </summary>
-        public List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, LoginLevel ll)
+        public override List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, LoginLevel ll)
         {
             switch (menuidx)
             {

@@ -374,12 +374,12 @@ namespace BrasaTec.Instrument
         #endregion
 
         #region In & out data
-        public short Degree(Configurator.Controller c)
+        public override short Degree(Configurator.Controller c)
         {
             return c.data[(int)degree];
         }
 
-        public Configurator.DataEx DisplayDataEx(Controller c)
+        public override Configurator.DataEx DisplayDataEx(Controller c)
         {
             Configurator.DataEx dx = new Configurator.DataEx();
 
@@ -583,7 +583,7 @@ namespace BrasaTec.Instrument
             return dx;
         }
 
-        public List<short> AuxAnalogInputData(Controller c)
+        public override List<short> AuxAnalogInputData(Controller c)
         {
             List<short> sl = new List<short>();
             for (int d = 0; d < 100; d++)
@@ -596,7 +596,7 @@ namespace BrasaTec.Instrument
         #endregion
 
         #region setpoint, man/auto, output dialogs
-        public void EditSetpoint(ref short[] data, int loop)
+        public override void EditSetpoint(ref short[] data, int loop)
         {
             Configurator.frmEditNumber fen = null;
             // The CO setpoint on loop 1 for carbon types uses the 2, 40 arguments instead of the
@@ -672,7 +672,7 @@ namespace BrasaTec.Instrument
             }
         }
 
-        public void EditAutoManual(ref short[] data, int loop)
+        public override void EditAutoManual(ref short[] data, int loop)
         {
             // Each loop's auto/manual and output registers lie 5 apart, so loop 2 uses auto_man +
             // 5. Loop numbers start at 1.
@@ -685,7 +685,7 @@ namespace BrasaTec.Instrument
             fel.ShowDialog();
         }
 
-        public void EditOutput(ref short[] data, int loop)
+        public override void EditOutput(ref short[] data, int loop)
         {
             int offset = (loop - 1) * 5;
             // Output can be edited only while the loop is in manual, where 0 is the first list
@@ -698,7 +698,7 @@ namespace BrasaTec.Instrument
             }
         }
 
-        public void EditDataEx(DataPair _dp)
+        public override void EditDataEx(DataPair _dp)
         {
             if (_dp.mb.Count > 0)
             {
@@ -736,7 +736,7 @@ namespace BrasaTec.Instrument
         /// Lists block starts to read for a backup: ten blocks 0 to 900 at 100 apart, the named
         /// areas, five programmer blocks and the six generic blocks.
         /// </summary>
-        public List<int> BackupPoll()
+        public override List<int> BackupPoll()
         {
             List<int> pl = new List<int>();
             for (int c = 0; c < 10; c++)
@@ -773,7 +773,7 @@ namespace BrasaTec.Instrument
         /// Registers in this list are skipped on restore, so a backup taken from another unit does
         /// not change this unit's address or any of the 12 registers from IP_addr.
         /// </summary>
-        public List<int> DoNotRestore()
+        public override List<int> DoNotRestore()
         {
             List<int> dnr = new List<int>();
             dnr.Add(our_addr);

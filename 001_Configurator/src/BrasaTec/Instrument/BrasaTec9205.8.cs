@@ -14,7 +14,7 @@ namespace BrasaTec.Instrument
         /// indexed directly by register address and is not bounds-checked, so it must cover every
         /// address read here.
         /// </summary>
-        public List<DataPair> Backup(ref short[] data)
+        public override List<DataPair> Backup(ref short[] data)
         {
             List<DataPair> Backup = new List<DataPair>();
 

@@ -95,7 +95,7 @@ namespace BrasaTec.Instrument
 		public const int PLC_type = 31;
 
 		public const int CC_SP_LL = 32;//lower setpoint limitd on CC mode
-		public const int CC_SP_UL = 33;//upper setpoint limit on CC mode
+		public const int CC_SP_UL = 33;//upper setpoint limit on CC mode; accepted range -9999 through 9999
 		public const int CC_LR_end = 34;
 		public const int CC_UR_end = 35;
 
@@ -124,8 +124,8 @@ namespace BrasaTec.Instrument
 		/// = Reset + 5 = 52, and Thrd_Reset = Reset + 10 = 57.
 		/// </summary>
 		public const int Prop_band = 46;//PID parameters
-		public const int Reset = 47;
-		public const int Rate = 48;
+		public const int Reset = 47;         // accepted range for all loops 0 to 100; units are resets per minute; valid if proportional band is not 0
+		public const int Rate = 48;              // accepted range for all loops 0 to 100; units are minutes; valid if proportional band is not 0
 		public const int Cycle_time = 49;
 		public const int Control_out = 50;
 
@@ -302,7 +302,7 @@ namespace BrasaTec.Instrument
 		public const int integral_preset = 220;
 		public const int Control_low_limit = 221;
 		public const int Control_high_limit = 222;
-		public const int Control_mode = 223;
+		public const int Control_mode = 223; //dual reverse, single reverse, dual direct, single direct
 
 		public const int Sec_integral_preset = 224;
 		public const int Sec_Control_low_limit = 225;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Configurator;
+using JalriTec;
 
 namespace BrasaTec.Instrument
 {
@@ -767,7 +768,7 @@ namespace BrasaTec.Instrument
                             txt = "TC " + (i + 1).ToString();
 						// The first input of each module gets a header carrying module number,
 						// comms status and cold junction value, and cnt counts modules.
-						if ((i%SSiAIInputs) == 0)
+						if ((i%BrasaTecAIInputs) == 0)
 						{
 							// With three modules the cold junction value comes from the Cal_back
 							// block, converted using word 15; otherwise it is the AIB_CJ1 value in

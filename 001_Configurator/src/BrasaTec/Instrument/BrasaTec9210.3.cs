@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using BriveNix;
+using JalriTec;
 
 namespace BrasaTec.Instrument
 {

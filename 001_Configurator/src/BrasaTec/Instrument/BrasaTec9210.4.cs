@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using BrasaTec.Communications;
 using Configurator;
 
 namespace BrasaTec.Instrument
@@ -376,7 +375,7 @@ namespace BrasaTec.Instrument
         /// values that were written. An empty list means nothing was changed, either because the
         /// menu has no editable rows or because the user cancelled.
         /// </summary>
-        public List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, Configurator.LoginLevel ll)
+        public override List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, Configurator.LoginLevel ll)
         {
             switch (menuidx)
             {

@@ -221,13 +221,13 @@ namespace BrasaTec.Instrument
         }
         #endregion
 
-		public short Degree(Controller c)
+		public override short Degree(Controller c)
 		{
 			// Register 15 of the controller data.
 			return c.data[15];
 		}
 
-        public DataEx DisplayDataEx(Controller c)
+        public override DataEx DisplayDataEx(Controller c)
         {
             DataEx ex = new DataEx();
             // Bits 0x1000 to 0x8000 of Nitrider_mode enable valves 1 to 4 in turn; only enabled
@@ -379,7 +379,7 @@ namespace BrasaTec.Instrument
             return ex;
         }
 
-        public List<short> AuxAnalogInputData(Controller c)
+        public override List<short> AuxAnalogInputData(Controller c)
         {
             List<short> SubMap = new List<short>();
             for (int i = 0; i < 100; i++) SubMap.Add(c.data[AIB_TC1 + i]);
@@ -420,7 +420,7 @@ namespace BrasaTec.Instrument
         }
 
         #region Editers
-        public void EditSetpoint(ref short[] data, int loop)
+        public override void EditSetpoint(ref short[] data, int loop)
         {
             frmEditNumber p_frmEdit = null;
 
@@ -503,7 +503,7 @@ namespace BrasaTec.Instrument
             if (p_frmEdit != null) p_frmEdit.ShowDialog();
         }
 
-        public void EditAutoManual(ref short[] data, int loop)
+        public override void EditAutoManual(ref short[] data, int loop)
         {
             // Loop registers are spaced 5 apart, so loop 1 uses offset 0 and loop 2 offset 5.
             int lr = (loop - 1) * 5;
@@ -516,7 +516,7 @@ namespace BrasaTec.Instrument
             p_frm.ShowDialog();
         }
 
-        public void EditOutput(ref short[] data, int loop)
+        public override void EditOutput(ref short[] data, int loop)
         {
             int lr = (loop - 1) * 5;
             // Output can only be edited while the loop is in manual, value 0 of its auto/manual
@@ -529,7 +529,7 @@ namespace BrasaTec.Instrument
             }
         }
 
-        public void EditDataEx(DataPair _dp)
+        public override void EditDataEx(DataPair _dp)
         {
             frmEditNumber p_num = null;
             Editing_Forms.frmEditSoak p_soak = null;
@@ -577,7 +577,7 @@ namespace BrasaTec.Instrument
 
         #endregion
 
-        public List<int> BackupPoll()
+        public override List<int> BackupPoll()
         {
 			List<int> l_Result = new List<int>();
 			// Blocks of 100 registers from 0 through 900, followed by the extra tables.
@@ -599,7 +599,7 @@ namespace BrasaTec.Instrument
 		/// These registers are skipped when restoring a backup, along with the 12 IP address
 		/// registers.
 		/// </summary>
-		public List<int> DoNotRestore()
+		public override List<int> DoNotRestore()
 		{
 			List<int> list = new List<int>();
 			list.Add(0xe);

@@ -5,7 +5,7 @@ namespace BrasaTec.Instrument
 		/// <summary>
 		/// Backup data
 		/// </summary>
-		public System.Collections.Generic.List<DataPair> Backup(ref short[] data)
+		public override System.Collections.Generic.List<DataPair> Backup(ref short[] data)
 		{
 			// Every DataPair keeps the register address it came from, so a value can be traced
 			// back to its place in data.

@@ -2,10 +2,6 @@ using System.Media;
 using System.Resources;
 using System.Windows.Forms;
 using BrasaTec;
-using BrasaTec.Controls;
-using BrasaTec.Configurator;
-using BrasaTec.AppSpecific;
-using BrasaTec.GenericFiles;
 using Microsoft.VisualBasic;
 
 namespace BrasaTec.Instrument

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using BrasaTec.DataFormatter;
 using BrasaTec.Recipe;
+using JalriTec;
 
 namespace BrasaTec.Instrument
 {
@@ -136,7 +136,7 @@ namespace BrasaTec.Instrument
         /// Device has a programming buffer that can be accessed for creating/editing programs
         /// </summary>
         /// <returns>True</returns>
-        public bool Programmable()
+        public override bool Programmable()
         {
             return true;
         }
@@ -145,7 +145,7 @@ namespace BrasaTec.Instrument
         /// Return the offset of the area where programs are created/edit
         /// </summary>
         /// <returns>Offset of the program editing space (24 steps)</returns>
-        public DataPair ProgramBuffer()
+        public override DataPair ProgramBuffer()
         {
             // The editing buffer holds 24 steps (3 * 8). The pair carries the start offset and the
             // step count as strings.
@@ -158,7 +158,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="data">data bank 0</param>
         /// <returns>The programmer type</returns>
-        public PVTType GetPVTType(ref short[] data)
+        public override PVTType GetPVTType(ref short[] data)
         {
             // The raw register value is cast straight to PVTType. An unknown value gives an enum
             // value with no name, not an error.
@@ -171,7 +171,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="data">An array containing the data bank 0 read registers</param>
         /// <returns>The recipe type</returns>
-        public BrasaTec.Recipe.SPPType GetSPPType(ref short[] data)
+        public override BrasaTec.Recipe.SPPType GetSPPType(ref short[] data)
         {
             // Register 12 of bank 0 decodes the programmer type. Any value not listed maps to
             // SPPType.error.
@@ -199,7 +199,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="data">An array containing the data bank 0 read registers</param>
         /// <returns>The number of active PID loops</returns>
-        public int ActiveLoops(ref short[] data)
+        public override int ActiveLoops(ref short[] data)
         {
             // This always reports three loops, regardless of the data passed in.
             return 3;
@@ -211,7 +211,7 @@ namespace BrasaTec.Instrument
         /// <param name="loop">The PID loop number</param>
         /// <param name="data">An array containing the data bank 0 read registers</param>
         /// <returns>A list of the selected data for the selected loop</returns>
-        public List<short> GetProcessData(int loop, ref short[] data)
+        public override List<short> GetProcessData(int loop, ref short[] data)
         {
             List<short> procdat = new List<short>();
 
@@ -246,7 +246,7 @@ namespace BrasaTec.Instrument
         /// <param name="loop">The PID loop number</param>
         /// <param name="data">An array containing the data bank 0 read registers</param>
         /// <returns>A list of the selected data for the selected loop</returns>
-        public List<short> GetRawProcessData(int loop, ref short[] data)
+        public override List<short> GetRawProcessData(int loop, ref short[] data)
         {
             List<short> procdat = new List<short>();
 
@@ -283,7 +283,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="data">An array containing the data bank 0 read registers</param>
         /// <returns>A list of the required data</returns>
-        public List<short> GetRecipeControlData(ref short[] data)
+        public override List<short> GetRecipeControlData(ref short[] data)
         {
             List<short> recdat = new List<short>();
 
@@ -306,7 +306,7 @@ namespace BrasaTec.Instrument
 
         }
 
-        public List<short> GetIPData(ref short[] data)
+        public override List<short> GetIPData(ref short[] data)
         {
             List<short> iplist = new List<short>();
 
@@ -319,7 +319,7 @@ namespace BrasaTec.Instrument
             return iplist;
         }
 
-        public bool PutIPData(List<short> ip)
+        public override bool PutIPData(List<short> ip)
         {
             // This writes all of ip starting at IP_addr. The list length is not checked here,
             // unlike the generic Put methods.
@@ -331,7 +331,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="data">An array containing the data bank 0 read registers</param>
         /// <returns>True or False</returns>
-        public bool RecipeRunning(ref short[] data)
+        public override bool RecipeRunning(ref short[] data)
         {
             short step = data[p_off + 5 + 20];
             // A step word above 2048, or a negative one, counts as running. For example, 2049
@@ -345,7 +345,7 @@ namespace BrasaTec.Instrument
         /// <summary>
         /// Advance the current recipe to the next step
         /// </summary>
-        public void AdvanceRecipe()
+        public override void AdvanceRecipe()
         {
             _w = new List<short>();
             // Register 435 takes a command code offset by the programmer number. For example,
@@ -358,7 +358,7 @@ namespace BrasaTec.Instrument
         /// Start recipe, providing the recipe step #
         /// </summary>
         /// <param name="p_num_step">The program step #</param>
-        public void StartRecipe(short p_num_step)
+        public override void StartRecipe(short p_num_step)
         {
             _w = new List<short>();
             _w.Add(p_num_step);
@@ -373,7 +373,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="data">An array containing the data bank 0 read registers</param>
         /// <returns>True or False</returns>
-        public bool RecipeInHold(ref short[] data)
+        public override bool RecipeInHold(ref short[] data)
         {
             // Hold requires the running step test (above 2048) and the hold flag at p_off+2 to
             // equal 1. A negative step word, which RecipeRunning treats as running, never reads as
@@ -387,7 +387,7 @@ namespace BrasaTec.Instrument
         /// <summary>
         /// Set the current recipe to HOLD
         /// </summary>
-        public void HoldRecipe()
+        public override void HoldRecipe()
         {
             _w = new List<short>();
             _w.Add((short)(92 + p_num)); // prog_hold
@@ -397,7 +397,7 @@ namespace BrasaTec.Instrument
         /// <summary>
         /// Resume a held recipe
         /// </summary>
-        public void ResumeRecipe()
+        public override void ResumeRecipe()
         {
             _w = new List<short>();
             // The resume command code reuses the value of Dig_IN_usage as its base, offset by
@@ -409,7 +409,7 @@ namespace BrasaTec.Instrument
         /// <summary>
         /// Inform the device that it is no longer running a recipe
         /// </summary>
-        public void StopRecipe()
+        public override void StopRecipe()
         {
             _w = new List<short>();
             _w.Add((short)(86 + p_num)); // PROG24_STOP_NUM
@@ -421,7 +421,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="data">An array containing the data bank 0 read registers</param>
         /// <returns>The remaining soak time</returns>
-        public short SoakTime(ref short[] data)
+        public override short SoakTime(ref short[] data)
         {
             return data[p_off + 5 + 22];
         }
@@ -431,7 +431,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="data">An array containing the data bank 0 read registers</param>
         /// <returns>If greater than 0, show the alarm. If 0, there is no alarm.</returns>
-        public short ProgrammerAlarm(ref short[] data)
+        public override short ProgrammerAlarm(ref short[] data)
         {
             return data[p_off + 5 + 23];
         }
@@ -439,7 +439,7 @@ namespace BrasaTec.Instrument
         /// <summary>
         /// Clear the programmer alarm
         /// </summary>
-        public void ClearProgrammerAlarm()
+        public override void ClearProgrammerAlarm()
         {
             _w = new List<short>();
             int cur_alarm_ptr;
@@ -487,7 +487,7 @@ namespace BrasaTec.Instrument
         /// Set the soak time for the current program - unit in seconds
         /// </summary>
         /// <param name="time"></param>
-        public void SetSoakTime(short time)
+        public override void SetSoakTime(short time)
         {
             _w = new List<short>();
             _w.Add(time);
@@ -499,7 +499,7 @@ namespace BrasaTec.Instrument
         /// Set the quench time for the current program- unit in seconds
         /// </summary>
         /// <param name="time"></param>
-        public void SetQuenchTime(short time)
+        public override void SetQuenchTime(short time)
         {
             _w = new List<short>();
             _w.Add(time);
@@ -511,7 +511,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="idx">the generic map # 0=1,1=2,etc</param>
         /// <returns></returns>
-        public List<short> GetGenericMap(int idx)
+        public override List<short> GetGenericMap(int idx)
         {
             // Each generic map row is 12 registers. For example, idx 2 starts at gen_inst_map+24.
             // The row is read from the device first, so GetData returns fresh values.
@@ -525,7 +525,7 @@ namespace BrasaTec.Instrument
         /// <param name="inst">the generic inst # 1 to 8</param>
         /// <param name="idx">the generic map # 0 to 11</param>
         /// <returns></returns>
-        public List<short> GetGenericList(int inst, int idx)
+        public override List<short> GetGenericList(int inst, int idx)
         {
             // This uses 12 registers per instrument and 3 per entry. For example, inst 1, idx 2
             // gives gen_list+18. Unless the instrument numbering is 0-based, inst 1 lands 12
@@ -539,14 +539,14 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="idx"></param>
         /// <returns></returns>
-        public List<short> GetGenericIP(int idx)
+        public override List<short> GetGenericIP(int idx)
         {
             // IP rows and block-write rows are 5 registers each.
             Configurator.Global.I.DC.ConfirmRequest(gen_IP_info + (idx * 5), 5);
             return (Configurator.Global.I.GetData(gen_IP_info + (idx * 5), 5));
         }
 
-        public List<short> GetGenericBlockWrite(int idx)
+        public override List<short> GetGenericBlockWrite(int idx)
         {
             Configurator.Global.I.DC.ConfirmRequest(gen_blk_wr + (idx * 5), 5);
             return (Configurator.Global.I.GetData(gen_blk_wr + (idx * 5), 5));
@@ -556,7 +556,7 @@ namespace BrasaTec.Instrument
         /// Return the base of the list holding the generic maps
         /// </summary>
         /// <returns></returns>
-        public int GenericOffset()
+        public override int GenericOffset()
         {
             return (gen_list);
         }
@@ -566,7 +566,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="idx"></param>
         /// <param name="data"></param>
-        public void PutGenericMap(int idx, List<short> data)
+        public override void PutGenericMap(int idx, List<short> data)
         {
             // Rows of the wrong length are silently ignored and nothing is written. The same rule
             // applies to the Put methods that follow.
@@ -582,7 +582,7 @@ namespace BrasaTec.Instrument
         /// <param name="inst"></param>
         /// <param name="idx"></param>
         /// <param name="data"></param>
-        public void PutGenericList(int inst, int idx, List<short> data)
+        public override void PutGenericList(int inst, int idx, List<short> data)
         {
             if (data.Count == 3)
             {
@@ -595,7 +595,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="idx"></param>
         /// <param name="data"></param>
-        public void PutGenericIP(int idx, List<short> data)
+        public override void PutGenericIP(int idx, List<short> data)
         {
             if (data.Count == 5)
             {
@@ -608,7 +608,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="idx"></param>
         /// <param name="data"></param>
-        public void PutGenericBlockWrite(int idx, List<short> data)
+        public override void PutGenericBlockWrite(int idx, List<short> data)
         {
             if (data.Count == 5)
             {
@@ -616,7 +616,7 @@ namespace BrasaTec.Instrument
             }
         }
 
-        public short GetValveDP(int ValveNumber)
+        public override short GetValveDP(int ValveNumber)
         {
             // Valve numbers outside 0..3 fall back to valve 0's decimal point.
             if (ValveNumber > -1 && ValveNumber < 4)
@@ -629,7 +629,7 @@ namespace BrasaTec.Instrument
         /// Offset of the factory default area
         /// </summary>
         /// <returns></returns>
-        public int SetFactoryDefaultOffset()
+        public override int SetFactoryDefaultOffset()
         {
             return FD_log;
         }
@@ -673,14 +673,14 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="ll">Login Level</param>
         /// <returns>A list of Menu Options</returns>
-        public List<DataPair> GetMenuItems(Configurator.LoginLevel ll, Configurator.Controller c)
+        public override List<DataPair> GetMenuItems(Configurator.LoginLevel ll, Configurator.Controller c)
         {
             // Filtering by login level and controller is delegated to _df over the full _menuitems
             // list.
             return _df.GetMenuItems(ll, c, _menuitems);
         }
 
-        public List<DataPair> GetMenuItems()
+        public override List<DataPair> GetMenuItems()
         {
             List<DataPair> menuitems = new List<DataPair>();
 
@@ -693,7 +693,7 @@ namespace BrasaTec.Instrument
             return menuitems;
         }
 
-        public List<DataPair> GetMenuItems(List<int> menu)
+        public override List<DataPair> GetMenuItems(List<int> menu)
         {
             List<DataPair> menuitems = new List<DataPair>();
 
@@ -709,7 +709,7 @@ namespace BrasaTec.Instrument
             return menuitems;
         }
 
-        public List<int> GetDefaultMenu(Configurator.LoginLevel ll)
+        public override List<int> GetDefaultMenu(Configurator.LoginLevel ll)
         {
             List<int> defaultitems = new List<int>();
 
@@ -759,7 +759,7 @@ namespace BrasaTec.Instrument
         /// <param name="data">A reference to the BrasaTecData array</param>
         /// <param name="selection">The selected submenu item</param>
         /// <returns></returns>
-        public List<DataPair> GetMenuDetails(int menuidx, ref short[] data, int selection, Configurator.Controller c)
+        public override List<DataPair> GetMenuDetails(int menuidx, ref short[] data, int selection, Configurator.Controller c)
         {
             // The case numbers must match the order of the _menuitems entries in the constructor.
             // An unknown index returns an empty list.
@@ -856,7 +856,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         /// <param name="menuidx">index of the selected menu</param>
         /// <returns>submenu details</returns>
-        public List<string> GetSubmenuDetails(int menuidx, ref short[] data)
+        public override List<string> GetSubmenuDetails(int menuidx, ref short[] data)
         {
             List<string> submenu = new List<string>();
             switch (menuidx)

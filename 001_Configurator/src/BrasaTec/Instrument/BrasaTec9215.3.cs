@@ -1,7 +1,5 @@
 using Configurator;
 using JalriTec;
-using BrasaTec.Device;
-using BrasaTec.Device.Library;
 using System;
 using System.Collections.Generic;
 
@@ -538,7 +536,7 @@ namespace BrasaTec.Instrument
 
 			d.Add(new DataPair("Atm Zone Number", data[p_off + 273 + 3 * sel].ToString(), p_off + 273 + 3 * sel, data[p_off + 273 + 3 * sel]));
 
-			Recipe.SPP2Type spp = (Recipe.SPP2Type) Global.I.SingleInst.TypeOfSing;
+			Recipe.SPP2Type spp = (Recipe.SPP2Type) data[p_off + Inst_SU];
 			if (spp == Recipe.SPP2Type.SPP2_8100) {
 				d.Add(new DataPair("Default Zone Offset, atm", _df.FormatData(data[p_off + 302 + sel], 2), p_off + 302 + sel, data[p_off + 302 + sel]));
 			} else {

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
-using BrasaTec.ProcessGraphics;
-using BrasaTec.IP;
-using Application;
 
 namespace BrasaTec.Instrument
 {

@@ -156,11 +156,11 @@ namespace BrasaTec.Instrument
         /// The parameter p is ignored, and the result is always p_off + 5.
         /// </summary>
         private int Loop(int p) { return p_off + 5; }
-        public short Degree(Controller c)
+        public override short Degree(Controller c)
         {
             return c.data[degree];
         }
-        public DataEx DisplayDataEx (Controller c)
+        public override DataEx DisplayDataEx (Controller c)
         {
             DataEx ex = new DataEx();
             // This selector picks which live values are added. Modes 7 and 0x0b add the gas valve
@@ -509,7 +509,7 @@ namespace BrasaTec.Instrument
                             // Display DP and source DP share one register. Display uses the bit
                             // field at 0–7 and source the field at 8–15, which is why both edits
                             // use the same address with different bit ranges.
-                            dt = new frmEditNumber("Enter new display decimal place", Gas_1_DP + entry_offset + multi_gas_offset, 0.0, 4.0, 0, 0, 7);
+                            dt = new frmEditNumber("Enter new display decimal place", Gas_1_DP + entry_offset + multi_gas_offset, 0, 4, 0, 0, 7);
                             if (dt.ShowDialog() == DialogResult.OK)
                             {
                                 //difference between the two is DP if below 8 = display DP, if above = source DP
@@ -517,7 +517,7 @@ namespace BrasaTec.Instrument
                             }
                             break;
                         case 4:
-                            dt = new frmEditNumber("Enter new source decimal place", Gas_1_DP + entry_offset + multi_gas_offset, 0.0, 4.0, 0, 8, 15);
+                            dt = new frmEditNumber("Enter new source decimal place", Gas_1_DP + entry_offset + multi_gas_offset, 0, 4, 0, 8, 15);
                             if (dt.ShowDialog() == DialogResult.OK)
                             {
                                 //difference between the two is DP if below 8 = display DP, if above = source DP
@@ -788,7 +788,7 @@ namespace BrasaTec.Instrument
             return new List<DataPair>();
         }
         #region Standard Instrument Configuration options
-        public List<short> AuxAnalogInputData(Controller c)
+        public override List<short> AuxAnalogInputData(Controller c)
         {
             List<short> ret_val = new List<short>();
             for (int i = 0; i < poll_size; i++)
@@ -800,7 +800,7 @@ namespace BrasaTec.Instrument
         }
 
 
-        public void EditSetpoint(ref short[] data, int loop)
+        public override void EditSetpoint(ref short[] data, int loop)
         {
             frmEditNumber fen = null;
             BrasaTec.Recipe.SPP2Type Inst_type = (BrasaTec.Recipe.SPP2Type)data[p_off + Inst_SU];
@@ -842,7 +842,7 @@ namespace BrasaTec.Instrument
             if (fen != null) { fen.ShowDialog(); }
         }
 
-        public void EditAutoManual(ref short[] data, int loop)
+        public override void EditAutoManual(ref short[] data, int loop)
         {
             // Loop 1 has manual/auto and output control only when Option_mode bit 0x0100 is set.
             if (loop == 1 && (data[BrasaTec9215.Option_mode] & 0x0100) == 0)
@@ -860,7 +860,7 @@ namespace BrasaTec.Instrument
         }
 
 
-        public void EditOutput(ref short[] data, int loop)
+        public override void EditOutput(ref short[] data, int loop)
         {
             if (loop == 1 && (data[BrasaTec9215.Option_mode] & 0x0100) == 0)
             {

@@ -2,13 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using BrasaTec.ModbusMasterSlave;
-using BrasaTec.MyMath;
-using BrasaTec.DeviceComm;
 using Configurator;
 using Configurator.Collection;
-using BrasaTec.Programmer;
-using TaltaNor9215_Programmer;
 
 namespace BrasaTec.Instrument
 {
@@ -43,7 +38,7 @@ namespace BrasaTec.Instrument
         /// Picks an edit dialog from the first register of the pair. If the pair has no registers,
         /// nothing is shown.
         /// </summary>
-        public void EditDataEx(DataPair _dp)
+        public override void EditDataEx(DataPair _dp)
         {
             Configurator.frmEditNumber fRTC = null; 
             Configurator.Editing_Forms.frmEditSoak fSoak = null;
@@ -181,7 +176,7 @@ namespace BrasaTec.Instrument
         /// Builds the list of register addresses used for a backup poll. Entries are appended in
         /// the order shown.
         /// </summary>
-        public List<int> BackupPoll()
+        public override List<int> BackupPoll()
         {
             List<int> _ints = new List<int>();
             _ints.Add(0);
@@ -227,7 +222,7 @@ namespace BrasaTec.Instrument
         /// Registers to skip when a backup is restored, including the 12 consecutive registers
         /// starting at IP_addr.
         /// </summary>
-        public List<int> DoNotRestore()
+        public override List<int> DoNotRestore()
         {
             List<int> _ints = new List<int>();
             _ints.Add(14);
@@ -248,7 +243,7 @@ namespace BrasaTec.Instrument
 		/// that has an empty value, followed by that section's rows. Insertion order is display
 		/// order.
 		/// </summary>
-		public List<DataPair> Backup(ref short[] data)
+		public override List<DataPair> Backup(ref short[] data)
 		{
 			List<DataPair> _back = new List<DataPair>();
 
@@ -430,7 +425,7 @@ namespace BrasaTec.Instrument
 				{
 					// Each curve point is a temp/offset register pair, and curves are IN1_DP
 					// registers apart. Example: c = 1, i = 2 gives Televac + 40 + IN1_DP + 4.
-					reg = BrasaTec9215.Televac + 40 + (c * BrasaTec9215.IN1_DP) + i * 2;
+					reg = Televac + 40 + (c * BrasaTec9215.IN1_DP) + i * 2;
 					AddToList(ref _back, new DataPair("Curve " + (c + 1) + ": Point " + (i + 1) + " Temp", _df.FormatData(data[reg], 0), reg, data[reg]));
 					// The offset is shown with three decimals, while the temp is shown with none.
 					AddToList(ref _back, new DataPair("Curve " + (c + 1) + ": Point " + (i + 1) + " Offset", _df.FormatData(data[reg + 1], 3), reg + 1, data[reg + 1]));

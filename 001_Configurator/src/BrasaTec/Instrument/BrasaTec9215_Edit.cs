@@ -197,7 +197,7 @@ namespace BrasaTec.Instrument
         /// indexes, return an empty list, which means nothing is written. Each handler returns
         /// register/value pairs to write.
         /// </summary>
-        public List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, Configurator.LoginLevel ll)
+        public override List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, Configurator.LoginLevel ll)
         {
             switch (menuidx)
             {

@@ -583,7 +583,7 @@ namespace BrasaTec.Instrument
             return sb.ToString();
         }
         /****************************EDIT FUNCTIONS***********************************************/
-        public new List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, Configurator.LoginLevel ll)
+        public override List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, Configurator.LoginLevel ll)
         {
             switch (menuidx)
             {

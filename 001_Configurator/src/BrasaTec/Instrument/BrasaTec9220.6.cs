@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Configurator;
+using JalriTec;
 
 namespace BrasaTec.Instrument
 {

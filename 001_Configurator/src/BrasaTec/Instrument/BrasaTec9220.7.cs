@@ -449,9 +449,7 @@ namespace BrasaTec.Instrument
                     _pollmap.Add(600);
             }
             UpdatePollmap();
-            frmInstrumentCalculations calculations = new frmInstrumentCalculations(MY_ID);
-            calculations.ShowDialog();
-            return new List<DataPair>();
+            return EditInstrumentCalculations(1, ref Configurator.Global.I.ActiveDevice.data);
         }
 
         private List<DataPair> EditInstrumentCalculations(int idx, ref short[] data)
@@ -516,7 +514,7 @@ namespace BrasaTec.Instrument
             return result;
         }
 
-        public short Degree(Controller c)
+        public override short Degree(Controller c)
         {
             return c.data[degree];
         }

@@ -5,6 +5,7 @@ using System.Linq;
 
 using BrasaTec.Recipe;
 using Configurator;
+using JalriTec;
 
 namespace BrasaTec.Instrument
 {
@@ -215,7 +216,7 @@ namespace BrasaTec.Instrument
             vac_gauge_types.Add(new DataPair("4 relay ProcCtrl", "8380"));
         }
 
-        public bool Programmable()
+        public override bool Programmable()
         {
             return true;
         }
@@ -236,23 +237,23 @@ namespace BrasaTec.Instrument
 
         #region query_data
 
-        public DataPair ProgramBuffer()
+        public override DataPair ProgramBuffer()
         {
             // The pair is the start address of the recipe edit buffer and its length of 24 words.
             return new DataPair(((int)recipe_edit_buffer).ToString(), 24.ToString());
         }
 
-        public PVTType GetPVTType(ref short[] data)
+        public override PVTType GetPVTType(ref short[] data)
         {
             return (PVTType)data[12];
         }
 
-        public BrasaTec.Recipe.SPPType GetSPPType(ref short[] data)
+        public override BrasaTec.Recipe.SPPType GetSPPType(ref short[] data)
         {
             return (SPPType)5;
         }
 
-        public int ActiveLoops(ref short[] data)
+        public override int ActiveLoops(ref short[] data)
         {
             // This reads the active device's cache rather than the data argument. PV switch modes
             // 1 to 6 give 3, 5 or 6 loops, and any other value gives 1.
@@ -275,7 +276,7 @@ namespace BrasaTec.Instrument
             }
         }
 
-        public List<short> GetProcessData(int loop, ref short[] data)
+        public override List<short> GetProcessData(int loop, ref short[] data)
         {
             List<short> pd = new List<short>();
 
@@ -314,7 +315,7 @@ namespace BrasaTec.Instrument
             return pd;
         }
 
-        public List<short> GetRawProcessData(int loop, ref short[] data)
+        public override List<short> GetRawProcessData(int loop, ref short[] data)
         {
             List<short> pd = new List<short>();
 
@@ -332,7 +333,7 @@ namespace BrasaTec.Instrument
             return pd;
         }
 
-        public List<short> GetRecipeControlData(ref short[] data)
+        public override List<short> GetRecipeControlData(ref short[] data)
         {
             List<short> pd = new List<short>();
 
@@ -353,7 +354,7 @@ namespace BrasaTec.Instrument
             return pd;
         }
 
-        public List<short> GetIPData(ref short[] data)
+        public override List<short> GetIPData(ref short[] data)
         {
             List<short> ip = new List<short>();
             // The IP block is 12 consecutive words starting at IP_addr.
@@ -364,7 +365,7 @@ namespace BrasaTec.Instrument
             return ip;
         }
 
-        public bool PutIPData(List<short> ip)
+        public override bool PutIPData(List<short> ip)
         {
             // Returns the result of the confirmed write. The list is sent as given, with no length
             // check.
@@ -375,7 +376,7 @@ namespace BrasaTec.Instrument
 
         #region programmer_control
 
-        public bool RecipeRunning(ref short[] data)
+        public override bool RecipeRunning(ref short[] data)
         {
             // Any nonzero step puts the value above 0x0800. Values from step 16 upward set the
             // sign bit of the short and read as negative, so negative values also count as
@@ -385,7 +386,7 @@ namespace BrasaTec.Instrument
             return false;
         }
 
-        public void AdvanceRecipe()
+        public override void AdvanceRecipe()
         {
             _w = new List<short>();
 
@@ -396,7 +397,7 @@ namespace BrasaTec.Instrument
             Global.I.DC.ConfirmRequest(435, _w);
         }
 
-        public void StartRecipe(short p_num_step)
+        public override void StartRecipe(short p_num_step)
         {
             _w = new List<short>();
 
@@ -408,7 +409,7 @@ namespace BrasaTec.Instrument
             Global.I.DC.ConfirmRequest(prog_ctrl, _w);
         }
 
-        public bool RecipeInHold(ref short[] data)
+        public override bool RecipeInHold(ref short[] data)
         {
             // A hold flag is ignored unless a recipe is also running.
             if (RecipeRunning(ref data) && data[prog_hold] == 1)
@@ -416,7 +417,7 @@ namespace BrasaTec.Instrument
             return false;
         }
 
-        public void HoldRecipe()
+        public override void HoldRecipe()
         {
             _w = new List<short>();
 
@@ -425,7 +426,7 @@ namespace BrasaTec.Instrument
             Global.I.DC.ConfirmRequest(435, _w);
         }
 
-        public void ResumeRecipe()
+        public override void ResumeRecipe()
         {
             _w = new List<short>();
 
@@ -434,7 +435,7 @@ namespace BrasaTec.Instrument
             Global.I.DC.ConfirmRequest(435, _w);
         }
 
-        public void StopRecipe()
+        public override void StopRecipe()
         {
             _w = new List<short>();
 
@@ -443,17 +444,17 @@ namespace BrasaTec.Instrument
             Global.I.DC.ConfirmRequest(435, _w);
         }
 
-        public short SoakTime(ref short[] data)
+        public override short SoakTime(ref short[] data)
         {
             return data[soak_timer];
         }
 
-        public short ProgrammerAlarm(ref short[] data)
+        public override short ProgrammerAlarm(ref short[] data)
         {
             return data[alarm_value];
         }
 
-        public void ClearProgrammerAlarm()
+        public override void ClearProgrammerAlarm()
         {
             _w = new List<short>();
 
@@ -493,7 +494,7 @@ namespace BrasaTec.Instrument
             Global.I.DC.ConfirmRequest(alarm_value, _w);
         }
 
-        public void SetSoakTime(short time)
+        public override void SetSoakTime(short time)
         {
             _w = new List<short>();
 
@@ -502,7 +503,7 @@ namespace BrasaTec.Instrument
             Global.I.DC.ConfirmRequest(soak_timer, _w);
         }
 
-        public void SetQuenchTime(short time)
+        public override void SetQuenchTime(short time)
         {
             _w = new List<short>();
 
@@ -515,7 +516,7 @@ namespace BrasaTec.Instrument
 
         #region generics
 
-        public List<short> GetGenericMap(int idx)
+        public override List<short> GetGenericMap(int idx)
         {
             // Each generic instrument map is 12 words, so idx 2 starts at gen_inst_map + 24. The
             // block is requested first and then read from the local cache.
@@ -523,7 +524,7 @@ namespace BrasaTec.Instrument
             return Global.I.GetData(gen_inst_map + (idx * 12), 12);
         }
 
-        public List<short> GetGenericList(int inst, int idx)
+        public override List<short> GetGenericList(int inst, int idx)
         {
             // Each instrument owns a 12-word list area of four 3-word entries. Instrument 1, entry
             // 2 starts at gen_list + 18.
@@ -531,26 +532,26 @@ namespace BrasaTec.Instrument
             return Global.I.GetData(gen_list + (inst * 12) + (idx * 3), 3);
         }
 
-        public List<short> GetGenericIP(int idx)
+        public override List<short> GetGenericIP(int idx)
         {
             // The IP record is 5 words per index.
             Global.I.DC.ConfirmRequest(gen_IP_info + (idx * 5), 5);
             return Global.I.GetData(gen_IP_info + (idx * 5), 5);
         }
 
-        public List<short> GetGenericBlockWrite(int idx)
+        public override List<short> GetGenericBlockWrite(int idx)
         {
             // The block-write record is 5 words per index.
             Global.I.DC.ConfirmRequest(gen_blk_wr + (idx * 5), 5);
             return Global.I.GetData(gen_blk_wr + (idx * 5), 5);
         }
 
-        public int GenericOffset()
+        public override int GenericOffset()
         {
             return gen_list;
         }
 
-        public void PutGenericMap(int idx, List<short> data)
+        public override void PutGenericMap(int idx, List<short> data)
         {
             // A list of the wrong length is dropped silently, so no partial map is written.
             if (data.Count == 12)
@@ -559,7 +560,7 @@ namespace BrasaTec.Instrument
             }
         }
 
-        public void PutGenericList(int inst, int idx, List<short> data)
+        public override void PutGenericList(int inst, int idx, List<short> data)
         {
             // Only full 3-word entries are written. Anything else is ignored without error.
             if (data.Count == 3)
@@ -568,7 +569,7 @@ namespace BrasaTec.Instrument
             }
         }
 
-        public void PutGenericIP(int idx, List<short> data)
+        public override void PutGenericIP(int idx, List<short> data)
         {
             // Only full 5-word records are written. Anything else is ignored without error.
             if (data.Count == 5)
@@ -577,7 +578,7 @@ namespace BrasaTec.Instrument
             }
         }
 
-        public void PutGenericBlockWrite(int idx, List<short> data)
+        public override void PutGenericBlockWrite(int idx, List<short> data)
         {
             // Only full 5-word records are written. Anything else is ignored without error.
             if (data.Count == 5)
@@ -607,7 +608,7 @@ namespace BrasaTec.Instrument
 
         #region misc_functions
 
-        public int SetFactoryDefaultOffset()
+        public override int SetFactoryDefaultOffset()
         {
             return FD_log;
         }
@@ -617,13 +618,13 @@ namespace BrasaTec.Instrument
         #region (menu)
 
         //---(menu)
-        public List<DataPair> GetMenuItems(Configurator.LoginLevel ll, Configurator.Controller c)
+        public override List<DataPair> GetMenuItems(Configurator.LoginLevel ll, Configurator.Controller c)
         {
             return _df.GetMenuItems(ll, c, _menuitems);
         }
 
         //completely unfiltered menu
-        public List<DataPair> GetMenuItems()
+        public override List<DataPair> GetMenuItems()
         {
             List<DataPair> dp = new List<DataPair>();
             for (int i = 0; i < _menuitems.Count; i++)
@@ -633,7 +634,7 @@ namespace BrasaTec.Instrument
             return dp;
         }
 
-        public List<DataPair> GetMenuItems(List<int> menu)
+        public override List<DataPair> GetMenuItems(List<int> menu)
         {
             List<DataPair> dp = new List<DataPair>();
             foreach (int i in menu)
@@ -647,7 +648,7 @@ namespace BrasaTec.Instrument
             return dp;
         }
 
-        public List<int> GetDefaultMenu(Configurator.LoginLevel ll)
+        public override List<int> GetDefaultMenu(Configurator.LoginLevel ll)
         {
             List<int> menuitems = new List<int>();
 
@@ -678,7 +679,7 @@ namespace BrasaTec.Instrument
         }
 
         //---(menu) detals (menu sections)
-        public List<DataPair> GetMenuDetails(int menuidx, ref short[] data, int selection, Configurator.Controller c)
+        public override List<DataPair> GetMenuDetails(int menuidx, ref short[] data, int selection, Configurator.Controller c)
         {
             // These case numbers must stay aligned with the order of _menuitems in the
             // constructor. Inserting a menu name there shifts every index after it.
@@ -761,7 +762,7 @@ namespace BrasaTec.Instrument
             }
         }
 
-        public List<string> GetSubmenuDetails(int menuidx, ref short[] data)
+        public override List<string> GetSubmenuDetails(int menuidx, ref short[] data)
         {
             List<string> sl = new List<string>();
             switch (menuidx)

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using AutoUpgrade.Lib;
-using Configurator.Devices;
 using Configurator.Editing_Forms;
-using BrasaTec.Editing_Forms;
-using BrasaTec.Comms;
 using Configurator;
 using System.Windows.Forms;
 using System.Diagnostics;
@@ -14,7 +10,7 @@ namespace BrasaTec.Instrument
 {
     public partial class BrasaTec9220 : InstrumentBase
     {
-        public DataEx DisplayDataEx(Controller c)
+        public override DataEx DisplayDataEx(Controller c)
         {
             DataEx dataEx = new DataEx();
             int offset = 0;
@@ -30,7 +26,7 @@ namespace BrasaTec.Instrument
                 for (int gauge = 0; gauge < 4; gauge++)
                 {
                     offset = 100 * gauge;
-                    if (c.data[(int)MBParameters.VAC_enable + offset] != 0)
+                    if (c.data[(int)VAC_enable + offset] != 0)
                     {
                         _rt_gauge_idx = gauge;
                         break;
@@ -43,46 +39,46 @@ namespace BrasaTec.Instrument
             if (_rt_gauge_idx > -1)
             {
                 offset = 100 * _rt_gauge_idx;
-                if (c.data[(int)MBParameters.VAC_enable + offset] != 0)
+                if (c.data[(int)VAC_enable + offset] != 0)
                 {
                     // The Televac comms fault is reported only when all three hold: comms status
                     // below 1, bit 0x1000 of register 13 set, and modeA equal to 7. Otherwise the
                     // gauge reading is shown.
-                    if ((c.data[(int)MBParameters.Tele_com_stat] < 1) && ((c.data[13] & 0x1000) != 0) && (c.data[(int)MBParameters.modeA] == 7))
-                        dataEx.data_ex.Add(new DataPair("Televac coms", "bad", (int)MBParameters.Log_Torr_1 + _rt_gauge_idx * 5, c.data[(int)MBParameters.Log_Torr_1 + _rt_gauge_idx * 5]));
+                    if ((c.data[(int)Tele_com_stat] < 1) && ((c.data[13] & 0x1000) != 0) && (c.data[(int)modeA] == 7))
+                        dataEx.data_ex.Add(new DataPair("Televac coms", "bad", (int)Log_Torr_1 + _rt_gauge_idx * 5, c.data[(int)Log_Torr_1 + _rt_gauge_idx * 5]));
                     else
                     {
                         // The display-units selector is 38 registers past the gauge's enable
                         // register. Each gauge's setup block is 100 registers apart, while its
                         // readings are 5 registers apart, so gauge 2 (index 1) reads Log_Torr_1 +
                         // 5.
-                        switch (c.data[(int)MBParameters.VAC_enable + 38 + offset])
+                        switch (c.data[(int)VAC_enable + 38 + offset])
                         {
                             case 0:
-                                dataEx.data_ex.Add(new DataPair("Gauge " + (_rt_gauge_idx + 1).ToString(), ForceFormatLogTorr(ref c.data, (int)MBParameters.Log_Torr_1 + _rt_gauge_idx * 5), (int)MBParameters.Log_Torr_1 + _rt_gauge_idx * 5, c.data[(int)MBParameters.Log_Torr_1 + _rt_gauge_idx * 5]));
+                                dataEx.data_ex.Add(new DataPair("Gauge " + (_rt_gauge_idx + 1).ToString(), ForceFormatLogTorr(ref c.data, (int)Log_Torr_1 + _rt_gauge_idx * 5), (int)Log_Torr_1 + _rt_gauge_idx * 5, c.data[(int)Log_Torr_1 + _rt_gauge_idx * 5]));
                                 break;
                             case 1:
-                                dataEx.data_ex.Add(new DataPair("Gauge " + (_rt_gauge_idx + 1).ToString(), FormatLogTorrVacuum(ref c.data, (int)MBParameters.Log_Torr_1 + _rt_gauge_idx * 5), (int)MBParameters.Log_Torr_1 + _rt_gauge_idx * 5, c.data[(int)MBParameters.Log_Torr_1 + _rt_gauge_idx * 5]));
+                                dataEx.data_ex.Add(new DataPair("Gauge " + (_rt_gauge_idx + 1).ToString(), FormatLogTorrVacuum(ref c.data, (int)Log_Torr_1 + _rt_gauge_idx * 5), (int)Log_Torr_1 + _rt_gauge_idx * 5, c.data[(int)Log_Torr_1 + _rt_gauge_idx * 5]));
                                 break;
                             case 2:
                                 dataEx.data_ex.Add(new DataPair("Gauge " + (_rt_gauge_idx + 1).ToString(), c.data[180 + _rt_gauge_idx * 5].ToString() + " µ", 180 + _rt_gauge_idx * 5, c.data[180 + _rt_gauge_idx * 5]));
                                 break;
                             case 3:
-                                dataEx.data_ex.Add(new DataPair("Gauge " + (_rt_gauge_idx + 1).ToString(), c.data[(int)MBParameters.mBars_1 + _rt_gauge_idx * 5].ToString() + " mB", (int)MBParameters.mBars_1 + _rt_gauge_idx * 5, c.data[(int)MBParameters.mBars_1 + _rt_gauge_idx * 5]));
+                                dataEx.data_ex.Add(new DataPair("Gauge " + (_rt_gauge_idx + 1).ToString(), c.data[(int)mBars_1 + _rt_gauge_idx * 5].ToString() + " mB", (int)mBars_1 + _rt_gauge_idx * 5, c.data[(int)mBars_1 + _rt_gauge_idx * 5]));
                                 break;
                             case 4:
-                                dataEx.data_ex.Add(new DataPair("Gauge " + (_rt_gauge_idx + 1).ToString(), c.data[(int)MBParameters.Pascals_1 + _rt_gauge_idx * 5].ToString() + " pas", (int)MBParameters.Pascals_1 + _rt_gauge_idx * 5, c.data[(int)MBParameters.Pascals_1 + _rt_gauge_idx * 5]));
+                                dataEx.data_ex.Add(new DataPair("Gauge " + (_rt_gauge_idx + 1).ToString(), c.data[(int)Pascals_1 + _rt_gauge_idx * 5].ToString() + " pas", (int)Pascals_1 + _rt_gauge_idx * 5, c.data[(int)Pascals_1 + _rt_gauge_idx * 5]));
                                 break;
                             case 5:
                                 // The reading is a log value in thousandths. For example -3000
                                 // gives 10^-3 torr, which is 1 micron. Below 0.095 micron the
                                 // value is shown in exponent form; otherwise it is shown in
                                 // microns with three decimals.
-                                double gauge_torr = LogTorrVacuum(c.data[(int)MBParameters.Log_Torr_1 + _rt_gauge_idx * 5]);
+                                double gauge_torr = LogTorrVacuum(c.data[(int)Log_Torr_1 + _rt_gauge_idx * 5]);
                                 if((gauge_torr*1000) < 0.095)
-                                    dataEx.data_ex.Add(new DataPair("Gauge " + (_rt_gauge_idx + 1).ToString(), FormatLogTorrVacuum(ref c.data, (int)MBParameters.Log_Torr_1 + _rt_gauge_idx * 5), (int)MBParameters.Log_Torr_1 + _rt_gauge_idx * 5, c.data[(int)MBParameters.Log_Torr_1 + _rt_gauge_idx * 5]));
+                                    dataEx.data_ex.Add(new DataPair("Gauge " + (_rt_gauge_idx + 1).ToString(), FormatLogTorrVacuum(ref c.data, (int)Log_Torr_1 + _rt_gauge_idx * 5), (int)Log_Torr_1 + _rt_gauge_idx * 5, c.data[(int)Log_Torr_1 + _rt_gauge_idx * 5]));
                                 else
-                                    dataEx.data_ex.Add(new DataPair("Gauge " + (_rt_gauge_idx + 1).ToString(), (gauge_torr * 1000).ToString("0.000") + " µ", (int)MBParameters.Log_Torr_1 + _rt_gauge_idx * 5, c.data[(int)MBParameters.Log_Torr_1 + _rt_gauge_idx * 5]));
+                                    dataEx.data_ex.Add(new DataPair("Gauge " + (_rt_gauge_idx + 1).ToString(), (gauge_torr * 1000).ToString("0.000") + " µ", (int)Log_Torr_1 + _rt_gauge_idx * 5, c.data[(int)Log_Torr_1 + _rt_gauge_idx * 5]));
                                 break;
                             default:
                                 dataEx.data_ex.Add(new DataPair("Gauge " + (_rt_gauge_idx + 1).ToString(), c.data[180 + _rt_gauge_idx * 5].ToString() + " µ", 180 + _rt_gauge_idx * 5, c.data[180 + _rt_gauge_idx * 5]));
@@ -96,14 +92,14 @@ namespace BrasaTec.Instrument
                         switch (c.data[2 + offset])
                         {
                             case 0:
-                                dataEx.data_ex.Add(new DataPair("A:On:" + FormatLogTorrVacuum(ref c.data, (int)MBParameters.RLY_SPA_IN1_ON + _rt_gauge_idx * 6), "Off:" + FormatLogTorrVacuum(ref c.data, (int)MBParameters.RLY_SPA_IN1_OFF + _rt_gauge_idx * 6), (int)MBParameters.RLY_SPA_IN1_ON + _rt_gauge_idx * 6, c.data[(int)MBParameters.RLY_SPA_IN1_ON + _rt_gauge_idx * 6]));
-                                dataEx.data_ex.Add(new DataPair("B:On:" + FormatLogTorrVacuum(ref c.data, (int)MBParameters.RLY_SPB_IN1_ON + _rt_gauge_idx * 6), "Off:" + FormatLogTorrVacuum(ref c.data, (int)MBParameters.RLY_SPB_IN1_OFF + _rt_gauge_idx * 6), (int)MBParameters.RLY_SPB_IN1_ON + _rt_gauge_idx * 6, c.data[(int)MBParameters.RLY_SPB_IN1_ON + _rt_gauge_idx * 6]));
-                                dataEx.data_ex.Add(new DataPair("C:On:" + FormatLogTorrVacuum(ref c.data, (int)MBParameters.RLY_SPC_IN1_ON + _rt_gauge_idx * 6), "Off:" + FormatLogTorrVacuum(ref c.data, (int)MBParameters.RLY_SPC_IN1_OFF + _rt_gauge_idx * 6), (int)MBParameters.RLY_SPC_IN1_ON + _rt_gauge_idx * 6, c.data[(int)MBParameters.RLY_SPC_IN1_ON + _rt_gauge_idx * 6]));
+                                dataEx.data_ex.Add(new DataPair("A:On:" + FormatLogTorrVacuum(ref c.data, (int)RLY_SPA_IN1_ON + _rt_gauge_idx * 6), "Off:" + FormatLogTorrVacuum(ref c.data, (int)RLY_SPA_IN1_OFF + _rt_gauge_idx * 6), (int)RLY_SPA_IN1_ON + _rt_gauge_idx * 6, c.data[(int)RLY_SPA_IN1_ON + _rt_gauge_idx * 6]));
+                                dataEx.data_ex.Add(new DataPair("B:On:" + FormatLogTorrVacuum(ref c.data, (int)RLY_SPB_IN1_ON + _rt_gauge_idx * 6), "Off:" + FormatLogTorrVacuum(ref c.data, (int)RLY_SPB_IN1_OFF + _rt_gauge_idx * 6), (int)RLY_SPB_IN1_ON + _rt_gauge_idx * 6, c.data[(int)RLY_SPB_IN1_ON + _rt_gauge_idx * 6]));
+                                dataEx.data_ex.Add(new DataPair("C:On:" + FormatLogTorrVacuum(ref c.data, (int)RLY_SPC_IN1_ON + _rt_gauge_idx * 6), "Off:" + FormatLogTorrVacuum(ref c.data, (int)RLY_SPC_IN1_OFF + _rt_gauge_idx * 6), (int)RLY_SPC_IN1_ON + _rt_gauge_idx * 6, c.data[(int)RLY_SPC_IN1_ON + _rt_gauge_idx * 6]));
                                 break;
                             default:
-                                dataEx.data_ex.Add(new DataPair("A:On:" + FormatLogTorrVacuum(ref c.data, (int)MBParameters.RLY_SPA_IN1_ON + _rt_gauge_idx * 6), "Off:" + FormatLogTorrVacuum(ref c.data, (int)MBParameters.RLY_SPA_IN1_OFF + _rt_gauge_idx * 6), (int)MBParameters.RLY_SPA_IN1_ON + _rt_gauge_idx * 6, c.data[(int)MBParameters.RLY_SPA_IN1_ON + _rt_gauge_idx * 6]));
-                                dataEx.data_ex.Add(new DataPair("B:On:" + FormatLogTorrVacuum(ref c.data, (int)MBParameters.RLY_SPB_IN1_ON + _rt_gauge_idx * 6), "Off:" + FormatLogTorrVacuum(ref c.data, (int)MBParameters.RLY_SPB_IN1_OFF + _rt_gauge_idx * 6), (int)MBParameters.RLY_SPB_IN1_ON + _rt_gauge_idx * 6, c.data[(int)MBParameters.RLY_SPB_IN1_ON + _rt_gauge_idx * 6]));
-                                dataEx.data_ex.Add(new DataPair("C:On:" + FormatLogTorrVacuum(ref c.data, (int)MBParameters.RLY_SPC_IN1_ON + _rt_gauge_idx * 6), "Off:" + FormatLogTorrVacuum(ref c.data, (int)MBParameters.RLY_SPC_IN1_OFF + _rt_gauge_idx * 6), (int)MBParameters.RLY_SPC_IN1_ON + _rt_gauge_idx * 6, c.data[(int)MBParameters.RLY_SPC_IN1_ON + _rt_gauge_idx * 6]));
+                                dataEx.data_ex.Add(new DataPair("A:On:" + FormatLogTorrVacuum(ref c.data, (int)RLY_SPA_IN1_ON + _rt_gauge_idx * 6), "Off:" + FormatLogTorrVacuum(ref c.data, (int)RLY_SPA_IN1_OFF + _rt_gauge_idx * 6), (int)RLY_SPA_IN1_ON + _rt_gauge_idx * 6, c.data[(int)RLY_SPA_IN1_ON + _rt_gauge_idx * 6]));
+                                dataEx.data_ex.Add(new DataPair("B:On:" + FormatLogTorrVacuum(ref c.data, (int)RLY_SPB_IN1_ON + _rt_gauge_idx * 6), "Off:" + FormatLogTorrVacuum(ref c.data, (int)RLY_SPB_IN1_OFF + _rt_gauge_idx * 6), (int)RLY_SPB_IN1_ON + _rt_gauge_idx * 6, c.data[(int)RLY_SPB_IN1_ON + _rt_gauge_idx * 6]));
+                                dataEx.data_ex.Add(new DataPair("C:On:" + FormatLogTorrVacuum(ref c.data, (int)RLY_SPC_IN1_ON + _rt_gauge_idx * 6), "Off:" + FormatLogTorrVacuum(ref c.data, (int)RLY_SPC_IN1_OFF + _rt_gauge_idx * 6), (int)RLY_SPC_IN1_ON + _rt_gauge_idx * 6, c.data[(int)RLY_SPC_IN1_ON + _rt_gauge_idx * 6]));
                                 break;
                         }
                     }
@@ -113,12 +109,12 @@ namespace BrasaTec.Instrument
             // The remaining time is shown as Q_timer - 1 seconds. For example Q_timer 125 gives
             // 124 seconds, shown as "02:04". A timer of 0 or below adds no row. The high/low
             // suffix follows bit 0x0040 of the first output event word.
-            if (c.data[(int)MBParameters.Q_timer] > 0)
+            if (c.data[(int)Q_timer] > 0)
             {
-                if ((c.data[(int)MBParameters.evts_out0] & 0x0040) != 0)
-                    dataEx.data_ex.Add(new DataPair("Quench Time: " + (c.data[(int)MBParameters.Q_time] / 60).ToString("00") + ":" + (c.data[(int)MBParameters.Q_time] % 60).ToString("00"), "Remaining: " + ((c.data[(int)MBParameters.Q_timer] - 1) / 60).ToString("00") + ":" + ((c.data[(int)MBParameters.Q_timer] - 1) % 60).ToString("00") + " high", (int)MBParameters.Q_timer, 0));
+                if ((c.data[(int)evts_out0] & 0x0040) != 0)
+                    dataEx.data_ex.Add(new DataPair("Quench Time: " + (c.data[(int)Q_time] / 60).ToString("00") + ":" + (c.data[(int)Q_time] % 60).ToString("00"), "Remaining: " + ((c.data[(int)Q_timer] - 1) / 60).ToString("00") + ":" + ((c.data[(int)Q_timer] - 1) % 60).ToString("00") + " high", (int)Q_timer, 0));
                 else
-                    dataEx.data_ex.Add(new DataPair("Quench Time: " + (c.data[(int)MBParameters.Q_time] / 60).ToString("00") + ":" + (c.data[(int)MBParameters.Q_time] % 60).ToString("00"), "Remaining: " + ((c.data[(int)MBParameters.Q_timer] - 1) / 60).ToString("00") + ":" + ((c.data[(int)MBParameters.Q_timer] - 1) % 60).ToString("00") + " low", (int)MBParameters.Q_timer, 0));
+                    dataEx.data_ex.Add(new DataPair("Quench Time: " + (c.data[(int)Q_time] / 60).ToString("00") + ":" + (c.data[(int)Q_time] % 60).ToString("00"), "Remaining: " + ((c.data[(int)Q_timer] - 1) / 60).ToString("00") + ":" + ((c.data[(int)Q_timer] - 1) % 60).ToString("00") + " low", (int)Q_timer, 0));
             }
 
             int result = 0;
@@ -133,7 +129,7 @@ namespace BrasaTec.Instrument
             {
                 // A negative short such as -1 becomes 65535 here. Because of this, the right shift
                 // brings in zeros, and each of the 16 bits is tested exactly once.
-                result = (c.data[(int)MBParameters.evts_in0 + n] & 0xFFFF);  //discards any signed/overflow issues
+                result = (c.data[(int)evts_in0 + n] & 0xFFFF);  //discards any signed/overflow issues
                 for (short b = 0; b < 16; b++)
                 {
                     has_event = ((result & 0x0001) == 1);
@@ -169,7 +165,7 @@ namespace BrasaTec.Instrument
             dataEx.output_events.Add(new DataPair("OUTPUTS", ""));
             for (short n = 0; n < 3; n++)
             {
-                result = (c.data[(int)MBParameters.evts_out0 + n] & 0xFFFF);  //discards any signed/overflow issues
+                result = (c.data[(int)evts_out0 + n] & 0xFFFF);  //discards any signed/overflow issues
                 for (short b = 0; b < 16; b++)
                 {
                     has_event = ((result & 0x0001) == 1);
@@ -201,7 +197,7 @@ namespace BrasaTec.Instrument
 
             // Bits 0x1000 to 0x4000 are not reported. The 0x8000 test still works on the signed
             // short, because a negative value keeps bit 15 set after promotion to int.
-            sts = c.data[(int)MBParameters.Alarm_word];
+            sts = c.data[(int)Alarm_word];
             if (sts != 0)
             {
                 if ((sts & 0x0001) != 0)
@@ -233,9 +229,9 @@ namespace BrasaTec.Instrument
             }
 
             // These two holds are listed even when the alarm word is zero.
-            if (c.data[(int)MBParameters.load_TC_hold] != 0)
+            if (c.data[(int)load_TC_hold] != 0)
                 dataEx.user_alarms.Add(new DataPair("Recipe holding for Load TCs", ""));
-            if (c.data[(int)MBParameters.OGhold_flag] != 0)
+            if (c.data[(int)OGhold_flag] != 0)
                 dataEx.user_alarms.Add(new DataPair("Outgas hold active", ""));
 
             return dataEx;
@@ -295,60 +291,60 @@ namespace BrasaTec.Instrument
         /// <summary>
         /// Returns 100 consecutive registers starting at BrasaTec_ai.
         /// </summary>
-        public List<short> AuxAnalogInputData(Controller c)
+        public override List<short> AuxAnalogInputData(Controller c)
         {
             List<short> liData = new List<short>();
             for (short n = 0; n < 100; n++)
-                liData.Add(c.data[(int)MBParameters.BrasaTec_ai + n]);
+                liData.Add(c.data[(int)BrasaTec_ai + n]);
             return liData;
         }
 
         /// <summary>
         /// Loop numbers are 1 to 3, and any other value opens no editor. Loop 1 takes its upper
-        /// limit from ProfileTypes.Inst_calc, while loops 2 and 3 use 32000.
+        /// limit from Inst_calc, while loops 2 and 3 use 32000.
         /// </summary>
-        public void EditSetpoint(ref short[] data, int loop)
+        public override void EditSetpoint(ref short[] data, int loop)
         {
             frmEditNumber frm = null;
             switch (loop)
             {
-                case 1: frm = new frmEditNumber("Edit Setpoint", (int)MBParameters.tc_sp, 0, (int)ProfileTypes.Inst_calc, -300); break;
-                case 2: frm = new frmEditNumber("Edit Setpoint", (int)MBParameters.Sec_Setpoint, 0, 32000, -300); break;
-                case 3: frm = new frmEditNumber("Edit Setpoint", (int)MBParameters.Thrd_Setpoint, 0, 32000, -300); break;
+                case 1: frm = new frmEditNumber("Edit Setpoint", (int)tc_sp, 0, (int)Inst_calc, -300); break;
+                case 2: frm = new frmEditNumber("Edit Setpoint", (int)Sec_Setpoint, 0, 32000, -300); break;
+                case 3: frm = new frmEditNumber("Edit Setpoint", (int)Thrd_Setpoint, 0, 32000, -300); break;
             }
             if (frm != null)
                 frm.ShowDialog();
         }
 
-        public void EditAutoManual(ref short[] data, int loop)
+        public override void EditAutoManual(ref short[] data, int loop)
         {
             // Mode can be edited only while SPP_inst_TC is below 3. Each loop's auto/manual and
             // output registers sit 5 apart, so loop 1 uses offset 0.
-            if (data[(int)MBParameters.SPP_inst_TC] < 3)
+            if (data[(int)SPP_inst_TC] < 3)
             {
                 int offset = (loop - 1) * 5;
                 List<string> ddSource = new List<string>();
                 ddSource.Add("manual");
                 ddSource.Add("auto");
                 // The list index is the value written, so 0 means manual and 1 means auto.
-                frmEditList frm = new frmEditList(ref data, (int)MBParameters.auto_man + offset, -1, 0, ddSource);
+                frmEditList frm = new frmEditList(ref data, (int)auto_man + offset, -1, 0, ddSource);
                 frm.ShowDialog();
             }
         }
 
-        public void EditOutput(ref short[] data, int loop)
+        public override void EditOutput(ref short[] data, int loop)
         {
             int offset = (loop - 1) * 5;
             // Output is editable only in manual mode (value 0), matching the list order in
             // EditAutoManual.
-            if (data[(int)MBParameters.auto_man + offset] == 0)
+            if (data[(int)auto_man + offset] == 0)
             {
-                frmEditNumber frm = new frmEditNumber("Edit Output", (int)MBParameters.Control_out + offset, 40.96, 100, -100);
+                frmEditNumber frm = new frmEditNumber("Edit Output", (int)Control_out + offset, 40.96, 100, -100);
                 frm.ShowDialog();
             }
         }
         
-        public void EditDataEx(DataPair _dp)
+        public override void EditDataEx(DataPair _dp)
         {
             frmEditNumber frm = null;
             frmEditSoak s_frm = null;
@@ -357,8 +353,8 @@ namespace BrasaTec.Instrument
                 switch (_dp.mb[0])
                 {
                     // The quench row opens the soak editor seeded with the current timer value.
-                    case (int)MBParameters.Q_timer:
-                        s_frm = new frmEditSoak(Global.I.ActiveDevice.data[(int)MBParameters.Q_timer], true);
+                    case (int)Q_timer:
+                        s_frm = new frmEditSoak(Global.I.ActiveDevice.data[(int)Q_timer], true);
                         break;
                     // Clicking any other row moves the display to the next enabled gauge. The
                     // search runs forward from the current gauge, then wraps to the start. If no
@@ -369,7 +365,7 @@ namespace BrasaTec.Instrument
                         bFound_1 = false;
                         for (int gauge = _rt_gauge_idx + 1; gauge < 4; gauge++)
                         {
-                            if (Global.I.ActiveDevice.data[(int)MBParameters.VAC_enable + gauge * 100] != 0)
+                            if (Global.I.ActiveDevice.data[(int)VAC_enable + gauge * 100] != 0)
                             {
                                 _rt_gauge_idx = gauge;
                                 bFound_1 = true;
@@ -380,7 +376,7 @@ namespace BrasaTec.Instrument
                         {
                             for (int gauge = 0; gauge < _rt_gauge_idx; gauge++)
                             {
-                                if (Global.I.ActiveDevice.data[(int)MBParameters.VAC_enable + gauge * 100] != 0)
+                                if (Global.I.ActiveDevice.data[(int)VAC_enable + gauge * 100] != 0)
                                 {
                                     _rt_gauge_idx = gauge;
                                     break;
@@ -405,7 +401,7 @@ namespace BrasaTec.Instrument
         /// Each entry is the start address of a register block to read for backup. The first ten
         /// cover addresses 0 to 900.
         /// </summary>
-        public List<int> BackupPoll()
+        public override List<int> BackupPoll()
         {
             List<int> piReturnList = new List<int>();
             for (int n = 0; n < 10; n++)
@@ -417,8 +413,8 @@ namespace BrasaTec.Instrument
             piReturnList.Add(2200);
             piReturnList.Add(2800);
 
-            piReturnList.Add((int)MBParameters.recipe_edit_buffer);
-            piReturnList.Add((int)MBParameters.Zero_SP_Ctrl);
+            piReturnList.Add((int)recipe_edit_buffer);
+            piReturnList.Add((int)Zero_SP_Ctrl);
 
             piReturnList.Add(3900);
             piReturnList.Add(4300);
@@ -430,21 +426,21 @@ namespace BrasaTec.Instrument
             piReturnList.Add(3400);
             piReturnList.Add(3500);
 
-            piReturnList.Add((int)MBParameters.AIB_CJ_IN1);
+            piReturnList.Add((int)AIB_CJ_IN1);
             piReturnList.Add(3700);
             piReturnList.Add(9100);
-            piReturnList.Add((int)MBParameters.PID_Data);
+            piReturnList.Add((int)PID_Data);
             piReturnList.Add(9300);
-            piReturnList.Add((int)MBParameters.Curve_Data);
-            piReturnList.Add((int)MBParameters.Cus_curves);
+            piReturnList.Add((int)Curve_Data);
+            piReturnList.Add((int)Cus_curves);
             piReturnList.Add(19200);
             piReturnList.Add(19300);
 
-            piReturnList.Add((int)MBParameters.VAC_com_stat);
+            piReturnList.Add((int)VAC_com_stat);
 
             // Six consecutive 100-register blocks starting at gen_list.
             for (int n = 0; n < 6; n++)
-                piReturnList.Add((int)MBParameters.gen_list + n * 100);
+                piReturnList.Add((int)gen_list + n * 100);
 
             return piReturnList;
         }
@@ -453,10 +449,10 @@ namespace BrasaTec.Instrument
         /// Registers listed here are read but not written back on restore. The 12 registers from
         /// IP_addr are included.
         /// </summary>
-        public List<int> DoNotRestore()
+        public override List<int> DoNotRestore()
         {
             List<int> piReturnList = new List<int>();
-            piReturnList.Add((int)MBParameters.our_addr);
+            piReturnList.Add((int)our_addr);
             piReturnList.Add(5);
             piReturnList.Add(1);
             piReturnList.Add(7);
@@ -465,12 +461,12 @@ namespace BrasaTec.Instrument
             piReturnList.Add(8);
 
             for (int n = 0; n < 12; n++)
-                piReturnList.Add((int)MBParameters.IP_addr + n);
+                piReturnList.Add((int)IP_addr + n);
 
             return piReturnList;
         }
 
-        public List<DataPair> Backup(ref short[] data)
+        public override List<DataPair> Backup(ref short[] data)
         {
             List<DataPair> dataList = new List<DataPair>();
             int fixed_block_mb = 0;
@@ -610,25 +606,25 @@ namespace BrasaTec.Instrument
                 // Each of the 16 instruments has 12 registers: four read entries of register,
                 // count and storage. The PV/SP/output map in gen_inst_map uses the same
                 // 12-register stride.
-                fixed_block_mb = (int)MBParameters.gen_list + i * 12;
+                fixed_block_mb = (int)gen_list + i * 12;
                 for (int n = 0; n < 4; n++)
                 {
                     AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " Register Read " + (n + 1).ToString(), data[fixed_block_mb + n * 3].ToString(), fixed_block_mb + n * 3, data[fixed_block_mb + n * 3]));
                     AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " Count " + (n + 1).ToString(), data[fixed_block_mb + n * 3 + 1].ToString(), fixed_block_mb + n * 3 + 1, data[fixed_block_mb + n * 3 + 1]));
                     AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " Storage " + (n + 1).ToString(), data[fixed_block_mb + n * 3 + 2].ToString(), fixed_block_mb + n * 3 + 2, data[fixed_block_mb + n * 3 + 2]));
                 }
-                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " PV Memory", data[(int)MBParameters.gen_inst_map + i * 12].ToString(), (int)MBParameters.gen_inst_map + i * 12, data[(int)MBParameters.gen_inst_map + i * 12]));
-                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " PV Register", data[(int)MBParameters.gen_inst_map + i * 12 + 1].ToString(), (int)MBParameters.gen_inst_map + i * 12 + 1, data[(int)MBParameters.gen_inst_map + i * 12 + 1]));
-                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " PV In Scale", data[(int)MBParameters.gen_inst_map + i * 12 + 2].ToString(), (int)MBParameters.gen_inst_map + i * 12 + 2, data[(int)MBParameters.gen_inst_map + i * 12 + 2]));
-                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " PV Out Scale", data[(int)MBParameters.gen_inst_map + i * 12 + 3].ToString(), (int)MBParameters.gen_inst_map + i * 12 + 3, data[(int)MBParameters.gen_inst_map + i * 12 + 3]));
-                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " SP Memory", data[(int)MBParameters.gen_inst_map + i * 12 + 4].ToString(), (int)MBParameters.gen_inst_map + i * 12 + 4, data[(int)MBParameters.gen_inst_map + i * 12 + 4]));
-                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " SP Register", data[(int)MBParameters.gen_inst_map + i * 12 + 5].ToString(), (int)MBParameters.gen_inst_map + i * 12 + 5, data[(int)MBParameters.gen_inst_map + i * 12 + 5]));
-                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " SP In Scale", data[(int)MBParameters.gen_inst_map + i * 12 + 6].ToString(), (int)MBParameters.gen_inst_map + i * 12 + 6, data[(int)MBParameters.gen_inst_map + i * 12 + 6]));
-                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " SP Out Scale", data[(int)MBParameters.gen_inst_map + i * 12 + 7].ToString(), (int)MBParameters.gen_inst_map + i * 12 + 7, data[(int)MBParameters.gen_inst_map + i * 12 + 7]));
-                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " Output Memory", data[(int)MBParameters.gen_inst_map + i * 12 + 8].ToString(), (int)MBParameters.gen_inst_map + i * 12 + 8, data[(int)MBParameters.gen_inst_map + i * 12 + 8]));
-                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " Output Register", data[(int)MBParameters.gen_inst_map + i * 12 + 9].ToString(), (int)MBParameters.gen_inst_map + i * 12 + 9, data[(int)MBParameters.gen_inst_map + i * 12 + 9]));
-                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " Output In Scale", data[(int)MBParameters.gen_inst_map + i * 12 + 10].ToString(), (int)MBParameters.gen_inst_map + i * 12 + 10, data[(int)MBParameters.gen_inst_map + i * 12 + 10]));
-                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " Output Out Scale", data[(int)MBParameters.gen_inst_map + i * 12 + 11].ToString(), (int)MBParameters.gen_inst_map + i * 12 + 11, data[(int)MBParameters.gen_inst_map + i * 12 + 11]));
+                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " PV Memory", data[(int)gen_inst_map + i * 12].ToString(), (int)gen_inst_map + i * 12, data[(int)gen_inst_map + i * 12]));
+                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " PV Register", data[(int)gen_inst_map + i * 12 + 1].ToString(), (int)gen_inst_map + i * 12 + 1, data[(int)gen_inst_map + i * 12 + 1]));
+                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " PV In Scale", data[(int)gen_inst_map + i * 12 + 2].ToString(), (int)gen_inst_map + i * 12 + 2, data[(int)gen_inst_map + i * 12 + 2]));
+                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " PV Out Scale", data[(int)gen_inst_map + i * 12 + 3].ToString(), (int)gen_inst_map + i * 12 + 3, data[(int)gen_inst_map + i * 12 + 3]));
+                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " SP Memory", data[(int)gen_inst_map + i * 12 + 4].ToString(), (int)gen_inst_map + i * 12 + 4, data[(int)gen_inst_map + i * 12 + 4]));
+                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " SP Register", data[(int)gen_inst_map + i * 12 + 5].ToString(), (int)gen_inst_map + i * 12 + 5, data[(int)gen_inst_map + i * 12 + 5]));
+                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " SP In Scale", data[(int)gen_inst_map + i * 12 + 6].ToString(), (int)gen_inst_map + i * 12 + 6, data[(int)gen_inst_map + i * 12 + 6]));
+                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " SP Out Scale", data[(int)gen_inst_map + i * 12 + 7].ToString(), (int)gen_inst_map + i * 12 + 7, data[(int)gen_inst_map + i * 12 + 7]));
+                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " Output Memory", data[(int)gen_inst_map + i * 12 + 8].ToString(), (int)gen_inst_map + i * 12 + 8, data[(int)gen_inst_map + i * 12 + 8]));
+                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " Output Register", data[(int)gen_inst_map + i * 12 + 9].ToString(), (int)gen_inst_map + i * 12 + 9, data[(int)gen_inst_map + i * 12 + 9]));
+                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " Output In Scale", data[(int)gen_inst_map + i * 12 + 10].ToString(), (int)gen_inst_map + i * 12 + 10, data[(int)gen_inst_map + i * 12 + 10]));
+                AddToList(ref dataList, new DataPair("Instrument " + (i + 1).ToString() + " Output Out Scale", data[(int)gen_inst_map + i * 12 + 11].ToString(), (int)gen_inst_map + i * 12 + 11, data[(int)gen_inst_map + i * 12 + 11]));
             }
 
             AddToList(ref dataList, new DataPair("Generic Block Write Table", "", Color.Blue));
@@ -636,22 +632,22 @@ namespace BrasaTec.Instrument
             // and count.
             for (int i = 0; i < 16; i++)
             {
-                AddToList(ref dataList, new DataPair("Block Write " + (i + 1).ToString() + " Instrument", data[(int)MBParameters.gen_blk_wr + i * 5].ToString(), (int)MBParameters.gen_blk_wr + i * 5, data[(int)MBParameters.gen_blk_wr + i * 5]));
-                AddToList(ref dataList, new DataPair("Block Write " + (i + 1).ToString() + " Interval", data[(int)MBParameters.gen_blk_wr + i * 5 + 1].ToString(), (int)MBParameters.gen_blk_wr + i * 5 + 1, data[(int)MBParameters.gen_blk_wr + i * 5 + 1]));
-                AddToList(ref dataList, new DataPair("Block Write " + (i + 1).ToString() + " Data Start", data[(int)MBParameters.gen_blk_wr + i * 5 + 2].ToString(), (int)MBParameters.gen_blk_wr + i * 5 + 2, data[(int)MBParameters.gen_blk_wr + i * 5 + 2]));
-                AddToList(ref dataList, new DataPair("Block Write " + (i + 1).ToString() + " Data Target", data[(int)MBParameters.gen_blk_wr + i * 5 + 3].ToString(), (int)MBParameters.gen_blk_wr + i * 5 + 3, data[(int)MBParameters.gen_blk_wr + i * 5 + 3]));
-                AddToList(ref dataList, new DataPair("Block Write " + (i + 1).ToString() + " Count", data[(int)MBParameters.gen_blk_wr + i * 5 + 4].ToString(), (int)MBParameters.gen_blk_wr + i * 5 + 4, data[(int)MBParameters.gen_blk_wr + i * 5 + 4]));
+                AddToList(ref dataList, new DataPair("Block Write " + (i + 1).ToString() + " Instrument", data[(int)gen_blk_wr + i * 5].ToString(), (int)gen_blk_wr + i * 5, data[(int)gen_blk_wr + i * 5]));
+                AddToList(ref dataList, new DataPair("Block Write " + (i + 1).ToString() + " Interval", data[(int)gen_blk_wr + i * 5 + 1].ToString(), (int)gen_blk_wr + i * 5 + 1, data[(int)gen_blk_wr + i * 5 + 1]));
+                AddToList(ref dataList, new DataPair("Block Write " + (i + 1).ToString() + " Data Start", data[(int)gen_blk_wr + i * 5 + 2].ToString(), (int)gen_blk_wr + i * 5 + 2, data[(int)gen_blk_wr + i * 5 + 2]));
+                AddToList(ref dataList, new DataPair("Block Write " + (i + 1).ToString() + " Data Target", data[(int)gen_blk_wr + i * 5 + 3].ToString(), (int)gen_blk_wr + i * 5 + 3, data[(int)gen_blk_wr + i * 5 + 3]));
+                AddToList(ref dataList, new DataPair("Block Write " + (i + 1).ToString() + " Count", data[(int)gen_blk_wr + i * 5 + 4].ToString(), (int)gen_blk_wr + i * 5 + 4, data[(int)gen_blk_wr + i * 5 + 4]));
             }
 
             AddToList(ref dataList, new DataPair("Generic IP Address Table", "", Color.Blue));
             // Each entry is 5 registers: four octets, then a port.
             for (int i = 0; i < 16; i++)
             {
-                AddToList(ref dataList, new DataPair("IP Address " + (i + 1).ToString() + " Octet 1", data[(int)MBParameters.gen_IP_info + i * 5].ToString(), (int)MBParameters.gen_IP_info + i * 5, data[(int)MBParameters.gen_IP_info + i * 5]));
-                AddToList(ref dataList, new DataPair("IP Address " + (i + 1).ToString() + " Octet 2", data[(int)MBParameters.gen_IP_info + i * 5 + 1].ToString(), (int)MBParameters.gen_IP_info + i * 5 + 1, data[(int)MBParameters.gen_IP_info + i * 5 + 1]));
-                AddToList(ref dataList, new DataPair("IP Address " + (i + 1).ToString() + " Octet 3", data[(int)MBParameters.gen_IP_info + i * 5 + 2].ToString(), (int)MBParameters.gen_IP_info + i * 5 + 2, data[(int)MBParameters.gen_IP_info + i * 5 + 2]));
-                AddToList(ref dataList, new DataPair("IP Address " + (i + 1).ToString() + " Octet 4", data[(int)MBParameters.gen_IP_info + i * 5 + 3].ToString(), (int)MBParameters.gen_IP_info + i * 5 + 3, data[(int)MBParameters.gen_IP_info + i * 5 + 3]));
-                AddToList(ref dataList, new DataPair("IP Address " + (i + 1).ToString() + " Port", data[(int)MBParameters.gen_IP_info + i * 5 + 4].ToString(), (int)MBParameters.gen_IP_info + i * 5 + 4, data[(int)MBParameters.gen_IP_info + i * 5 + 4]));
+                AddToList(ref dataList, new DataPair("IP Address " + (i + 1).ToString() + " Octet 1", data[(int)gen_IP_info + i * 5].ToString(), (int)gen_IP_info + i * 5, data[(int)gen_IP_info + i * 5]));
+                AddToList(ref dataList, new DataPair("IP Address " + (i + 1).ToString() + " Octet 2", data[(int)gen_IP_info + i * 5 + 1].ToString(), (int)gen_IP_info + i * 5 + 1, data[(int)gen_IP_info + i * 5 + 1]));
+                AddToList(ref dataList, new DataPair("IP Address " + (i + 1).ToString() + " Octet 3", data[(int)gen_IP_info + i * 5 + 2].ToString(), (int)gen_IP_info + i * 5 + 2, data[(int)gen_IP_info + i * 5 + 2]));
+                AddToList(ref dataList, new DataPair("IP Address " + (i + 1).ToString() + " Octet 4", data[(int)gen_IP_info + i * 5 + 3].ToString(), (int)gen_IP_info + i * 5 + 3, data[(int)gen_IP_info + i * 5 + 3]));
+                AddToList(ref dataList, new DataPair("IP Address " + (i + 1).ToString() + " Port", data[(int)gen_IP_info + i * 5 + 4].ToString(), (int)gen_IP_info + i * 5 + 4, data[(int)gen_IP_info + i * 5 + 4]));
             }
 
             return dataList;

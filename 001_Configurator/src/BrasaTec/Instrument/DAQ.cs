@@ -168,15 +168,15 @@ public const int instruments = 10; //10
             _pollmap.Add(8800);
             _pollmap.Add(slave_inst_data);
         }
-        public bool Programmable()
+        public override bool Programmable()
         {
             return false;
         }
-        public List<DataPair> GetMenuItems(LoginLevel ll, Controller c)
+        public override List<DataPair> GetMenuItems(LoginLevel ll, Controller c)
         {
             return _df.GetMenuItems(ll,c,_menuitems);
         }
-        public List<DataPair> GetMenuItems()
+        public override List<DataPair> GetMenuItems()
         {
              List<DataPair> Submenu = new List<DataPair>();
              for (int i = 0; i < _menuitems.Count; i++)
@@ -188,7 +188,7 @@ public const int instruments = 10; //10
         /// <summary>
         /// Indices outside the menu range are skipped without an error.
         /// </summary>
-        public List<DataPair> GetMenuItems(List<int> menu)
+        public override List<DataPair> GetMenuItems(List<int> menu)
         {
              List<DataPair> Submenu = new List<DataPair>();
              foreach (int i in menu)
@@ -205,7 +205,7 @@ public const int instruments = 10; //10
         /// Aux Instruments. Administrator and uberuser see all of them. Any other level gets an
         /// empty menu.
         /// </summary>
-        public List<int> GetDefaultMenu(LoginLevel ll)
+        public override List<int> GetDefaultMenu(LoginLevel ll)
         {
             List<int> menu = new List<int>();
             switch (ll)
@@ -235,7 +235,7 @@ public const int instruments = 10; //10
         /// <summary>
         /// menuidx follows the order of the items added in the constructor.
         /// </summary>
-        public List<DataPair> GetMenuDetails(int menuidx, ref short[] data, int selection, Controller c)
+        public override List<DataPair> GetMenuDetails(int menuidx, ref short[] data, int selection, Controller c)
         {
             switch (menuidx)
             {
@@ -265,7 +265,7 @@ public const int instruments = 10; //10
         /// Boards are listed 1-16 for ranges and offsets, and curves 1-7 for curves. The zero-based
         /// position becomes the selection index.
         /// </summary>
-        public List<string> GetSubmenuDetails(int menuidx, ref short[] data)
+        public override List<string> GetSubmenuDetails(int menuidx, ref short[] data)
         {
             List<string> submenu = new List<string>();
             switch (menuidx)
@@ -295,7 +295,7 @@ public const int instruments = 10; //10
         /// These are the 12 consecutive registers for the IP address, mask and gateway, four octets
         /// each.
         /// </summary>
-        public List<short> GetIPData(ref short[] data)
+        public override List<short> GetIPData(ref short[] data)
         {
             List<short> addr = new List<short>();
             for (int i = 0; i < 12; i++)
@@ -560,7 +560,7 @@ public const int instruments = 10; //10
         /// <summary>
         /// menuidx 0 and 1 are read-only screens and give no edits.
         /// </summary>
-        public List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, LoginLevel ll)
+        public override List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, LoginLevel ll)
         {
             switch (menuidx)
             {
@@ -734,7 +734,7 @@ public const int instruments = 10; //10
         /// These are the start registers of the blocks read for a backup. The curve blocks cover
         /// all 7 curves. Some starts appear twice.
         /// </summary>
-        public List<int> BackupPoll()
+        public override List<int> BackupPoll()
         {
             List<int> restorepoll = new List<int>();
             restorepoll.Add(0); 
@@ -770,7 +770,7 @@ public const int instruments = 10; //10
         /// the B, C and D port baud and mode settings, and the 12 IP registers (address 914-917,
         /// mask 918-921, gateway 922-925). The unit keeps how it is reached.
         /// </summary>
-        public List<int> DoNotRestore()
+        public override List<int> DoNotRestore()
         {
             List<int> restorepoll = new List<int>();
             restorepoll.Add(our_addr);
@@ -791,7 +791,7 @@ public const int instruments = 10; //10
         /// screens show. Each builder call also resets the poll map, and the last call,
         /// CustomCurve, leaves the curve blocks in it.
         /// </summary>
-        public List<DataPair> Backup(ref short[] data)
+        public override List<DataPair> Backup(ref short[] data)
         {
             List<DataPair> profile = new List<DataPair>();
 

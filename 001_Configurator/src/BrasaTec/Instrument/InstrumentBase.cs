@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using Configurator;
+using JalriTec;
 
 namespace BrasaTec.Instrument
 {
@@ -234,5 +236,62 @@ namespace BrasaTec.Instrument
             }
         }
         #endregion 
+
+        #region Model interface
+
+        // Each model overrides what it supports; the rest answer as Interface does for a type it
+        // does not know: 0, false or an empty list.
+        public virtual bool Programmable() { return false; }
+        public virtual DataPair ProgramBuffer() { return new DataPair(); }
+        public virtual PVTType GetPVTType(ref short[] data) { return PVTType.carbon; }
+        public virtual BrasaTec.Recipe.SPPType GetSPPType(ref short[] data) { return BrasaTec.Recipe.SPPType.furnace; }
+        public virtual List<short> GetProcessData(int loop, ref short[] data) { return new List<short>(); }
+        public virtual List<short> GetRawProcessData(int loop, ref short[] data) { return new List<short>(); }
+        public virtual int ActiveLoops(ref short[] data) { return 0; }
+        public virtual List<short> GetRecipeControlData(ref short[] data) { return new List<short>(); }
+        public virtual List<short> GetIPData(ref short[] data) { return new List<short>(); }
+        public virtual bool PutIPData(List<short> ip) { return false; }
+        public virtual bool RecipeRunning(ref short[] data) { return false; }
+        public virtual bool RecipeInHold(ref short[] data) { return false; }
+        public virtual void StartRecipe(short p_num_step) { }
+        public virtual void HoldRecipe() { }
+        public virtual void ResumeRecipe() { }
+        public virtual void StopRecipe() { }
+        public virtual void AdvanceRecipe() { }
+        public virtual short SoakTime(ref short[] data) { return 0; }
+        public virtual void SetSoakTime(short time) { }
+        public virtual void SetQuenchTime(short time) { }
+        public virtual short GetValveDP(int ValveNumber) { return 0; }
+        public virtual short ProgrammerAlarm(ref short[] data) { return 0; }
+        public virtual void ClearProgrammerAlarm() { }
+        public virtual List<short> GetGenericMap(int idx) { return new List<short>(); }
+        public virtual void PutGenericMap(int idx, List<short> data) { }
+        public virtual List<short> GetGenericList(int inst, int idx) { return new List<short>(); }
+        public virtual void PutGenericList(int inst, int idx, List<short> data) { }
+        public virtual List<short> GetGenericIP(int idx) { return new List<short>(); }
+        public virtual void PutGenericIP(int idx, List<short> data) { }
+        public virtual List<short> GetGenericBlockWrite(int idx) { return new List<short>(); }
+        public virtual void PutGenericBlockWrite(int idx, List<short> data) { }
+        public virtual int GenericOffset() { return 24000; }
+        public virtual int SetFactoryDefaultOffset() { return -1; }
+        public virtual List<DataPair> GetMenuItems() { return new List<DataPair>(); }
+        public virtual List<DataPair> GetMenuItems(List<int> menu) { return new List<DataPair>(); }
+        public virtual List<DataPair> GetMenuItems(LoginLevel ll, Controller c) { return new List<DataPair>(); }
+        public virtual List<int> GetDefaultMenu(LoginLevel ll) { return new List<int>(); }
+        public virtual List<DataPair> GetMenuDetails(int menuidx, ref short[] data, int selection, Controller c) { return new List<DataPair>(); }
+        public virtual List<string> GetSubmenuDetails(int menuidx, ref short[] data) { return new List<string>(); }
+        public virtual List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref short[] data, LoginLevel ll) { return new List<DataPair>(); }
+        public virtual void EditSetpoint(ref short[] data, int loop) { }
+        public virtual void EditAutoManual(ref short[] data, int loop) { }
+        public virtual void EditOutput(ref short[] data, int loop) { }
+        public virtual void EditDataEx(DataPair _dp) { }
+        public virtual List<int> BackupPoll() { return new List<int>(); }
+        public virtual List<int> DoNotRestore() { return new List<int>(); }
+        public virtual List<DataPair> Backup(ref short[] data) { return new List<DataPair>(); }
+        public virtual short Degree(Controller c) { return 0; }
+        public virtual DataEx DisplayDataEx(Controller c) { return new DataEx(); }
+        public virtual List<short> AuxAnalogInputData(Controller c) { return new List<short>(); }
+
+        #endregion
     }
 }

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using BrasaTec.Enhancements;
-using BrasaTec.Enhancements.Controls;
 using System.Drawing;
 
 namespace BrasaTec.Instrument {
@@ -209,19 +207,19 @@ namespace BrasaTec.Instrument {
         ////////////////////////////////////////////////////////////////////////////////////////////////
 
       
-        public bool Programmable()
+        public override bool Programmable()
         {
   
             return false;
         }
 
 
-        public List<DataPair> GetMenuItems(Configurator.LoginLevel ll, Configurator.Controller c)
+        public override List<DataPair> GetMenuItems(Configurator.LoginLevel ll, Configurator.Controller c)
         {
             return _df.GetMenuItems(ll, c, _menuitems);
         }
 
-        public List<DataPair> GetMenuItems()
+        public override List<DataPair> GetMenuItems()
         {
             List<DataPair> rec = new List<DataPair>();
             for(int i=0; i<_menuitems.Count; i++)
@@ -232,7 +230,7 @@ namespace BrasaTec.Instrument {
             return rec;
         }
 
-        public List<DataPair> GetMenuItems(List<int> menu)
+        public override List<DataPair> GetMenuItems(List<int> menu)
         {
             List<DataPair> rec = new List<DataPair>();
             foreach (int i in menu)
@@ -251,7 +249,7 @@ namespace BrasaTec.Instrument {
         /// Only administrator and uberuser see every menu; NLI and supervisor see only Input
         /// Values, and any other level gets an empty menu.
         /// </summary>
-        public List<int> GetDefaultMenu(Configurator.LoginLevel ll)
+        public override List<int> GetDefaultMenu(Configurator.LoginLevel ll)
         {
             List<int> rec = new List<int>();
             int i;
@@ -288,7 +286,7 @@ namespace BrasaTec.Instrument {
         /// menuidx follows the order of _menuitems in the constructor; selection is only used by
         /// the range and offset pages, where it is the board number.
         /// </summary>
-        public List<DataPair> GetMenuDetails(int menuidx, ref Int16[] data, int selection, Configurator.Controller c)
+        public override List<DataPair> GetMenuDetails(int menuidx, ref Int16[] data, int selection, Configurator.Controller c)
         {
             switch (menuidx)
             {
@@ -319,7 +317,7 @@ namespace BrasaTec.Instrument {
         /// Only the range and offset menus have a submenu, 16 boards each; the rest return an empty
         /// list.
         /// </summary>
-        public List<string> GetSubmenuDetails(int menuidx, ref Int16[] data)
+        public override List<string> GetSubmenuDetails(int menuidx, ref Int16[] data)
         {
 
             List<string> rec = new List<string>();
@@ -350,7 +348,7 @@ namespace BrasaTec.Instrument {
         /// <summary>
         /// Returns 12 registers from IP_addr: address, mask and gateway, four each.
         /// </summary>
-        public List<short> GetIPData(ref Int16[] data)
+        public override List<short> GetIPData(ref Int16[] data)
         {
             List<short> mine = new List<short>();
 
@@ -611,7 +609,7 @@ namespace BrasaTec.Instrument {
         /// <summary>
         /// Menus 0, 1 and 3 have no in-place editor and return an empty list.
         /// </summary>
-        public List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref Int16[] data, Configurator.LoginLevel ll)
+        public override List<DataPair> EditMenuItem(int menuidx, int submenuidx, int idx, ref Int16[] data, Configurator.LoginLevel ll)
         {
             switch (menuidx)
             {
@@ -749,7 +747,7 @@ namespace BrasaTec.Instrument {
         /// Start registers of the blocks read for a backup; it adds the 100-799 blocks and Adj_DP1
         /// to the normal poll set.
         /// </summary>
-        public List<int> BackupPoll()
+        public override List<int> BackupPoll()
         {
             List<int> rec = new List<int>();
             rec.Add(0);
@@ -777,7 +775,7 @@ namespace BrasaTec.Instrument {
 
 
 
-        public List<int> DoNotRestore()
+        public override List<int> DoNotRestore()
         {
             List<int> rec = new List<int>();
             // Address, baud and mode of the host-side ports are kept out of a restore so loading a
@@ -798,7 +796,7 @@ namespace BrasaTec.Instrument {
             }
             return rec;
         }
-        public List<DataPair> Backup(ref Int16[] data)
+        public override List<DataPair> Backup(ref Int16[] data)
         {
             List<DataPair> rec = new List<DataPair>();
 

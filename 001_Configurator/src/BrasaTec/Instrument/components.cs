@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using BrasaTec.Debug;
 using System.Windows.Forms;
 
 namespace BrasaTec.Instrument

@@ -95,6 +95,18 @@ namespace Configurator.Calibration_Forms
                     _aib_1 = 2000;
                     _cal_back = 2100;
                     break;
+                // On these the cold junction and version words follow the readings in the same
+                // block (AIB_CJ1 = AIB_TC1 + 40).
+                case 9020:
+                    degree = 12;
+                    _aib_1 = 1000;
+                    _cal_back = 1000;
+                    break;
+                case 9100:
+                    degree = 181;
+                    _aib_1 = 1400;
+                    _cal_back = 1400;
+                    break;
                 case 9120:
                     degree = 12;
                     _aib_1 = 2100;

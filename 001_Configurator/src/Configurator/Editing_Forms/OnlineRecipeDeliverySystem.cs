@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Threading;
 using Modbus;
 using Configurator.Collection;
-using BrasaTec.DataCenter;
 using BrasaTec.IO;
 using Configurator;
 using Message = Configurator.Collection.Message;
@@ -297,7 +296,7 @@ namespace Configurator.Editing_Forms
 			private Message _active_msg;
 			private Dictionary<int, ManualResetEvent> _confirm_requests;
 			private Queue<Message> _queue;
-			public List<PollMessage> Pollmap;
+			public List<Collection.PollMessage> Pollmap;
 			private Controller c;
 			public bool Finished = false;
 			/// <summary>
@@ -330,7 +329,7 @@ namespace Configurator.Editing_Forms
 			/// <summary>Initializes data properties.</summary>
 			private void InitializeDefaults()
 			{
-				Pollmap = new List<PollMessage>();
+				Pollmap = new List<Collection.PollMessage>();
 				_confirm_requests = new Dictionary<int, ManualResetEvent>();
 				_queue = new Queue<Message>();
 				_id = 0;

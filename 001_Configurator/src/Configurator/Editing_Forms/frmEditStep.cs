@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
-using BrasaTec.CMath;
+using CMath = BrasaTec.CMath;
 
 namespace Configurator.Editing_Forms
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DeviceInterface;
 
 namespace Configurator.Editing_Forms
 {

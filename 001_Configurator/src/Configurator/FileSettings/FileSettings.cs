@@ -56,7 +56,7 @@ namespace Configurator.FileSettings
       string p = Application.LocalUserAppDataPath;
       // Strips the last path segment (the version folder that LocalUserAppDataPath appends) to get
       // the company/product folder.
-      p = p.Substring(0, p.LastIndexOf(@"\"));
+      p = Path.GetDirectoryName(p);
  
       INI = new CIniFile(Path.Combine(Path.Combine(p, "2.0.0.1"), Application.ProductName));
       xmlPath = Path.Combine(p, "2.0.0.1");
@@ -215,6 +215,16 @@ namespace Configurator.FileSettings
       get { return xmlSettings.AlphabeticOpcode; }
       set { xmlSettings.AlphabeticOpcode = value; }
     }
+    public string UdpSearchAddress
+    {
+      get { return xmlSettings.UdpSearchAddress; }
+      set { xmlSettings.UdpSearchAddress = value; }
+    }
+    public int UdpSearchPort
+    {
+      get { return xmlSettings.UdpSearchPort; }
+      set { xmlSettings.UdpSearchPort = value; }
+    }
     /// <summary>
     /// Overwrites the settings XML; serialization errors are swallowed, so a failed save is silent
     /// and may leave a truncated file.
@@ -309,7 +319,7 @@ namespace Configurator.FileSettings
     /// </summary>
     private string ExtractFilename(string dir)
     {
-      int last_backslash = dir.LastIndexOf('\\');
+      int last_backslash = dir.LastIndexOfAny(new char[] { '\\', '/' });
       string res = dir;
       if (last_backslash > 0)
       {
@@ -816,7 +826,7 @@ namespace Configurator.FileSettings
       RecipeGroupData rgd = new RecipeGroupData();
       RecipeGroup rg = new RecipeGroup();
       RawRecipe fr = new RawRecipe();
-      Interface ri = new Interface();
+      BrasaTec.Recipe.Interface ri = new BrasaTec.Recipe.Interface();
 
       // GetStepCount is read each pass, so if InsertNoop changes the count the loop bound moves
       // too.
@@ -1082,6 +1092,11 @@ namespace Configurator.FileSettings
       get { return alphabeticOpcode; }
       set { alphabeticOpcode = value; }
     }
+    /*
+     * Address and port of the UDP device search (Elmer). Defaults to this machine.
+     * */
+    public string UdpSearchAddress { get; set; } = "127.0.0.1";
+    public int UdpSearchPort { get; set; } = 30718;
 
   }
   #endregion

@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using Configurator.FileSettings;
 using BrasaTec;
+using Recipe = BrasaTec.Recipe;
 
 namespace Configurator.Legacy
 {
