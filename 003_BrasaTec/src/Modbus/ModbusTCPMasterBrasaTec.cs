@@ -123,7 +123,7 @@ namespace Modbus
             TransactionResult ret = new TransactionResult();
             _msgtimer.Reset();
             _msgtimer.Start();
-            if (BeginTransaction(IPAddress))
+            if (BeginTransaction(IPAddress, Port))
             {
                 try
                 {
@@ -158,7 +158,7 @@ namespace Modbus
             TransactionResult ret=new TransactionResult();
             _msgtimer.Reset();
             _msgtimer.Start();
-            if (BeginTransaction(IPAddress))
+            if (BeginTransaction(IPAddress, Port))
             {
                 if (Data.Count > 0)
                 {
@@ -211,7 +211,7 @@ namespace Modbus
 
         #region Utility Methods
 
-        private bool BeginTransaction(string TargetIP)
+        private bool BeginTransaction(string TargetIP, int TargetPort)
         {
             bool ret=false;
             bool new_connect=false;
@@ -221,13 +221,11 @@ namespace Modbus
                 {
                     new_connect = true;
                     _client = new TcpClient();
-                    // The Port parameter of the public methods is never used; connections always
-                    // go to the Port property.
                     if(IP!=TargetIP) IP=TargetIP;
                 }
                 else
                 {
-                    if (IP != TargetIP)
+                    if (IP != TargetIP || Port != TargetPort)
                     {
                         CloseConnection();
                         new_connect = true;
@@ -235,6 +233,7 @@ namespace Modbus
                         IP = TargetIP;
                     }
                 }
+                _port = TargetPort;
                 _client.SendTimeout = SendTimeout;
                 _client.ReceiveTimeout = ReceiveTimeout;
                 // Reconnection happens only on a new client or a dropped socket; otherwise the

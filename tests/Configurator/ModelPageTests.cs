@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BrasaTec.Instrument;
+using Configurator;
+using Tests.Instrument;
+using Xunit;
+
+namespace Tests.Configurator
+{
+    // The 9200's PID page and an edit on it, asked through Interface as the main form asks
+    // (run under Xvfb).
+    public class ModelPageTests : IDisposable
+    {
+        private readonly Controller _c = new Controller(9200) { common_name = "Page 9200", ip = "127.0.0.1" };
+
+        public ModelPageTests()
+        {
+            Global.I.CD.controllers.Add(_c);
+            Global.I.ActiveDeviceIdx = Global.I.CD.controllers.Count - 1;
+        }
+
+        public void Dispose()
+        {
+            Global.I.Disconnect();
+            Global.I.Poll();
+            Global.I.CD.controllers.Remove(_c);
+        }
+
+        [Fact]
+        public void PidPageOfLoop2ShowsFormattedRegisters()
+        {
+            _c.data[0] = 200;                                    // a revision that shows the prop band with a decimal
+            _c.data[BrasaTec9200.Prop_band + 5] = 125;
+            _c.data[BrasaTec9200.Reset + 5] = 250;
+            _c.data[BrasaTec9200.Control_mode + 4] = 0x0600 | 0x0100 | 2;
+
+            List<DataPair> rows = Global.I.GetMenuDetails("6", "1");
+
+            Assert.Equal("12.5", rows[0].value);
+            Assert.Equal(BrasaTec9200.Prop_band + 5, rows[0].mb[0]);
+            Assert.Equal("2.50", rows[1].value);
+            Assert.Equal("Mode", rows[3].name);
+            Assert.Equal("Dual Direct", rows[3].value);
+            Assert.Equal("60%", rows[6].value);
+            Assert.Equal("0 set point stops control", rows[9].name);
+            Assert.Equal("yes", rows[9].value);
+            Assert.Equal("no", rows[10].value);
+        }
+
+        // The yes/no dialog is answered "yes"; the bit goes into the word the register already holds.
+        // The stand-in only answers the dialog's write, so that it does not wait out its timeout.
+        [Fact]
+        public void YesNoEditReturnsTheWordToWrite()
+        {
+            int port = ChildProcess.FreePort();
+            using (ChildProcess.Instrument("--model 9200 --tcp " + port))
+            {
+                _c.ethernetPort = port;
+                _c.data[BrasaTec9200.Control_mode + 4] = 3;
+                Global.I.DC.Pollmap.Clear();
+                Global.I.StopPolling();
+                Global.I.Connect();
+                EventHandler answer = null;
+                answer = (s, e) =>
+                {
+                    Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal);
+                    if (f == null) return;
+                    Application.Idle -= answer;
+                    if (!(f is frmEditList)) { f.Close(); return; }
+                    Ctl<ComboBox>(f, "cbSelect").SelectedIndex = 1;
+                    Ctl<Button>(f, "OKButton").PerformClick();
+                };
+                Application.Idle += answer;
+
+                List<DataPair> written = Global.I.EditMenuItem("6", "1", 9, LoginLevel.administrator);
+                Application.Idle -= answer;
+
+                Assert.Single(written);
+                Assert.Equal((BrasaTec9200.Control_mode + 4).ToString(), written[0].name);
+                Assert.Equal((0x0100 | 3).ToString(), written[0].value);
+            }
+        }
+
+        private static T Ctl<T>(Form f, string name) { return (T)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f); }
+    }
+}
