@@ -80,7 +80,7 @@ namespace BrasaTec.Instrument
 
         #region Formatters
 
-        public string FormatData(short data, double decimal_place)
+        public string FormatData(short data, int decimal_place)
         {
             return _f.Number(data, (short)decimal_place);
         }
@@ -328,24 +328,33 @@ namespace BrasaTec.Instrument
         }
 
         /// <summary>
-        /// One row per slave instrument: its process value and comms status register.
+        /// One row per slave instrument: its process value (none when pv is -1) and its comms
+        /// status, one byte per instrument from com_stat, low byte first.
         /// </summary>
         public List<DataPair> AuxInstruments(Controller c, int count, int com_stat, int pv)
         {
-            List<DataPair> l = new List<DataPair>();
-            for (int i = 0; i < count; i++)
-                l.Add(new DataPair("Instrument " + (i + 1).ToString(), c.data[pv + i].ToString() + " [" + ComsStatus(c.data[com_stat + i]).value + "]", pv + i, c.data[pv + i]));
-            return l;
+            return AuxRows(c, count, i => (short)((c.data[com_stat + i / 2] >> (8 * (i % 2))) & 0xff), pv);
         }
 
         /// <summary>
-        /// As AuxInstruments, with the comms status of each instrument as one bit of 16-bit words.
+        /// As AuxInstruments, with one status word per instrument.
         /// </summary>
         public List<DataPair> AuxInstruments16(Controller c, int count, int com_stat, int pv)
         {
+            return AuxRows(c, count, i => c.data[com_stat + i], pv);
+        }
+
+        private List<DataPair> AuxRows(Controller c, int count, Func<int, short> status, int pv)
+        {
             List<DataPair> l = new List<DataPair>();
             for (int i = 0; i < count; i++)
-                l.Add(new DataPair("Instrument " + (i + 1).ToString(), c.data[pv + i].ToString() + " [" + (BitF.GetBit(c.data[com_stat + i / 16], i % 16) ? "OK" : "bad") + "]", pv + i, c.data[pv + i]));
+            {
+                string s = "[" + ComsStatus(status(i)).value + "]";
+                if (pv < 0)
+                    l.Add(new DataPair("Instrument " + (i + 1).ToString(), s));
+                else
+                    l.Add(new DataPair("Instrument " + (i + 1).ToString(), c.data[pv + i].ToString() + " " + s, pv + i, c.data[pv + i]));
+            }
             return l;
         }
 
