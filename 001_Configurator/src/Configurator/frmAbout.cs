@@ -40,9 +40,9 @@ namespace Configurator
 
             string s = Application.LocalUserAppDataPath;
 
-            // LocalUserAppDataPath ends in a version folder; cutting at the last backslash drops
+            // LocalUserAppDataPath ends in a version folder; taking its parent folder drops
             // it, so a fixed folder name and the product name can be appended instead.
-            s = s.Substring(0, s.LastIndexOf("\\"));
+            s = System.IO.Path.GetDirectoryName(s);
             txtInitializationPath.Text = System.IO.Path.Combine(System.IO.Path.Combine(s, "2.0.0.1"), Application.ProductName);
 
 

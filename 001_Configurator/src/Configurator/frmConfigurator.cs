@@ -902,7 +902,8 @@ namespace Configurator {
 
         private void ResizeMe()
         {
-            if (WindowState != FormWindowState.Minimized)
+            // Only on a change of size: under Mono a Scale by 1 is not a no-op, it grows the menu strip at every layout
+            if (WindowState != FormWindowState.Minimized && Size != _last_size)
             {
                 SizeF resize_ratio = new SizeF(this.Width / (float)_last_size.Width, this.Height / (float)_last_size.Height);
                 foreach (Control c in Controls)
@@ -972,6 +973,7 @@ namespace Configurator {
             foreach (Controller ctrl in Global.I.CD.controllers)
             {
                 Selector.Items.Add(ctrl.common_name);
+                if (ctrl.overview) ToolbarOverview.Enabled = true;
             }
             if (!_loaded && _startup_device != null && _startup_device.Length > 0)
             {

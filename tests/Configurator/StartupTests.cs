@@ -1,0 +1,60 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Configurator;
+using Configurator.FileSettings;
+using Tests.Instrument;
+using Xunit;
+
+namespace Tests.Configurator
+{
+    // The main form as Program starts it, on settings whose DataPath holds one device file for the
+    // stand-in instrument: the controller comes into the selector, and File > Connect polls its registers.
+    public class StartupTests
+    {
+        [Fact]
+        public void MainFormLoadsDeviceAndConnectPollsIt()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "StartupTests." + Guid.NewGuid().ToString("N"));
+            string xdg = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);   // the settings folder of LocalUserAppDataPath
+            int port = ChildProcess.FreePort();
+            try
+            {
+                string settings = Path.Combine(Path.GetDirectoryName(Application.LocalUserAppDataPath), "2.0.0.1");
+                Directory.CreateDirectory(settings);
+                using (StreamWriter w = new StreamWriter(Path.Combine(settings, "Configurator.xml")))   // FileData names it after the program
+                    new XmlSerializer(typeof(SettingsDataXml)).Serialize(w, new SettingsDataXml { DataPath = dir + "/" });
+                Directory.CreateDirectory(Path.Combine(dir, "Devices"));
+                Controller c = new Controller(9200) { ip = "127.0.0.1", ethernetPort = port };
+                c.SetOperatorMenu(Global.I.GetDefaultMenu(LoginLevel.NLI, 9200));
+                using (StreamWriter w = new StreamWriter(Path.Combine(dir, "Devices", "Stand-in.Device")))
+                    new XmlSerializer(typeof(Controller)).Serialize(w, c);
+
+                using (ChildProcess.Instrument("--model 9200 --tcp " + port + " 100=123"))
+                using (frmConfigurator form = new frmConfigurator(""))
+                {
+                    form.Show();
+                    ToolStrip bar = (ToolStrip)form.Controls.Find("toolStrip1", true)[0];
+                    Assert.Equal("Stand-in", ((ToolStripComboBox)bar.Items["Selector"]).SelectedItem);
+
+                    MenuStrip menu = (MenuStrip)form.Controls.Find("menuStrip1", true)[0];
+                    ((ToolStripMenuItem)menu.Items["fileToolStripMenuItem"]).DropDownItems["closeToolStripMenuItem"].PerformClick();
+                    Stopwatch sw = Stopwatch.StartNew();
+                    while (Global.I.ActiveDevice.data[900] != 9200 && sw.ElapsedMilliseconds < 10000)
+                        Application.DoEvents();
+                    Assert.Equal(9200, Global.I.ActiveDevice.data[900]);
+                    Assert.Equal(123, Global.I.ActiveDevice.data[100]);
+                    Global.I.Disconnect();
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", xdg);
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
