@@ -18,14 +18,14 @@ namespace Tests.Configurator
         public void MainFormLoadsDeviceAndConnectPollsIt()
         {
             string dir = Path.Combine(Path.GetTempPath(), "StartupTests." + Guid.NewGuid().ToString("N"));
-            string xdg = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);   // the settings folder of LocalUserAppDataPath
+            // The settings file where FileData looks for it (tests/run points XDG_DATA_HOME at a temp folder).
+            string settings = Path.Combine(Path.GetDirectoryName(Application.LocalUserAppDataPath), "2.0.0.1", "Configurator.xml");
+            string saved = File.Exists(settings) ? File.ReadAllText(settings) : null;
             int port = ChildProcess.FreePort();
             try
             {
-                string settings = Path.Combine(Path.GetDirectoryName(Application.LocalUserAppDataPath), "2.0.0.1");
-                Directory.CreateDirectory(settings);
-                using (StreamWriter w = new StreamWriter(Path.Combine(settings, "Configurator.xml")))   // FileData names it after the program
+                Directory.CreateDirectory(Path.GetDirectoryName(settings));
+                using (StreamWriter w = new StreamWriter(settings))   // FileData names it after the program
                     new XmlSerializer(typeof(SettingsDataXml)).Serialize(w, new SettingsDataXml { DataPath = dir + "/" });
                 Directory.CreateDirectory(Path.Combine(dir, "Devices"));
                 Controller c = new Controller(9200) { ip = "127.0.0.1", ethernetPort = port };
@@ -52,7 +52,7 @@ namespace Tests.Configurator
             }
             finally
             {
-                Environment.SetEnvironmentVariable("XDG_DATA_HOME", xdg);
+                if (saved != null) File.WriteAllText(settings, saved); else File.Delete(settings);
                 Directory.Delete(dir, true);
             }
         }

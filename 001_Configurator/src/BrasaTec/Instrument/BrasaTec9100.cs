@@ -1915,7 +1915,7 @@ namespace BrasaTec.Instrument
                 case 9:     // Input Setup
                     return EditInputSetup(idx, ref data, submenuidx);
                 case 10:     // Output Setup
-                    return EditOutputSetup(idx, ref data);
+                    return EditOutputSetup(idx, ref data, submenuidx);
                 case 11:     // Alarm Setup
                     return EditAlarmSetup(idx, ref data);
                 case 12:     //Auxiliary Setpoint Configuration
@@ -2417,16 +2417,16 @@ namespace BrasaTec.Instrument
             return new List<DataPair>();
         }
 
-        private List<DataPair> EditOutputSetup(int idx, ref short[] data)
+        private List<DataPair> EditOutputSetup(int idx, ref short[] data, int sub_idx)
         {
             switch (idx)
             {
                 case 0:
-                    return _df.EditOutputTypes(ref data, BrasaTec9100.DAC1_assign, MY_ID);
+                    return _df.EditOutputTypes(ref data, BrasaTec9100.DAC1_assign + sub_idx, MY_ID);
                 case 1:
-                    return _df.EditNumber("Set output offset", BrasaTec9100.AOut1_off, 0, -32768, 32767);
+                    return _df.EditNumber("Set output offset", BrasaTec9100.AOut1_off + sub_idx * 2, 0, -32768, 32767);
                 case 2:
-                    return _df.EditNumber("Set output range", BrasaTec9100.AOut1_rng, 0, -32768, 32767);
+                    return _df.EditNumber("Set output range", BrasaTec9100.AOut1_rng + sub_idx * 2, 0, -32768, 32767);
                 default:
                     break;
             }

@@ -1105,9 +1105,9 @@ namespace BrasaTec.Instrument
         /// <returns></returns>
         private List<DataPair> EditADAMOffset(int idx, ref short[] data)
         {
-            // Indexes below Alarm2_Setpt are the enable flag and per-input offsets. From
-            // Alarm2_Setpt on, the index is rebased to 0 to select correction curves.
-            if (idx < Alarm2_Setpt)
+            // Indexes up to Alarm2_Setpt are the enable flag and per-input offsets. After
+            // Alarm2_Setpt, the index is rebased to 0 to select correction curves.
+            if (idx <= Alarm2_Setpt)
             {
                 switch (idx)
                 {
@@ -1117,14 +1117,13 @@ namespace BrasaTec.Instrument
 
                     default:
 
-                        // Offset n lives at ADAM_Offset + n. Index 0 is taken by the enable
-                        // toggle, so ADAM_Offset + 0 is never reached here.
-                        return _df.EditNumber("Enter new offset value", ADAM_Offset + idx, 1, -50, Control_out);
+                        // Input n's offset lives at ADAM_Offset + n - 1, as ADAMOffset shows it.
+                        return _df.EditNumber("Enter new offset value", ADAM_Offset + idx - 1, 1, -50, Control_out);
                 }
             }
             else
             {
-                return _df.EditAICorrectionCurves(ref data, idx + BrasaTec_ai_type - Alarm2_Setpt);
+                return _df.EditAICorrectionCurves(ref data, idx + BrasaTec_ai_type - Alarm2_Setpt - 1);
             }
         }
 

@@ -122,7 +122,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         List<DataPair> EditADAMOffset(int idx, ref short[] data)
         {
-            if(idx < (int)Alarm2_setpt)
+            if(idx <= (int)Alarm2_setpt)
             {
                 if (idx == 0)
                 {
@@ -130,14 +130,13 @@ namespace BrasaTec.Instrument
                 }
                 else
                 {
-                    // Index n edits the register at ADAM_offset1 + n. Because index 0 is taken by
-                    // the toggle, the first offset edited is ADAM_offset1 + 1.
-                    return _df.EditNumber("Enter new offset value", ADAM_offset1 + idx, 1, -50, (int)Control_out);
+                    // Index n edits input n's offset, at ADAM_offset1 + n - 1.
+                    return _df.EditNumber("Enter new offset value", ADAM_offset1 + idx - 1, 1, -50, (int)Control_out);
                 }
             }
             else
             {
-                return _df.EditAICorrectionCurves(ref data, idx + (int)AIB_IN_type1 - (int)Alarm2_setpt);
+                return _df.EditAICorrectionCurves(ref data, idx + (int)AIB_IN_type1 - (int)Alarm2_setpt - 1);
             }    
         }
 

@@ -1050,9 +1050,9 @@ namespace BrasaTec.Instrument
 
         private List<DataPair> EditADAMOffset(int idx, ref short[] data)
         {
-            // Indices below Alarm2_Setpt are the offset settings (0 is the enable bit, and the
+            // Indices up to Alarm2_Setpt are the offset settings (0 is the enable bit, and the
             // rest are offsets from word 9110); higher indices map onto correction curves.
-            if (idx < Alarm2_Setpt)
+            if (idx <= Alarm2_Setpt)
             {
                 if (idx == 0)
                 {
@@ -1065,7 +1065,7 @@ namespace BrasaTec.Instrument
             }
             else
             {
-                return _df.EditAICorrectionCurves(ref data, idx + AIB_IN_type1 - Alarm2_Setpt);
+                return _df.EditAICorrectionCurves(ref data, idx + AIB_IN_type1 - Alarm2_Setpt - 1);
             }
         }
         #endregion

@@ -538,15 +538,15 @@ namespace BrasaTec.Instrument
 
 			Recipe.SPP2Type spp = (Recipe.SPP2Type) data[p_off + Inst_SU];
 			if (spp == Recipe.SPP2Type.SPP2_8100) {
-				d.Add(new DataPair("Default Zone Offset, atm", _df.FormatData(data[p_off + 302 + sel], 2), p_off + 302 + sel, data[p_off + 302 + sel]));
+				d.Add(new DataPair("Default Zone Offset, atm", _df.FormatData(data[p_off + 301 + sel], 2), p_off + 301 + sel, data[p_off + 301 + sel]));
 			} else {
-				d.Add(new DataPair("Default Zone Offset, atm", _df.FormatData(data[p_off + 302 + sel], 2), p_off + 302 + sel, data[p_off + 302 + sel]));
+				d.Add(new DataPair("Default Zone Offset, atm", _df.FormatData(data[p_off + 301 + sel], 2), p_off + 301 + sel, data[p_off + 301 + sel]));
 			}
 
 			d.Add(new DataPair("Temp Instrument", _df.ILZoneSelection(data[p_off + 257 + 3 * sel]), p_off + 257 + 3 * sel, data[p_off + 257 + 3 * sel]));
 			d.Add(new DataPair("Temp Zone Number", data[p_off + 257 + 1 + 3 * sel].ToString(), p_off + 257 + 1 + 3 * sel, data[p_off + 257 + 1 + 3 * sel]));
 			// The temperature offset is shown raw, while the atmosphere offset uses two decimals.
-			d.Add(new DataPair("Default Zone Offset, temp", data[p_off + 298 + sel].ToString(), p_off + 298 + sel, data[p_off + 298 + sel]));
+			d.Add(new DataPair("Default Zone Offset, temp", data[p_off + 296 + sel].ToString(), p_off + 296 + sel, data[p_off + 296 + sel]));
 
 			lock (_pollmap) {
 				this.StandardMap();

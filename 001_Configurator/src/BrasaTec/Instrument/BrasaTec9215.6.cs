@@ -820,13 +820,11 @@ namespace BrasaTec.Instrument
 				case 0:
 				case 1:
 				case 2:
-				case 3:
-				case 4:
-					// The AI base is 2160, with a stride of 3 per sub_idx. Rows 0 to 4 edit types
-					// at 2160+3n+idx, so they overlap the next channel's registers.
+					// The AI base is 2160, with a stride of 3 per sub_idx. Rows 0 to 2 edit types
+					// at 2160+3n+idx.
 					return _df.EditAIBTypes(ref data, sub_idx * 3 + idx + 2160);
 				default:
-					// Correction rows use idx-3, so row 5 edits the same register as type row 2.
+					// Correction rows 3 to 5 use idx-3, the registers of type rows 0 to 2.
 					return _df.EditAICorrectionCurves(ref data, sub_idx * 3 + (idx - 3) + 2160);
 			}
 		}

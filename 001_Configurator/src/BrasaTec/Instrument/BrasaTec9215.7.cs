@@ -444,15 +444,15 @@ namespace BrasaTec.Instrument
                 case 2:
                     // Indexes 2–4 toggle bits 0, 1 and 2 of the same AUTO_cal_seq word. Index 5
                     // edits a 6-bit channel field stored from bit 8 of that word.
-                    ret_val = _df.ToggleEdit(ref data, BrasaTec9215.AUTO_cal_seq, "off", "on", 0);
+                    ret_val = _df.ToggleEdit(ref data, BrasaTec9215.AUTO_cal_seq + entry_offset, "off", "on", 0);
                     break;
 
                 case 3:
-                    ret_val = _df.ToggleEdit(ref data, BrasaTec9215.AUTO_cal_seq, "off", "on", 1);
+                    ret_val = _df.ToggleEdit(ref data, BrasaTec9215.AUTO_cal_seq + entry_offset, "off", "on", 1);
                     break;
 
                 case 4:
-                    ret_val = _df.ToggleEdit(ref data, BrasaTec9215.AUTO_cal_seq, "normal", "specific", 2);
+                    ret_val = _df.ToggleEdit(ref data, BrasaTec9215.AUTO_cal_seq + entry_offset, "normal", "specific", 2);
                     break;
 
                 case 5:
@@ -468,8 +468,8 @@ namespace BrasaTec.Instrument
                     CMath CMath;
                     CMath = new CMath ();
 
-                    frmListBitmapSelector calibrator = new frmListBitmapSelector(list, BrasaTec9215.AUTO_cal_seq, 8, 6, 
-                                                CMath.ValueOfBits (data[BrasaTec9215.AUTO_cal_seq], 8, 0x0d));
+                    frmListBitmapSelector calibrator = new frmListBitmapSelector(list, BrasaTec9215.AUTO_cal_seq + entry_offset, 8, 6, 
+                                                CMath.ValueOfBits (data[BrasaTec9215.AUTO_cal_seq + entry_offset], 8, 0x0d));
                     if (calibrator.ShowDialog () == DialogResult.OK)
                     {
                         ret_val = calibrator.WriteValues ();
@@ -513,7 +513,7 @@ namespace BrasaTec.Instrument
                             if (dt.ShowDialog() == DialogResult.OK)
                             {
                                 //difference between the two is DP if below 8 = display DP, if above = source DP
-                                ret_val.Add(new DataPair(entry_offset.ToString(), dt.NewValue().ToString()));
+                                ret_val.Add(new DataPair((Gas_1_DP + entry_offset + multi_gas_offset).ToString(), dt.NewValue().ToString()));
                             }
                             break;
                         case 4:
@@ -521,7 +521,7 @@ namespace BrasaTec.Instrument
                             if (dt.ShowDialog() == DialogResult.OK)
                             {
                                 //difference between the two is DP if below 8 = display DP, if above = source DP
-                                ret_val.Add(new DataPair(entry_offset.ToString(), dt.NewValue().ToString()));
+                                ret_val.Add(new DataPair((Gas_1_DP + entry_offset + multi_gas_offset).ToString(), dt.NewValue().ToString()));
                             }
                             break;
                         case 5:

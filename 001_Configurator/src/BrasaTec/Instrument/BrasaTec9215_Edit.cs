@@ -489,10 +489,10 @@ namespace BrasaTec.Instrument
         {
             List<DataPair> arr = new List<DataPair>();
             Configurator.frmEditList f;
-            // Both offsets are 0 here, so every field addresses the first loop's registers. Only
-            // the overshoot gain, setpoint limits and accumulators use sub_idx.
-            int offset = 0;   // offset for multiloop instruments
-            int offsetb = 0;
+            // The loop's block steps by 5 registers, the block around Control_mode by 4, as
+            // PIDSetup shows them. The overshoot gain, setpoint limits and accumulators use sub_idx.
+            int offset = sub_idx * 5;   // offset for multiloop instruments
+            int offsetb = sub_idx * 4;
             List<string> items;
 
             List<short> shorts = new List<short>();

@@ -277,10 +277,10 @@ namespace BrasaTec.Instrument
 
         private List<DataPair> EditADAMOffset(int idx, ref short[] data)
         {
-            // Items 40 and up edit correction curves starting at BrasaTec_ai_type. Item 0 is the
-            // enable toggle, and items 1 to 39 map to ADAM_Offset + 0 to 38.
-            if (idx >= 40)
-                return _df.EditAICorrectionCurves(ref data, BrasaTec_ai_type + idx - 40);
+            // Items 41 and up edit correction curves starting at BrasaTec_ai_type. Item 0 is the
+            // enable toggle, and items 1 to 40 map to ADAM_Offset + 0 to 39.
+            if (idx > 40)
+                return _df.EditAICorrectionCurves(ref data, BrasaTec_ai_type + idx - 41);
             if (idx == 0)
                 return _df.ToggleEdit(ref data, AIB_off_enable, "no", "yes", 0);
             return _df.EditNumber("Enter new offset value", ADAM_Offset + idx - 1, 1, -50, 50);

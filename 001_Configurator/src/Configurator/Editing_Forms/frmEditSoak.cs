@@ -4,9 +4,10 @@ using System.Windows.Forms;
 namespace Configurator.Editing_Forms
 {
     /// <summary>
-    /// Adjusts the time left in the running soak, or with quench set the quench timer, in minutes
-    /// and seconds. The quench register counts one above the time left (as the quench rows show
-    /// it), so the dialog shows time - 1 and Interface.SetQuenchTime adds the one back on OK.
+    /// Adjusts the time left in the running soak in hours and minutes (the recipe control shows the
+    /// soak timer as h:mm), or with quench set the quench timer in minutes and seconds. The quench
+    /// register counts one above the time left (as the quench rows show it), so the dialog shows
+    /// time - 1 and Interface.SetQuenchTime adds the one back on OK.
     /// </summary>
     public partial class frmEditSoak : Form
     {
@@ -24,6 +25,11 @@ namespace Configurator.Editing_Forms
             {
                 Text = "Adjust Quench Time";
                 time = time - 1;
+            }
+            else
+            {
+                lblMinutes.Text = "h";
+                lblSeconds.Text = "min";
             }
             time = Math.Max(0, time);
             nudMinutes.Value = Math.Min(nudMinutes.Maximum, time / 60);
