@@ -33,6 +33,7 @@ namespace Tests.Configurator
                 using (StreamWriter w = new StreamWriter(Path.Combine(dir, "Devices", "Stand-in.Device")))
                     new XmlSerializer(typeof(Controller)).Serialize(w, c);
 
+                Global.I.PollmapInitialized = false;   // as at the program's start; other tests' pages set it
                 using (ChildProcess.Instrument("--model 9200 --tcp " + port + " 100=123"))
                 using (frmConfigurator form = new frmConfigurator(""))
                 {
