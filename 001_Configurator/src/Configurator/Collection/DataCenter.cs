@@ -146,8 +146,6 @@ namespace Configurator.Collection
 				// otherwise the loop just sleeps, so the thread stays alive while it is idle.
 				if (_running & _connected)
 				{
-					System.Windows.Forms.Application.DoEvents();
-					
 					try
 					{
 						//outgoing is used to send...
