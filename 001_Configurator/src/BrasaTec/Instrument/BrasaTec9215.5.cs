@@ -565,7 +565,7 @@ namespace BrasaTec.Instrument
                 tmp.Add(new DataPair("Gas " + j.ToString() + " full scale", _df.FormatData(data[Gas_1_Span + i + (j - 1) * 10], sp), Gas_1_Span + i + (j - 1) * 10, data[Gas_1_Span + i + (j - 1) * 10])); 
                 tmp.Add(new DataPair("Gas " + j.ToString() + " display decimal place", sp.ToString(), Gas_1_DP + i + (j - 1) * 10, data[Gas_1_DP + i + (j - 1) * 10])); 
                 tmp.Add(new DataPair("Gas " + j.ToString() + " source decimal place", dp.ToString(), Gas_1_DP + i + (j - 1) * 10, data[Gas_1_DP + i + (j - 1) * 10])); 
-                tmp.Add(new DataPair("Gas " + j.ToString() + " units", _df.MGAGasType(data[Gas_1_units + i + (j - 1) * 10]), Gas_1_units + i + (j - 1) * 10, data[Gas_1_units + i + (j - 1) * 10]));
+                tmp.Add(new DataPair("Gas " + j.ToString() + " units", GasUnits(data[Gas_1_units + i + (j - 1) * 10]), Gas_1_units + i + (j - 1) * 10, data[Gas_1_units + i + (j - 1) * 10]));
             }
 
             // add all query items to the poll map:

@@ -20,17 +20,24 @@ namespace BrasaTec.Instrument
         private CMath _m = new CMath();
         private SlaveControllers _sc = new SlaveControllers();
 
-        // Lists shared by a formatter and its editor, index = stored value.
+        // Lists shared by a formatter and its editor, index = stored value. Where the tree names
+        // no value the list shows the number itself.
+        // The thermocouple names and order of frmTuningAssistantData's TC list; codes 10 to 15 are unnamed.
         private static readonly string[] _tc = { "B", "C", "E", "J", "K", "N", "NNM", "R", "S", "T" };
-        private static readonly string[] _linear = { "linear 1", "linear 2", "linear 3", "linear 4", "linear 5", "linear 6" };
+        private static readonly string[] _linear = { "10", "11", "12", "13", "14", "15" };
         private static readonly string[] _alarm_src = { "PV1 ", "PV2 ", "PV3 ", "IN1 ", "IN2 ", "IN3 ", "PO1 ", "PO2 ", "PO3 " };
         private static readonly string[] _alarm_act = { "proc high", "proc low", "band NO", "band NC", "dev NO", "dev NC" };
         private static readonly string[] _alarm_act2 = { "proc high", "proc low", "band", "NC/in band", "dev", "NC/inside dev" };
         private static readonly string[] _levels = { "operator", "supervisor", "administrator" };
-        private static readonly string[] _gases = { "none", "CO", "CO2", "CH4", "H2", "O2", "CO/CO2 Ratio", "Probe mV", "Probe TC", "Probe %C", "IR %C", "NH3", "DP" };
-        private static readonly string[] _gas_units = { "none", "%", "°F", "°C" };
-        private static readonly string[] _outputs = { "loop 1", "loop 2", "loop 3", "PV 1 retrans", "PV 2 retrans", "PV 3 retrans", "SP 1 retrans", "SP 2 retrans", "SP 3 retrans", "programmer" };
-        private static readonly string[] _curves = { "none", "curve 1", "curve 2", "curve 3" };
+        // Gas codes 1 to 12 as BrasaTec9215's gas rows name them; the units as its GasUnits.
+        private static readonly string[] _gases = { "0", "CO", "CO2", "CH4", "H2", "O2", "CO/CO2 Ratio", "Probe mV", "Probe TC", "Probe %C", "IR %C", "NH3", "DP" };
+        private static readonly string[] _gas_units = { "0", "%", "°F", "°C" };
+        private static readonly string[] _outputs = { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9" };
+        private static readonly string[] _curves = { "0", "1", "2", "3" };
+        // The AI board curve names of DAQ's and VR's CorrectionCurve.
+        private static readonly string[] _ai_curves = { "not used", "curve 1", "curve 2", "curve 3", "curve 4", "curve 5", "curve 6", "curve 7" };
+        // The valve control modes of BrasaTec9210's valve setup editor.
+        private static readonly string[] _valve_modes = { "trim", "flow", "ratio", "auto" };
 
         #region Helpers
 
@@ -197,18 +204,21 @@ namespace BrasaTec.Instrument
         }
 
         /// <summary>
-        /// The 9005 has no loops, so its values count instruments from 0.
+        /// Coded as the zone instrument (BrasaTec9200's zone editor); the 9005 shows the number.
         /// </summary>
         public string InstrumentAssignment(short data, int device)
         {
             if (device == 9005)
-                return "Instrument " + (data + 1).ToString();
+                return data.ToString();
             return ILZoneSelection(data);
         }
 
+        /// <summary>
+        /// 0 is internal, as BrasaTec9220 shows it.
+        /// </summary>
         public string EventInstrumentAssignment(short data, int device)
         {
-            return data == 0 ? "internal" : "Instrument " + data.ToString();
+            return data == 0 ? "internal" : data.ToString();
         }
 
         public string FlowInstrument(int data)
@@ -223,27 +233,31 @@ namespace BrasaTec.Instrument
 
         public string AlarmInhibit(short data)
         {
-            return data == 0 ? "none" : "Input " + data.ToString();
+            return data.ToString();
         }
 
         public string TCCheckSource(short data)
         {
-            return data == 0 ? "none" : "Input " + data.ToString();
+            return data.ToString();
         }
 
         /// <summary>
-        /// Bit 15 inverts the relay and is ignored here; 128 and up is an alarm combination.
+        /// Bit 15 inverts the relay and is ignored here; 128 and up is an alarm combination. The
+        /// names are those of frmRelaySelect's (9210: frm9210RelaySelect's) list for the device.
         /// </summary>
         public string RelayAssignmentValue(short data, int device)
         {
             int v = BitF.ResetBit(data, 15);
             if (v == 999) return "N/A";
             if (v >= 128 && v < 899) return "alarm combination";
-            if (v < 6) return "loop " + (v / 2 + 1).ToString() + (v % 2 == 0 ? " fwd" : " rev");
+            if (v < 2 || (v < 6 && device != 9130)) return "loop " + (v / 2 + 1).ToString() + (v % 2 == 0 ? " fwd" : " rev");
+            if (v < 6) return "n/a";
             if (v == 6) return "programmer alarm";
             if (v < 10) return "alarm " + (v - 6).ToString();
+            if (device != 9120 && device != 9130 && device != 9210 && device != 9220)
+                return v == 10 ? "burnoff" : v.ToString();
             if (v < 26) return "event " + (v - 10).ToString();
-            if (v == 26) return "burnoff";
+            if (v == 26 && device != 9130) return "burnoff";
             return v.ToString();
         }
 
@@ -257,7 +271,7 @@ namespace BrasaTec.Instrument
 
         public string OutputType(short data, int device)
         {
-            return Pick(_outputs, data);
+            return data.ToString();
         }
 
         /// <summary>
@@ -288,7 +302,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         public string AICorrectionCurve(short data)
         {
-            return Pick(_curves, _m.ValueOfBits(data, 8, 11));
+            return Pick(_ai_curves, _m.ValueOfBits(data, 8, 11));
         }
 
         /// <summary>
@@ -296,7 +310,7 @@ namespace BrasaTec.Instrument
         /// </summary>
         public string CustomCurve(short data)
         {
-            return Pick(_curves, _m.ValueOfBits(data, 4, 5));
+            return _m.ValueOfBits(data, 4, 5).ToString();
         }
 
         /// <summary>
@@ -304,17 +318,20 @@ namespace BrasaTec.Instrument
         /// </summary>
         public string CorrectionCurve(short data)
         {
-            return Pick(_curves, _m.ValueOfBits(data, 8, 9));
+            return _m.ValueOfBits(data, 8, 9).ToString();
         }
 
+        /// <summary>
+        /// The furnace control modes (nitrider) of the recipe's DisplayOptions.
+        /// </summary>
         public string NitriderMode(short data)
         {
-            return "mode " + data.ToString();
+            return Pick(new BrasaTec.Recipe.DisplayOptions().NitriderMode("").str, data);
         }
 
         public string NitriderValveControlMode(short data)
         {
-            return "mode " + data.ToString();
+            return Pick(_valve_modes, data);
         }
 
         public string MGAGasType(short data)
@@ -511,17 +528,17 @@ namespace BrasaTec.Instrument
 
         public List<DataPair> EditAlarmInhibits(ref short[] data, int offset)
         {
-            return EditList(ref data, offset, Numbered("none", "Input ", 15), 11, 4);
+            return EditList(ref data, offset, Numbered("0", "", 15), 11, 4);
         }
 
         public List<DataPair> EditTCCheck(ref short[] data, int offset, int idx)
         {
-            return EditList(ref data, offset, Numbered("none", "Input ", 31), idx * 5, 5);
+            return EditList(ref data, offset, Numbered("0", "", 31), idx * 5, 5);
         }
 
         public List<DataPair> EditInstrumentAssignments(ref short[] data, int offset, int count)
         {
-            return EditList(ref data, offset, Numbered(null, "Instrument ", count), frmEditList.WORDVAL);
+            return EditList(ref data, offset, Numbered("0", "", count - 1), frmEditList.WORDVAL);
         }
 
         public List<DataPair> EditLCInstrumentAssignments(ref short[] data, int offset, int count)
@@ -533,7 +550,7 @@ namespace BrasaTec.Instrument
 
         public List<DataPair> EditLCEventInstrumentAssignments(ref short[] data, int offset, int count)
         {
-            return EditList(ref data, offset, Numbered("internal", "Instrument ", count), frmEditList.WORDVAL);
+            return EditList(ref data, offset, Numbered("internal", "", count), frmEditList.WORDVAL);
         }
 
         public List<DataPair> EditInputTypes(ref short[] data, int offset)
@@ -561,7 +578,7 @@ namespace BrasaTec.Instrument
 
         public List<DataPair> EditAICorrectionCurves(ref short[] data, int offset)
         {
-            return EditList(ref data, offset, _curves.ToList(), 8, 4);
+            return EditList(ref data, offset, _ai_curves.ToList(), 8, 4);
         }
 
         public List<DataPair> EditCustomCurves(ref short[] data, int offset)
@@ -576,7 +593,7 @@ namespace BrasaTec.Instrument
 
         public List<DataPair> EditNitriderMode(ref short[] data, int offset, int startbit, int bitcount)
         {
-            return EditList(ref data, offset, Numbered("mode 0", "mode ", (1 << bitcount) - 1), startbit, bitcount);
+            return EditList(ref data, offset, new BrasaTec.Recipe.DisplayOptions().NitriderMode("").str, startbit, bitcount);
         }
 
         public List<DataPair> EditMGAGasType(ref short[] data, int offset)
