@@ -44,7 +44,7 @@ namespace Tests.Configurator
                     MenuStrip menu = (MenuStrip)form.Controls.Find("menuStrip1", true)[0];
                     ((ToolStripMenuItem)menu.Items["fileToolStripMenuItem"]).DropDownItems["closeToolStripMenuItem"].PerformClick();
                     Stopwatch sw = Stopwatch.StartNew();
-                    while (Global.I.ActiveDevice.data[900] != 9200 && sw.ElapsedMilliseconds < 10000)
+                    while ((Global.I.ActiveDevice.data[900] != 9200 || Global.I.ActiveDevice.data[100] != 123) && sw.ElapsedMilliseconds < 10000)
                         Application.DoEvents();
                     Assert.Equal(9200, Global.I.ActiveDevice.data[900]);
                     Assert.Equal(123, Global.I.ActiveDevice.data[100]);
