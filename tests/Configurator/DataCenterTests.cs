@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
+using BrasaTec.IO;
 using Configurator;
 using Modbus;
 using Tests.Instrument;
@@ -8,8 +10,9 @@ using Xunit;
 
 namespace Tests.Configurator
 {
-    // The DataCenter's collection thread against the stand-in instrument on a port other than 502:
-    // a polled block lands in the controller's data and a confirmed write reaches the instrument.
+    // The DataCenter's collection thread on each media (Ethernet on a port other than 502, Serial on a
+    // socat pty, DaldaVex on the driver stand-in): a polled block lands in the controller's data and a
+    // confirmed write reaches the device.
     public class DataCenterTests
     {
         [Fact]
@@ -18,30 +21,54 @@ namespace Tests.Configurator
             int port = ChildProcess.FreePort();
             Controller c = new Controller(9200) { common_name = "DC 9200", ip = "127.0.0.1", ethernetPort = port };
             using (ChildProcess.Instrument("--model 9200 --tcp " + port + " 905=77"))
-            {
-                Global.I.CD.controllers.Add(c);
-                Global.I.ActiveDeviceIdx = Global.I.CD.controllers.Count - 1;
-                try
-                {
-                    Global.I.DC.Pollmap.Clear();
-                    Global.I.DC.Pollmap.Add(new global::Configurator.Collection.PollMessage(c.common_name, 900, 10));
-                    Global.I.Poll();
-                    Global.I.Connect();
-                    Stopwatch sw = Stopwatch.StartNew();
-                    while (c.data[905] != 77 && sw.ElapsedMilliseconds < 5000)
-                        Thread.Sleep(50);
-                    Assert.Equal(9200, c.data[900]);
-                    Assert.Equal(77, c.data[905]);
+                PollAndWrite(c, () => new ModbusTCPMaster().ReadRegisters(1, 500, 2, "127.0.0.1", port).data);
+        }
 
-                    Assert.True(Global.I.DC.ConfirmRequest(500, new List<short> { 4321, -7 }));
-                    Assert.Equal(new ushort[] { 4321, 65529 }, new ModbusTCPMaster().ReadRegisters(1, 500, 2, "127.0.0.1", port).data);
-                }
-                finally
-                {
-                    Global.I.Disconnect();
-                    Global.I.DC.Pollmap.Clear();
-                    Global.I.CD.controllers.Remove(c);
-                }
+        // Needs LD_PRELOAD=bin/libptyserial.so (tests/run sets it) for Mono's SerialPort to open the pty.
+        [Fact]
+        public void SerialPollStoresBlockAndWriteReachesInstrument()
+        {
+            string link = "/tmp/dcrtu" + ChildProcess.FreePort();
+            int port = ChildProcess.FreePort();
+            Controller c = new Controller(9200) { common_name = "DC serial", media = global::BrasaTec.Media.Serial, port = link + "b" };
+            using (new ChildProcess("socat", "-d -d pty,raw,echo=0,link=" + link + "a pty,raw,echo=0,link=" + link + "b", "starting data transfer loop"))
+            using (ChildProcess.Instrument("--model 9200 --rtu " + link + "a --address 250 --tcp " + port + " 905=77"))
+                PollAndWrite(c, () => new ModbusTCPMaster().ReadRegisters(1, 500, 2, "127.0.0.1", port).data);
+        }
+
+        [Fact]
+        public void DaldaVexPollStoresBlockAndWriteReachesDriver()
+        {
+            Controller c = new Controller(9200) { common_name = "DC DaldaVex", media = global::BrasaTec.Media.DaldaVex, sd_address = 6 };
+            Assert.Equal(RX_CODE.success, new DaldaVex().WriteRegisters(1, 900, new List<short> { 9200, 0, 0, 0, 0, 77 }, 6).code);
+            PollAndWrite(c, () => new DaldaVex().ReadRegisters(1, 500, 2, 6).data);
+        }
+
+        // Polls 900..909 of c through Global.I's DataCenter, confirms a write at 500 and reads it back from the device.
+        static void PollAndWrite(Controller c, Func<ushort[]> readBack)
+        {
+            Global.I.CD.controllers.Add(c);
+            Global.I.ActiveDeviceIdx = Global.I.CD.controllers.Count - 1;
+            try
+            {
+                Global.I.DC.Pollmap.Clear();
+                Global.I.DC.Pollmap.Add(new global::Configurator.Collection.PollMessage(c.common_name, 900, 10));
+                Global.I.Poll();
+                Global.I.Connect();
+                Stopwatch sw = Stopwatch.StartNew();
+                while (c.data[905] != 77 && sw.ElapsedMilliseconds < 5000)
+                    Thread.Sleep(50);
+                Assert.Equal(9200, c.data[900]);
+                Assert.Equal(77, c.data[905]);
+
+                Assert.True(Global.I.DC.ConfirmRequest(500, new List<short> { 4321, -7 }));
+                Assert.Equal(new ushort[] { 4321, 65529 }, readBack());
+            }
+            finally
+            {
+                Global.I.Disconnect();
+                Global.I.DC.Pollmap.Clear();
+                Global.I.CD.controllers.Remove(c);
             }
         }
     }
