@@ -16,7 +16,6 @@ namespace Configurator
     {
         private static readonly short[] _models = { 8500, 9000, 9005, 9010, 9020, 9021, 9100, 9120, 9130, 9200, 9205, 9210, 9215, 9220 };
         private static readonly int[] _bauds = { 1200, 2400, 4800, 9600, 19200, 38400, 57600, 115200 };
-        private static readonly LoginLevel[] _menu_levels = { LoginLevel.NLI, LoginLevel.supervisor, LoginLevel.administrator };
 
         private ControllerData _cd;
         private int _selected = -1;

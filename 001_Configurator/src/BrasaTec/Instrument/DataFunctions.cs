@@ -56,13 +56,18 @@ namespace BrasaTec.Instrument
             return l;
         }
 
-        private List<DataPair> Write(int offset, List<short> values)
+        private List<DataPair> Pairs(int offset, List<short> values)
         {
             List<DataPair> ret = new List<DataPair>();
-            Global.I.DC.ConfirmRequest(offset, values);
             for (int i = 0; i < values.Count; i++)
                 ret.Add(new DataPair((offset + i).ToString(), values[i].ToString()));
             return ret;
+        }
+
+        private List<DataPair> Write(int offset, List<short> values)
+        {
+            Global.I.DC.ConfirmRequest(offset, values);
+            return Pairs(offset, values);
         }
 
         private List<DataPair> Show(frmEditList f)
@@ -74,13 +79,9 @@ namespace BrasaTec.Instrument
 
         private List<DataPair> Show(frmEditNumber f, int offset)
         {
-            List<DataPair> ret = new List<DataPair>();
             if (f.ShowDialog() == DialogResult.OK)
-            {
-                for (int i = 0; i < f.WriteData.Count; i++)
-                    ret.Add(new DataPair((offset + i).ToString(), f.WriteData[i].ToString()));
-            }
-            return ret;
+                return Pairs(offset, f.WriteData);
+            return new List<DataPair>();
         }
 
         #endregion
@@ -361,28 +362,27 @@ namespace BrasaTec.Instrument
             return AuxRows(c, count, i => c.data[com_stat + i], pv);
         }
 
-        private List<DataPair> AuxRows(Controller c, int count, Func<int, short> status, int pv)
-        {
-            List<DataPair> l = new List<DataPair>();
-            for (int i = 0; i < count; i++)
-            {
-                string s = "[" + ComsStatus(status(i)).value + "]";
-                if (pv < 0)
-                    l.Add(new DataPair("Instrument " + (i + 1).ToString(), s));
-                else
-                    l.Add(new DataPair("Instrument " + (i + 1).ToString(), c.data[pv + i].ToString() + " " + s, pv + i, c.data[pv + i]));
-            }
-            return l;
-        }
-
         /// <summary>
         /// The VR keeps two words per slave instrument, the value first.
         /// </summary>
         public List<DataPair> AuxInstrumentsVR(Controller c, int count, int com_stat, int inst_data)
         {
+            return AuxRows(c, count, i => c.data[com_stat + i], inst_data, 2);
+        }
+
+        // The value of instrument i is at pv + step * i.
+        private List<DataPair> AuxRows(Controller c, int count, Func<int, short> status, int pv, int step = 1)
+        {
             List<DataPair> l = new List<DataPair>();
             for (int i = 0; i < count; i++)
-                l.Add(new DataPair("Instrument " + (i + 1).ToString(), c.data[inst_data + 2 * i].ToString() + " [" + ComsStatus(c.data[com_stat + i]).value + "]", inst_data + 2 * i, c.data[inst_data + 2 * i]));
+            {
+                string s = "[" + _f.ComStat(status(i)) + "]";
+                int r = pv + step * i;
+                if (pv < 0)
+                    l.Add(new DataPair("Instrument " + (i + 1).ToString(), s));
+                else
+                    l.Add(new DataPair("Instrument " + (i + 1).ToString(), c.data[r].ToString() + " " + s, r, c.data[r]));
+            }
             return l;
         }
 
@@ -477,9 +477,7 @@ namespace BrasaTec.Instrument
 
         public List<DataPair> EditText(string prompt, int offset, int count)
         {
-            short[] words = new short[count];
-            Array.Copy(Global.I.ActiveDevice.data, offset, words, 0, count);
-            frmEditText f = new frmEditText(prompt, CharacterConverter.Convert(words), count * 2);
+            frmEditText f = new frmEditText(prompt, FurnaceName(ref Global.I.ActiveDevice.data, offset, count), count * 2);
             if (f.ShowDialog() != DialogResult.OK)
                 return new List<DataPair>();
             return Write(offset, CharacterConverter.Convert(f.NewText, count).Take(count).ToList());
@@ -516,9 +514,7 @@ namespace BrasaTec.Instrument
 
         public List<DataPair> EditAlarmTypes(ref short[] data, int offset, bool newer = false)
         {
-            frmEditList f = new frmEditList(ref data, offset, 3, 4, _alarm_src.ToList(), offset, 0, 3, (newer ? _alarm_act2 : _alarm_act).ToList());
-            f.CombineData();
-            return Show(f);
+            return EditDoubleList(ref data, offset, _alarm_src.ToList(), offset, (newer ? _alarm_act2 : _alarm_act).ToList(), 3, 4, 0, 3, true);
         }
 
         public List<DataPair> EditSLPAlarmTypes(ref short[] data, int offset, bool newer)

@@ -11,8 +11,6 @@ namespace BrasaTec.IO
     /// </summary>
     public class BrasaTecPortResult : BrasaTecMBTCPResult
     {
-        public BrasaTecPortResult() { }
-
         public BrasaTecPortResult(RX_CODE code, int tt, List<short> d, string m) : base(code, tt, d, m) { }
     }
 

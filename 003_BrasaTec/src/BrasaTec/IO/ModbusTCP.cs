@@ -25,7 +25,6 @@ namespace BrasaTec.IO
         private ModbusTCPMaster _master = new ModbusTCPMaster();
         private ModbusTCPMasterBrasaTec _extended = new ModbusTCPMasterBrasaTec();
         private string _ip;
-        private int _port = 502;
         private bool _auto_disconnect = true;
         private long _bytes = 0;
         private long _requests = 0;
@@ -56,9 +55,9 @@ namespace BrasaTec.IO
             if (function == MBFunctions.BrasaTecReadExtended)
                 tr = _extended.ReadRegisters(msg.ID, msg._offset - EXTENDED_MB_OFFSET, msg._count, ip, _extended.Port);
             else if (function == MBFunctions.Read3)
-                tr = _master.ReadRegisters(msg.ID, msg._offset, msg._count, ip, _port);
+                tr = _master.ReadRegisters(msg.ID, msg._offset, msg._count, ip, _master.Port);
             else
-                tr = _master.WriteRegisters(msg.ID, msg._offset, msg._data, ip, _port);
+                tr = _master.WriteRegisters(msg.ID, msg._offset, msg._data, ip, _master.Port);
 
             BrasaTecMBTCPResult result = new BrasaTecMBTCPResult(tr.code, (int)tr.transaction_time, new List<short>(), tr.message);
             if (tr.code == RX_CODE.success && function != MBFunctions.Write && function != MBFunctions.WriteMulti)

@@ -15,7 +15,6 @@ namespace BriveNix.BrasaTecRecipe
     ///
     public class StepRecipeModel
     {
-        private short _model;
         private BrasaTecRecipeType _type;
         private int _steps;
         private SerializableDictionary<string, StepOpcode> _opcodes;
@@ -33,7 +32,6 @@ namespace BriveNix.BrasaTecRecipe
 
         public StepRecipeModel(short InstrumentModel, BrasaTecRecipeType RecipeType)
         {
-            _model = InstrumentModel;
             Type = RecipeType;
         }
 
@@ -86,15 +84,9 @@ namespace BriveNix.BrasaTecRecipe
                     so.Loop2 = MakeValue(StepOpcodeType.Temp, o._temp);
                     so.Loop1 = MakeValue(StepOpcodeType.Atm, o._atm);
                     so.Option = MakeValue(StepOpcodeType.Option, o._opt);
-                    // The table writes output event states off/ON and input event states OFF/ON.
-                    foreach (Element e in new Element[] { o._temp, o._atm, o._opt })
-                    {
-                        if (e.display == DisplayType.evt && e.str.Count > 1)
-                        {
-                            StepOpcodeValue v = e == o._temp ? so.Loop2 : e == o._atm ? so.Loop1 : so.Option;
-                            (e.str[0] == "off" ? _output_events : _input_events).Add(v);
-                        }
-                    }
+                    AddEvent(o._temp, so.Loop2);
+                    AddEvent(o._atm, so.Loop1);
+                    AddEvent(o._opt, so.Option);
                     _opcodes[o._name] = so;
                 }
                 ApplyDisplay();
@@ -276,6 +268,15 @@ namespace BriveNix.BrasaTecRecipe
                     break;
             }
             return v;
+        }
+
+        /// <summary>
+        /// The table writes output event states off/ON and input event states OFF/ON.
+        /// </summary>
+        private void AddEvent(Element e, StepOpcodeValue v)
+        {
+            if (e.display == DisplayType.evt && e.str.Count > 1)
+                (e.str[0] == "off" ? _output_events : _input_events).Add(v);
         }
 
         private static string Formatting(int dp)
