@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Configurator;
 using Configurator.Calibration_Forms;
@@ -23,42 +22,41 @@ namespace Tests.Configurator
         {
             int port = ChildProcess.FreePort();
             Controller c = new Controller(9200) { common_name = "Cal 9200", ip = "127.0.0.1", ethernetPort = port };
+            ushort[] step = null;
+            string reading = null;
             using (ChildProcess.Instrument("--model 9200 --tcp " + port + " 240=85 236=2 705=16320"))
             {
-                Global.I.CD.controllers.Add(c);
-                Global.I.ActiveDeviceIdx = Global.I.CD.controllers.Count - 1;
-                ushort[] step = null;
-                string reading = null;
-                var wait = System.Diagnostics.Stopwatch.StartNew();
-                EventHandler answer = null;
-                answer = (s, e) =>
+                using (new ActiveController(c))
                 {
-                    Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal);
-                    if (f == null) return;
-                    if (!(f is frmBrasaTecAIBCalibration)) { Application.Idle -= answer; f.Close(); return; }
-                    if (reading == null) { Ctl<Button>(f, "CalNextButton").PerformClick(); wait.Restart(); }
-                    reading = Ctl<Label>(f, "ConditionsLabel").Text;
-                    if (!reading.EndsWith("0.00150mV") && wait.ElapsedMilliseconds < 10000) return;
-                    Application.Idle -= answer;
-                    Ctl<NumericUpDown>(f, "CalDataNumeric1").Value = 1.5m;
-                    Ctl<Button>(f, "CalButton1").PerformClick();
-                    step = new ModbusTCPMaster().ReadRegisters(1, 892, 2, "127.0.0.1", port).data
-                        .Concat(new ModbusTCPMaster().ReadRegisters(1, 243, 1, "127.0.0.1", port).data).ToArray();
-                    Ctl<Button>(f, "CalDoneButton").PerformClick();
-                };
-                try
-                {
-                    c.data[236] = 2;
-                    Global.I.DC.Pollmap.Clear();
-                    Global.I.Connect();
-                    Application.Idle += answer;
-                    Global.I.EditMenuItem("29", "0", 0, LoginLevel.administrator);
-                }
-                finally
-                {
-                    Application.Idle -= answer;
-                    Global.I.Disconnect();
-                    Global.I.CD.controllers.Remove(c);
+                    var wait = System.Diagnostics.Stopwatch.StartNew();
+                    EventHandler answer = null;
+                    answer = (s, e) =>
+                    {
+                        Form f = Ui.ModalForm();
+                        if (f == null) return;
+                        if (!(f is frmBrasaTecAIBCalibration)) { Application.Idle -= answer; f.Close(); return; }
+                        if (reading == null) { Ui.Ctl<Button>(f, "CalNextButton").PerformClick(); wait.Restart(); }
+                        reading = Ui.Ctl<Label>(f, "ConditionsLabel").Text;
+                        if (!reading.EndsWith("0.00150mV") && wait.ElapsedMilliseconds < 10000) return;
+                        Application.Idle -= answer;
+                        Ui.Ctl<NumericUpDown>(f, "CalDataNumeric1").Value = 1.5m;
+                        Ui.Ctl<Button>(f, "CalButton1").PerformClick();
+                        step = new ModbusTCPMaster().ReadRegisters(1, 892, 2, "127.0.0.1", port).data
+                            .Concat(new ModbusTCPMaster().ReadRegisters(1, 243, 1, "127.0.0.1", port).data).ToArray();
+                        Ui.Ctl<Button>(f, "CalDoneButton").PerformClick();
+                    };
+                    try
+                    {
+                        c.data[236] = 2;
+                        Global.I.DC.Pollmap.Clear();
+                        Global.I.Connect();
+                        Application.Idle += answer;
+                        Global.I.EditMenuItem("29", "0", 0, LoginLevel.administrator);
+                    }
+                    finally
+                    {
+                        Application.Idle -= answer;
+                    }
                 }
 
                 short[] half = new short[2];
@@ -68,7 +66,5 @@ namespace Tests.Configurator
                 Assert.Equal(96, new ModbusTCPMaster().ReadRegisters(1, 243, 1, "127.0.0.1", port).data[0]);
             }
         }
-
-        private static T Ctl<T>(Form f, string name) { return (T)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f); }
     }
 }

@@ -31,7 +31,7 @@ namespace Tests.Configurator
             string link = "/tmp/dcrtu" + ChildProcess.FreePort();
             int port = ChildProcess.FreePort();
             Controller c = new Controller(9200) { common_name = "DC serial", media = global::BrasaTec.Media.Serial, port = link + "b" };
-            using (new ChildProcess("socat", "-d -d pty,raw,echo=0,link=" + link + "a pty,raw,echo=0,link=" + link + "b", "starting data transfer loop"))
+            using (ChildProcess.PtyPair(link))
             using (ChildProcess.Instrument("--model 9200 --rtu " + link + "a --address 250 --tcp " + port + " 905=77"))
                 PollAndWrite(c, () => new ModbusTCPMaster().ReadRegisters(1, 500, 2, "127.0.0.1", port).data);
         }
@@ -47,28 +47,27 @@ namespace Tests.Configurator
         // Polls 900..909 of c through Global.I's DataCenter, confirms a write at 500 and reads it back from the device.
         static void PollAndWrite(Controller c, Func<ushort[]> readBack)
         {
-            Global.I.CD.controllers.Add(c);
-            Global.I.ActiveDeviceIdx = Global.I.CD.controllers.Count - 1;
             try
             {
-                Global.I.DC.Pollmap.Clear();
-                Global.I.DC.Pollmap.Add(new global::Configurator.Collection.PollMessage(c.common_name, 900, 10));
-                Global.I.Poll();
-                Global.I.Connect();
-                Stopwatch sw = Stopwatch.StartNew();
-                while (c.data[905] != 77 && sw.ElapsedMilliseconds < 5000)
-                    Thread.Sleep(50);
-                Assert.Equal(9200, c.data[900]);
-                Assert.Equal(77, c.data[905]);
+                using (new ActiveController(c))
+                {
+                    Global.I.DC.Pollmap.Clear();
+                    Global.I.DC.Pollmap.Add(new global::Configurator.Collection.PollMessage(c.common_name, 900, 10));
+                    Global.I.Poll();
+                    Global.I.Connect();
+                    Stopwatch sw = Stopwatch.StartNew();
+                    while (c.data[905] != 77 && sw.ElapsedMilliseconds < 5000)
+                        Thread.Sleep(50);
+                    Assert.Equal(9200, c.data[900]);
+                    Assert.Equal(77, c.data[905]);
 
-                Assert.True(Global.I.DC.ConfirmRequest(500, new List<short> { 4321, -7 }));
-                Assert.Equal(new ushort[] { 4321, 65529 }, readBack());
+                    Assert.True(Global.I.DC.ConfirmRequest(500, new List<short> { 4321, -7 }));
+                    Assert.Equal(new ushort[] { 4321, 65529 }, readBack());
+                }
             }
             finally
             {
-                Global.I.Disconnect();
                 Global.I.DC.Pollmap.Clear();
-                Global.I.CD.controllers.Remove(c);
             }
         }
     }

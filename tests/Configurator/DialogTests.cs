@@ -24,7 +24,6 @@ namespace Tests.Configurator
 
         public void Dispose() { Directory.Delete(_dir, true); }
 
-        private static T Ctl<T>(Form f, string name) { return (T)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f); }
         private static void Click(Form f, string handler) { f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { f, EventArgs.Empty }); }
 
         [Fact]
@@ -32,11 +31,11 @@ namespace Tests.Configurator
         {
             Global.UD = Global.FD.ReadUserData();   // no Users folder: the built-in accounts
             frmLogin f = new frmLogin();
-            Ctl<TextBox>(f, "txtName").Text = "Supervisor";
-            Ctl<TextBox>(f, "txtPassword").Text = "2";
+            Ui.Ctl<TextBox>(f, "txtName").Text = "Supervisor";
+            Ui.Ctl<TextBox>(f, "txtPassword").Text = "2";
             Click(f, "cmdOK_Click");
             Assert.Equal(DialogResult.Retry, f.DialogResult);
-            Ctl<TextBox>(f, "txtPassword").Text = "1";
+            Ui.Ctl<TextBox>(f, "txtPassword").Text = "1";
             Click(f, "cmdOK_Click");
             Assert.Equal(DialogResult.OK, f.DialogResult);
             Assert.Equal(LoginLevel.supervisor, f._new_login);
@@ -49,9 +48,9 @@ namespace Tests.Configurator
             frmSettings f = new frmSettings(new frmConfigurator(""));
             f.Show();
             Click(f, "cmdAdd_Click");
-            Ctl<TextBox>(f, "txtName").Text = "Furnace2";
-            Ctl<ComboBox>(f, "cboType").SelectedItem = "9220";
-            Ctl<TextBox>(f, "txtIP").Text = "127.0.0.1";
+            Ui.Ctl<TextBox>(f, "txtName").Text = "Furnace2";
+            Ui.Ctl<ComboBox>(f, "cboType").SelectedItem = "9220";
+            Ui.Ctl<TextBox>(f, "txtIP").Text = "127.0.0.1";
             Click(f, "cmdOK_Click");
             f.Close();
 

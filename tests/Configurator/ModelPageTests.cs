@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BrasaTec.Instrument;
 using Configurator;
@@ -15,18 +13,17 @@ namespace Tests.Configurator
     public class ModelPageTests : IDisposable
     {
         private readonly Controller _c = new Controller(9200) { common_name = "Page 9200", ip = "127.0.0.1" };
+        private readonly ActiveController _active;
 
         public ModelPageTests()
         {
-            Global.I.CD.controllers.Add(_c);
-            Global.I.ActiveDeviceIdx = Global.I.CD.controllers.Count - 1;
+            _active = new ActiveController(_c);
         }
 
         public void Dispose()
         {
-            Global.I.Disconnect();
             Global.I.Poll();
-            Global.I.CD.controllers.Remove(_c);
+            _active.Dispose();
         }
 
         [Fact]
@@ -66,12 +63,12 @@ namespace Tests.Configurator
                 EventHandler answer = null;
                 answer = (s, e) =>
                 {
-                    Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal);
+                    Form f = Ui.ModalForm();
                     if (f == null) return;
                     Application.Idle -= answer;
                     if (!(f is frmEditList)) { f.Close(); return; }
-                    Ctl<ComboBox>(f, "cbSelect").SelectedIndex = 1;
-                    Ctl<Button>(f, "OKButton").PerformClick();
+                    Ui.Ctl<ComboBox>(f, "cbSelect").SelectedIndex = 1;
+                    Ui.Ctl<Button>(f, "OKButton").PerformClick();
                 };
                 Application.Idle += answer;
 
@@ -83,7 +80,5 @@ namespace Tests.Configurator
                 Assert.Equal((0x0100 | 3).ToString(), written[0].value);
             }
         }
-
-        private static T Ctl<T>(Form f, string name) { return (T)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f); }
     }
 }

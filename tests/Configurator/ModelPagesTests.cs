@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Configurator;
@@ -23,28 +22,28 @@ namespace Tests.Configurator
         public void EditorOpensOnTheRegisterOfItsRow(short model, string menu, string sub, int row)
         {
             Controller c = new Controller(model) { common_name = "Pages " + model, ip = "127.0.0.1" };
-            Global.I.CD.controllers.Add(c);
-            Global.I.ActiveDeviceIdx = Global.I.CD.controllers.Count - 1;
             int opened = -1;
             EventHandler answer = (s, e) =>
             {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal);
+                Form f = Ui.ModalForm();
                 if (f == null) return;
                 FieldInfo reg = f.GetType().GetField(f is frmEditNumber ? "_idx" : "_o", BindingFlags.NonPublic | BindingFlags.Instance);
                 opened = reg == null ? -2 : (int)reg.GetValue(f);
                 f.Close();
             };
-            Application.Idle += answer;
-            try
+            using (new ActiveController(c))
             {
-                int shown = Global.I.GetMenuDetails(menu, sub == "-1" ? "0" : sub)[row].mb[0];
-                Global.I.EditMenuItem(menu, sub, row, LoginLevel.uberuser);
-                Assert.Equal(shown, opened);
-            }
-            finally
-            {
-                Application.Idle -= answer;
-                Global.I.CD.controllers.Remove(c);
+                Application.Idle += answer;
+                try
+                {
+                    int shown = Global.I.GetMenuDetails(menu, sub == "-1" ? "0" : sub)[row].mb[0];
+                    Global.I.EditMenuItem(menu, sub, row, LoginLevel.uberuser);
+                    Assert.Equal(shown, opened);
+                }
+                finally
+                {
+                    Application.Idle -= answer;
+                }
             }
         }
     }

@@ -20,20 +20,11 @@ namespace Tests.Configurator
             int port = ChildProcess.FreePort();
             Controller c = new Controller(model) { common_name = "Recipe " + model, ip = "127.0.0.1", ethernetPort = port };
             using (ChildProcess.Instrument("--model " + model + " --tcp " + port))
+            using (new ActiveController(c))
             {
-                Global.I.CD.controllers.Add(c);
-                Global.I.ActiveDeviceIdx = Global.I.CD.controllers.Count - 1;
-                try
-                {
-                    Global.I.DC.Pollmap.Clear();
-                    Global.I.Connect();
-                    job(port);
-                }
-                finally
-                {
-                    Global.I.Disconnect();
-                    Global.I.CD.controllers.Remove(c);
-                }
+                Global.I.DC.Pollmap.Clear();
+                Global.I.Connect();
+                job(port);
             }
         }
 
@@ -89,7 +80,7 @@ namespace Tests.Configurator
         {
             string link = "/tmp/rds" + ChildProcess.FreePort();
             int port = ChildProcess.FreePort();
-            using (new ChildProcess("socat", "-d -d pty,raw,echo=0,link=" + link + "a pty,raw,echo=0,link=" + link + "b", "starting data transfer loop"))
+            using (ChildProcess.PtyPair(link))
             using (ChildProcess.Instrument("--model 9200 --tcp " + port + " --rtu " + link + "a"))
             {
                 Controller c = new Controller(9200) { common_name = "RDS", media = global::BrasaTec.Media.RDS, port = link + "b" };

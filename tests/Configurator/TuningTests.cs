@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Configurator;
@@ -25,31 +23,30 @@ namespace Tests.Configurator
             // PV and set point of loop 1, and the tune results the instrument leaves for critically damped.
             using (ChildProcess.Instrument("--model 9200 --tcp " + port + " 126=500 128=505 483=125 484=250 485=30"))
             {
-                Global.I.CD.controllers.Add(c);
-                Global.I.ActiveDeviceIdx = Global.I.CD.controllers.Count - 1;
                 Exception failure = null;
                 EventHandler open = null;
                 open = (s, e) =>
                 {
-                    Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal);
+                    Form f = Ui.ModalForm();
                     if (f == null) return;
                     Application.Idle -= open;
                     new Thread(() => { try { Drive((frmTuningAssistant)f, port, c); } catch (Exception x) { failure = x; } f.Invoke((Action)f.Close); }).Start();
                 };
                 try
                 {
-                    Global.I.Poll();
-                    Global.I.Connect();
-                    Application.Idle += open;
-                    Global.I.EditMenuItem("33", "0", 0, LoginLevel.administrator);
-                    Application.Idle -= open;
-                    if (failure != null) throw failure;
+                    using (new ActiveController(c))
+                    {
+                        Global.I.Poll();
+                        Global.I.Connect();
+                        Application.Idle += open;
+                        Global.I.EditMenuItem("33", "0", 0, LoginLevel.administrator);
+                        Application.Idle -= open;
+                        if (failure != null) throw failure;
+                    }
                 }
                 finally
                 {
-                    Global.I.Disconnect();
                     Global.I.DC.Pollmap.Clear();
-                    Global.I.CD.controllers.Remove(c);
                 }
             }
         }
@@ -58,15 +55,15 @@ namespace Tests.Configurator
         {
             ModbusTCPMaster mb = new ModbusTCPMaster();
             WaitFor(() => c.data[128] == 505);
-            f.Invoke((Action)Ctl<Button>(f, "cmdStart").PerformClick);
+            f.Invoke((Action)Ui.Ctl<Button>(f, "cmdStart").PerformClick);
             Assert.Equal(0x10, mb.ReadRegisters(1, 825, 1, "127.0.0.1", port).data[0]);  // loop 1, relay tune
 
             mb.WriteRegisters(2, 826, new List<short> { 0x11 }, "127.0.0.1", port);      // tuning...
-            WaitFor(() => (bool)f.Invoke((Func<bool>)(() => Ctl<Label>(f, "lblStatus").Text.StartsWith("Tuning"))));
+            WaitFor(() => (bool)f.Invoke((Func<bool>)(() => Ui.Ctl<Label>(f, "lblStatus").Text.StartsWith("Tuning"))));
             mb.WriteRegisters(3, 826, new List<short> { 0 }, "127.0.0.1", port);         // ...done
-            Button accept = Ctl<Button>(f, "cmdAcceptCD");
+            Button accept = Ui.Ctl<Button>(f, "cmdAcceptCD");
             WaitFor(() => (bool)f.Invoke((Func<bool>)(() => accept.Enabled)));
-            Assert.Equal("12.5", (string)f.Invoke((Func<string>)(() => Ctl<ListView>(f, "lvParameters").Items[0].SubItems[1].Text)));
+            Assert.Equal("12.5", (string)f.Invoke((Func<string>)(() => Ui.Ctl<ListView>(f, "lvParameters").Items[0].SubItems[1].Text)));
 
             f.Invoke((Action)accept.PerformClick);
             Assert.Equal(new ushort[] { 125, 250, 30 }, mb.ReadRegisters(4, 46, 3, "127.0.0.1", port).data);
@@ -81,7 +78,5 @@ namespace Tests.Configurator
                 Thread.Sleep(100);
             }
         }
-
-        private static T Ctl<T>(Form f, string name) { return (T)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f); }
     }
 }

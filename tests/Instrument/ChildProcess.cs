@@ -36,6 +36,12 @@ namespace Tests.Instrument
             return new ChildProcess("mono", "\"" + exe + "\" " + arguments, "listening");
         }
 
+        // Two linked ptys, link + "a" and link + "b", made by socat.
+        public static ChildProcess PtyPair(string link)
+        {
+            return new ChildProcess("socat", "-d -d pty,raw,echo=0,link=" + link + "a pty,raw,echo=0,link=" + link + "b", "starting data transfer loop");
+        }
+
         public static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);

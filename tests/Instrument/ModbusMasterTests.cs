@@ -32,7 +32,7 @@ namespace Tests.Instrument
         public void RtuMasterWritesAndReadsBack()
         {
             string link = "/tmp/mbrtu" + ChildProcess.FreePort();
-            using (new ChildProcess("socat", "-d -d pty,raw,echo=0,link=" + link + "a pty,raw,echo=0,link=" + link + "b", "starting data transfer loop"))
+            using (ChildProcess.PtyPair(link))
             using (ChildProcess.Instrument("--model 9200 --rtu " + link + "a --address 17"))
             {
                 var master = new ModbusMasterRTU();

@@ -1,0 +1,38 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Configurator;
+
+namespace Tests.Configurator
+{
+    // What the Configurator tests share: reaching into a dialog the program shows, and a controller
+    // made Global.I's active device for the length of a test.
+    static class Ui
+    {
+        // A control of a form, by the name of its private field.
+        public static T Ctl<T>(Form f, string name) { return (T)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f); }
+
+        // The modal dialog shown now, or null.
+        public static Form ModalForm() { return Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal); }
+    }
+
+    // Adds c to Global.I's controllers as the active device; Dispose disconnects and takes it out again.
+    sealed class ActiveController : IDisposable
+    {
+        readonly Controller _c;
+
+        public ActiveController(Controller c)
+        {
+            _c = c;
+            Global.I.CD.controllers.Add(c);
+            Global.I.ActiveDeviceIdx = Global.I.CD.controllers.Count - 1;
+        }
+
+        public void Dispose()
+        {
+            Global.I.Disconnect();
+            Global.I.CD.controllers.Remove(_c);
+        }
+    }
+}
