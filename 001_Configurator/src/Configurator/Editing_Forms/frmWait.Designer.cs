@@ -47,7 +47,7 @@ namespace Configurator.Editing_Forms
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Wait...";
 			this.Load += new System.EventHandler(this.frmWait_Load);
-			this.Activated += new System.EventHandler(this.frmWait_Activated);
+			this.Shown += new System.EventHandler(this.frmWait_Shown);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}

@@ -44,7 +44,7 @@ namespace Configurator.Editing_Forms
 		/// The transfers run on the UI thread once the dialog is shown, so the bar is refreshed by
 		/// hand. Any exception stops the remaining requests; the form still closes.
 		/// </summary>
-		private void frmWait_Activated(object sender, EventArgs e)
+		private void frmWait_Shown(object sender, EventArgs e)
 		{
 			this.Cursor = Cursors.WaitCursor;
 			try
