@@ -45,18 +45,8 @@ namespace Tests.Configurator
                             .Concat(new ModbusTCPMaster().ReadRegisters(1, 243, 1, "127.0.0.1", port).data).ToArray();
                         Ui.Ctl<Button>(f, "CalDoneButton").PerformClick();
                     };
-                    try
-                    {
-                        c.data[236] = 2;
-                        Global.I.DC.Pollmap.Clear();
-                        Global.I.Connect();
-                        Application.Idle += answer;
-                        Global.I.EditMenuItem("29", "0", 0, LoginLevel.administrator);
-                    }
-                    finally
-                    {
-                        Application.Idle -= answer;
-                    }
+                    c.data[236] = 2;
+                    Ui.EditMenuItem("29", "0", 0, answer);
                 }
 
                 short[] half = new short[2];

@@ -15,6 +15,17 @@ namespace Tests.Configurator
 
         // The modal dialog shown now, or null.
         public static Form ModalForm() { return Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal); }
+
+        // Connects the active controller and edits a menu item as the main form does, as administrator,
+        // with answer on Application.Idle meanwhile to work the dialogs that the edit opens.
+        public static void EditMenuItem(string menu, string sub, int idx, EventHandler answer)
+        {
+            Global.I.DC.Pollmap.Clear();
+            Global.I.Connect();
+            Application.Idle += answer;
+            try { Global.I.EditMenuItem(menu, sub, idx, LoginLevel.administrator); }
+            finally { Application.Idle -= answer; }
+        }
     }
 
     // Adds c to Global.I's controllers as the active device; Dispose disconnects and takes it out again.

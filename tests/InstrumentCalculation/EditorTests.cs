@@ -1,8 +1,15 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
+using BrasaTec.Instrument;
+using Configurator;
+using Configurator.Editing_Forms;
 using InstrumentCalculation;
 using InstrumentCalculation.Buttons;
 using InstrumentCalculation.MainModel;
+using Modbus;
+using Tests.Configurator;
+using Tests.Instrument;
 using Xunit;
 
 namespace Tests.InstrumentCalculation
@@ -89,6 +96,41 @@ namespace Tests.InstrumentCalculation
             editor.ShowDialog();
             Assert.Equal(DialogResult.OK, editor.DialogResult);
             Assert.Equal(lines, editor.GetLines());
+        }
+
+        // The 9220's "Configure Instrument Calculations" as its menu runs it, against the stand-in:
+        // the Wait dialog reads the lines for the editor and, after OK, writes the editor's lines
+        // and zeroes the lines after them.
+        [Fact]
+        public void MenuItemReadsAndWritesTheInstrumentsLines()
+        {
+            int port = ChildProcess.FreePort();
+            Controller c = new Controller(9220) { common_name = "Calc 9220", ip = "127.0.0.1", ethernetPort = port };
+            string[] shown = null, handed = null;
+            // "V1 = 5" on line 0 and "END" on line 2, two characters a word, low byte first.
+            using (ChildProcess.Instrument("--model 9220 --tcp " + port + " 4000=12630 4001=15648 4002=13600 4032=20037 4033=68"))
+            {
+                using (new ActiveController(c))
+                {
+                    EventHandler answer = null;
+                    answer = (s, e) =>
+                    {
+                        Form f = Ui.ModalForm();
+                        if (f == null || f is frmWait) return;
+                        Application.Idle -= answer;
+                        if (!(f is MainForm)) { f.Close(); return; }
+                        shown = ((MainForm)f).GetLines();
+                        Ui.Ctl<RichTextBox>(f, "richTextBox1").Lines = new[] { "V2 = 1", "END" };
+                        handed = ((MainForm)f).GetLines();
+                        Ui.Ctl<Button>(f, "btnOK").PerformClick();
+                    };
+                    Ui.EditMenuItem("35", "0", 1, answer);
+                }
+
+                short[] words = new ModbusTCPMaster().ReadRegisters(1, BrasaTec9220.Inst_calc, 48, "127.0.0.1", port).data.Select(w => (short)w).ToArray();
+                Assert.Equal(new[] { "V1 = 5", "", "END" }, shown);
+                Assert.Equal(handed.Concat(new[] { "" }), Enumerable.Range(0, 3).Select(l => CharacterConverter.Convert(words.Skip(l * 16).Take(16).ToArray())));
+            }
         }
     }
 }
