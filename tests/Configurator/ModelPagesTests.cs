@@ -1,13 +1,19 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using BrasaTec.Instrument;
 using Configurator;
+using Modbus;
+using Tests.Instrument;
 using Xunit;
 
 namespace Tests.Configurator
 {
     // A row clicked on a model's page opens its editor on the register the row shows, asked
-    // through Interface as the main form asks (run under Xvfb; the editor is cancelled).
+    // through Interface as the main form asks (run under Xvfb; the editor is cancelled), and
+    // 9215 editors that write to the stand-in.
     public class ModelPagesTests
     {
         [Theory]
@@ -44,6 +50,59 @@ namespace Tests.Configurator
                 {
                     Application.Idle -= answer;
                 }
+            }
+        }
+
+        // MGA endo, "Active CH": ticking CH 1 (bit 8) writes 2502 to the stand-in, its other bits
+        // kept, and returns the pair for the program's copy.
+        [Fact]
+        public void ChannelSelectorWritesTheInstrument()
+        {
+            List<DataPair> written = null;
+            short[] read = OnStandIn9215(BrasaTec9215.AUTO_cal_seq, new short[] { 2561 }, () =>
+                written = EditAndOK("35", "0", 5, f => Ui.Ctl<CheckedListBox>(f, "clbItems").SetItemChecked(0, true)));
+            Assert.Equal(2561 | 0x100, read[0]);
+            Assert.Equal("2502", written.Single().name);
+            Assert.Equal((2561 | 0x100).ToString(), written[0].value);
+        }
+
+        // Runs edit connected to the stand-in as a 9215, its registers from first on (and the
+        // program's copy) seeded with seeds; returns those registers read back from the stand-in.
+        private static short[] OnStandIn9215(int first, short[] seeds, Action edit)
+        {
+            int port = ChildProcess.FreePort();
+            Controller c = new Controller(9215) { common_name = "Edit 9215", ip = "127.0.0.1", ethernetPort = port };
+            using (ChildProcess.Instrument("--model 9215 --tcp " + port + string.Concat(seeds.Select((v, i) => " " + (first + i) + "=" + v))))
+            using (new ActiveController(c))
+            {
+                Array.Copy(seeds, 0, c.data, first, seeds.Length);
+                Global.I.DC.Pollmap.Clear();
+                Global.I.Connect();
+                edit();
+                return new ModbusTCPMaster().ReadRegisters(1, first, seeds.Length, "127.0.0.1", port).data.Select(x => (short)x).ToArray();
+            }
+        }
+
+        // Opens a row's editor through Interface, lets choose set the dialog, then clicks its OK.
+        private static List<DataPair> EditAndOK(string menu, string sub, int row, Action<Form> choose)
+        {
+            EventHandler answer = null;
+            answer = (s, e) =>
+            {
+                Form f = Ui.ModalForm();
+                if (f == null) return;
+                Application.Idle -= answer;
+                choose(f);
+                Ui.Ctl<Button>(f, "cmdOK").PerformClick();
+            };
+            Application.Idle += answer;
+            try
+            {
+                return Global.I.EditMenuItem(menu, sub, row, LoginLevel.administrator);
+            }
+            finally
+            {
+                Application.Idle -= answer;
             }
         }
     }

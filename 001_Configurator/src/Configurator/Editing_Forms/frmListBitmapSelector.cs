@@ -7,8 +7,8 @@ namespace Configurator.Editing_Forms
 {
     /// <summary>
     /// Picks any number of items from a list, one bit per item: item 0 is bit start_bit of the
-    /// register at offset. The other bits of the register keep their value. WriteValues returns the
-    /// register and its new value after OK.
+    /// register at offset. The other bits of the register keep their value. OK writes the new value
+    /// to the instrument; WriteValues returns the register and its new value for the program's copy.
     /// </summary>
     public partial class frmListBitmapSelector : Form
     {
@@ -36,8 +36,11 @@ namespace Configurator.Editing_Forms
                 if (clbItems.GetItemChecked(i))
                     value |= 1 << (_start_bit + i);
             }
+            List<short> d = new List<short>();
+            d.Add((short)value);
+            Global.I.DC.ConfirmRequest(_offset, d);
             _ret = new List<DataPair>();
-            _ret.Add(new DataPair(_offset.ToString(), ((short)value).ToString()));
+            _ret.Add(new DataPair(_offset.ToString(), d[0].ToString()));
             DialogResult = DialogResult.OK;
         }
 
