@@ -66,6 +66,21 @@ namespace Tests.Configurator
             Assert.Equal((2561 | 0x100).ToString(), written[0].value);
         }
 
+        // Flow set point configuration: a preset at -2 opens as "set to current flow", one at -1
+        // as "disabled"; choosing the other writes -1 / -2 to the stand-in.
+        [Fact]
+        public void FlowPresetChoosesDisabledOrCurrentFlow()
+        {
+            bool[] shown = new bool[2];
+            short[] read = OnStandIn9215(BrasaTec9215.Valve1_PSET0, new short[] { -2, -1 }, () =>
+            {
+                EditAndOK("36", "0", 1, f => { shown[0] = Ui.Ctl<RadioButton>(f, "rbCurrentFlow").Checked; Ui.Ctl<RadioButton>(f, "rbDisabled").Checked = true; });
+                EditAndOK("36", "0", 2, f => { shown[1] = Ui.Ctl<RadioButton>(f, "rbDisabled").Checked; Ui.Ctl<RadioButton>(f, "rbCurrentFlow").Checked = true; });
+            });
+            Assert.Equal(new[] { true, true }, shown);
+            Assert.Equal(new short[] { -1, -2 }, read);
+        }
+
         // Runs edit connected to the stand-in as a 9215, its registers from first on (and the
         // program's copy) seeded with seeds; returns those registers read back from the stand-in.
         private static short[] OnStandIn9215(int first, short[] seeds, Action edit)

@@ -5,8 +5,8 @@ namespace Configurator.Editing_Forms
 {
     /// <summary>
     /// Edits one preset flow setpoint of a valve. The register holds the flow without its decimal
-    /// point (valve decimals 1: 125 shows as 12.5); WriteValue holds the new register value after OK
-    /// and the caller writes it.
+    /// point (valve decimals 1: 125 shows as 12.5), or -2 for "set to current flow" and -1 for
+    /// "disabled"; WriteValue holds the new register value after OK and the caller writes it.
     /// </summary>
     public partial class frmEditFlowSetpointConfiguration : Form
     {
@@ -24,6 +24,10 @@ namespace Configurator.Editing_Forms
             nudFlow.DecimalPlaces = _decimals;
             nudFlow.Maximum = (decimal)(short.MaxValue / _scale);
             nudFlow.Value = Math.Max(nudFlow.Minimum, Math.Min(nudFlow.Maximum, (decimal)(value / _scale)));
+            rbCurrentFlow.Checked = value == -2;
+            rbDisabled.Checked = value == -1;
+            rbFlow.Checked = value != -2 && value != -1;
+            nudFlow.Enabled = rbFlow.Checked;
         }
 
         public short WriteValue
@@ -33,8 +37,18 @@ namespace Configurator.Editing_Forms
 
         private void cmdOK_Click(object sender, EventArgs e)
         {
-            _write_value = (short)Math.Round((double)nudFlow.Value * _scale);
+            if (rbCurrentFlow.Checked)
+                _write_value = -2;
+            else if (rbDisabled.Checked)
+                _write_value = -1;
+            else
+                _write_value = (short)Math.Round((double)nudFlow.Value * _scale);
             DialogResult = DialogResult.OK;
+        }
+
+        private void rbFlow_CheckedChanged(object sender, EventArgs e)
+        {
+            nudFlow.Enabled = rbFlow.Checked;
         }
     }
 }
