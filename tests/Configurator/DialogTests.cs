@@ -1,16 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using BriveNix.BrasaTecRecipe;
 using Configurator;
+using Configurator.Editing_Forms;
 using Configurator.FileSettings;
 using Xunit;
 
 namespace Tests.Configurator
 {
-    // Logging in against the users file and adding a controller in the settings, as the main form
-    // opens them (run under Xvfb).
+    // Logging in against the users file, adding a controller in the settings and saving a recipe
+    // into the default offline group, as the program opens them (run under Xvfb).
     public class DialogTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "DialogTests." + Guid.NewGuid().ToString("N"));
@@ -58,6 +61,25 @@ namespace Tests.Configurator
             Assert.Equal(9220, c.type);
             Assert.Equal("127.0.0.1", c.ip);
             Assert.NotEmpty(c.SupervisorMenu());
+        }
+
+        // Save / Distribute with no Recipes folder yet: recipe 7 saved into the default group
+        // "PCGroup" leaves its recipe 2 blank.
+        [Fact]
+        public void SaveIntoDefaultGroupLeavesOtherRecipesBlank()
+        {
+            Global.UD = Global.FD.ReadUserData();
+            frmDistributeRecipes f = new frmDistributeRecipes(new StepRecipe(9200), 7, Global.FD.ReadRecipeData(), new List<string>(), "carburize");
+            f.Show();
+            Click(f, "chkClearAll_Click");
+            DataGridView rows = Ui.Ctl<DataGridView>(f, "dgData");
+            rows.Rows[rows.Rows.Count - 1].Cells[0].Value = true;   // the group comes after the devices
+            f.GetType().GetMethod("SaveRecipe", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
+            f.Close();
+
+            RecipeGroup g = Global.FD.ReadRecipeData().groups.Single();
+            Assert.Equal("carburize", g.recipes[6].recipe_description);
+            Assert.Equal("", g.recipes[1].recipe_description);
         }
     }
 }

@@ -818,8 +818,7 @@ namespace Configurator.FileSettings
       return rgd;
     }
     /// <summary>
-    /// One default group of 300 recipes, all the same RawRecipe instance, so an edit to one before
-    /// it is saved changes all of them.
+    /// One default group of 300 blank recipes.
     /// </summary>
     private RecipeGroupData LoadDefaultRecipeData()
     {
@@ -854,7 +853,8 @@ namespace Configurator.FileSettings
 
       for (int i = 0; i < 300; i++)
       {
-        rg.recipes.Add(fr);
+        rg.recipes.Add(new RawRecipe { last_edited = fr.last_edited, recipe = new List<short>(fr.recipe),
+          step_description = new List<string>(fr.step_description) });
       }
 
       rg.spp_type = SPPType.thermal;
