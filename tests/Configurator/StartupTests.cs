@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Configurator;
 using Configurator.FileSettings;
+using Modbus;
 using Tests.Instrument;
 using Xunit;
 
@@ -16,6 +19,59 @@ namespace Tests.Configurator
     {
         [Fact]
         public void MainFormLoadsDeviceAndConnectPollsIt()
+        {
+            WithMainForm((form, port) =>
+            {
+                ToolStrip bar = (ToolStrip)form.Controls.Find("toolStrip1", true)[0];
+                Assert.Equal("Stand-in", ((ToolStripComboBox)bar.Items["Selector"]).SelectedItem);
+                Connect(form);
+                Assert.Equal(9200, Global.I.ActiveDevice.data[900]);
+                Assert.Equal(123, Global.I.ActiveDevice.data[100]);
+            });
+        }
+
+        // Options > Settings, the connected controller renamed, OK: its registers go on being polled.
+        [Fact]
+        public void RenamedControllerKeepsPolling()
+        {
+            WithMainForm((form, port) =>
+            {
+                Connect(form);
+                EventHandler answer = null;
+                answer = (s, e) =>
+                {
+                    Form f = Ui.ModalForm();
+                    if (!(f is frmSettings)) return;
+                    Application.Idle -= answer;
+                    Ui.Ctl<TextBox>(f, "txtName").Text = "Stand-in 2";
+                    Ui.Ctl<Button>(f, "cmdOK").PerformClick();
+                };
+                Application.Idle += answer;
+                form.GetType().GetMethod("Settings_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                Application.Idle -= answer;
+                Assert.Equal("Stand-in 2", Global.I.ActiveDevice.common_name);
+
+                new ModbusTCPMaster().WriteRegisters(1, 100, new List<short> { 456 }, "127.0.0.1", port);
+                Stopwatch sw = Stopwatch.StartNew();
+                while (Global.I.ActiveDevice.data[100] != 456 && sw.ElapsedMilliseconds < 10000)
+                    Application.DoEvents();
+                Assert.Equal(456, Global.I.ActiveDevice.data[100]);
+            });
+        }
+
+        // File > Connect, then waits for the polled blocks of 900 and 100.
+        static void Connect(frmConfigurator form)
+        {
+            MenuStrip menu = (MenuStrip)form.Controls.Find("menuStrip1", true)[0];
+            ((ToolStripMenuItem)menu.Items["fileToolStripMenuItem"]).DropDownItems["closeToolStripMenuItem"].PerformClick();
+            Stopwatch sw = Stopwatch.StartNew();
+            while ((Global.I.ActiveDevice.data[900] != 9200 || Global.I.ActiveDevice.data[100] != 123) && sw.ElapsedMilliseconds < 10000)
+                Application.DoEvents();
+        }
+
+        // Shows the main form on a DataPath with the device "Stand-in" for a stand-in 9200 (100 = 123)
+        // on a free port, runs job, and puts the settings file back.
+        static void WithMainForm(Action<frmConfigurator, int> job)
         {
             string dir = Path.Combine(Path.GetTempPath(), "StartupTests." + Guid.NewGuid().ToString("N"));
             // The settings file where FileData looks for it (tests/run points XDG_DATA_HOME at a temp folder).
@@ -38,16 +94,7 @@ namespace Tests.Configurator
                 using (frmConfigurator form = new frmConfigurator(""))
                 {
                     form.Show();
-                    ToolStrip bar = (ToolStrip)form.Controls.Find("toolStrip1", true)[0];
-                    Assert.Equal("Stand-in", ((ToolStripComboBox)bar.Items["Selector"]).SelectedItem);
-
-                    MenuStrip menu = (MenuStrip)form.Controls.Find("menuStrip1", true)[0];
-                    ((ToolStripMenuItem)menu.Items["fileToolStripMenuItem"]).DropDownItems["closeToolStripMenuItem"].PerformClick();
-                    Stopwatch sw = Stopwatch.StartNew();
-                    while ((Global.I.ActiveDevice.data[900] != 9200 || Global.I.ActiveDevice.data[100] != 123) && sw.ElapsedMilliseconds < 10000)
-                        Application.DoEvents();
-                    Assert.Equal(9200, Global.I.ActiveDevice.data[900]);
-                    Assert.Equal(123, Global.I.ActiveDevice.data[100]);
+                    job(form, port);
                     Global.I.Disconnect();
                 }
             }

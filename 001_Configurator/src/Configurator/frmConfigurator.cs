@@ -1750,6 +1750,7 @@ namespace Configurator {
                     Global.I.Connect();
                 }
                 timer1.Enabled = true;
+                Global.I.PollmapInitialized = false;
                 ChangeMenu();
             }
             Global.I.Poll();
