@@ -8,8 +8,8 @@ using Xunit;
 
 namespace Tests.Configurator
 {
-    // The 9200's PID page and an edit on it, asked through Interface as the main form asks
-    // (run under Xvfb).
+    // The 9200's PID page, an edit on it and loop 1's output editor, asked through Interface as the
+    // main form asks (run under Xvfb).
     public class ModelPageTests : IDisposable
     {
         private readonly Controller _c = new Controller(9200) { common_name = "Page 9200", ip = "127.0.0.1" };
@@ -45,6 +45,28 @@ namespace Tests.Configurator
             Assert.Equal("0 set point stops control", rows[9].name);
             Assert.Equal("yes", rows[9].value);
             Assert.Equal("no", rows[10].value);
+        }
+
+        // Loop 1's output clicked in manual with 50 = 1024 (25 %): the editor opens at 25.
+        [Fact]
+        public void EditOutputOpensAtTheOutput()
+        {
+            _c.data[BrasaTec9200.Control_out] = 1024;
+            _c.data[BrasaTec9200.auto_man] = 0;
+            decimal shown = -1;
+            EventHandler answer = null;
+            answer = (s, e) =>
+            {
+                Form f = Ui.ModalForm();
+                if (f == null) return;
+                Application.Idle -= answer;
+                shown = Ui.Ctl<NumericUpDown>(f, "Value").Value;
+                f.Close();
+            };
+            Application.Idle += answer;
+            Global.I.EditOutput(1);
+            Application.Idle -= answer;
+            Assert.Equal(25, shown);
         }
 
         // The yes/no dialog is answered "yes"; the bit goes into the word the register already holds.

@@ -192,10 +192,6 @@ namespace Configurator
             InitializeComponent();
         }
 
-        /// <summary>
-        /// Here _original_value stays 0, so the control starts at 0 clamped into min and max, not
-        /// at the device value.
-        /// </summary>
         public frmEditNumber(string prompt, int data_idx, double multiplier,
             int max, int min)
         {
@@ -285,7 +281,7 @@ namespace Configurator
                     Value.Maximum = _max;
                     if (_use_multiplier)
                     {
-                        sda.Add((short)(Global.I.GetData(_idx, 1)[0]*_multiplier));
+                        _original_value = Convert.ToDecimal(Math.Round(Global.I.GetData(_idx, 1)[0] / _multiplier, _decimal_place));
                     }
                     else
                     {
