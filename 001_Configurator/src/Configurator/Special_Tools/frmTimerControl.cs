@@ -31,6 +31,7 @@ namespace Configurator.Special_Tools
             List<short> write = new List<short>();
             write.Add(value);
             Global.I.DC.ConfirmRequest(register, write);
+            Global.I.DC.ConfirmRequest(register, 1);
             ShowStatus();
         }
 
