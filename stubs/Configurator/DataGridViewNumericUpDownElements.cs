@@ -44,7 +44,7 @@ namespace DataGridViewNumericUpDownElements
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // No base call: Mono's text-box cell would put its own TextBox in the grid as the editing control.
             NumericUpDown control = (NumericUpDown)DataGridView.EditingControl;
             control.Minimum = Minimum;
             control.Maximum = Maximum;
