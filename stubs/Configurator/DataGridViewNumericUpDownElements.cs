@@ -85,7 +85,8 @@ namespace DataGridViewNumericUpDownElements
             return key == Keys.Up || key == Keys.Down || key == Keys.Left || key == Keys.Right || !dataGridViewWantsInputKey;
         }
         public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context) { return EditingControlFormattedValue; }
-        public void PrepareEditingControlForEdit(bool selectAll) { if (selectAll) Select(0, Text.Length); }
+        // Mono leaves ChangingText set where it rewrote its own text unchanged, and then takes the user's first keystroke for its own.
+        public void PrepareEditingControlForEdit(bool selectAll) { ChangingText = false; if (selectAll) Select(0, Text.Length); }
 
         protected override void OnValueChanged(EventArgs e)
         {
