@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using BrasaTec.Instrument;
 using Configurator;
+using Modbus;
 using Tests.Instrument;
 using Xunit;
 
@@ -82,24 +83,41 @@ namespace Tests.Configurator
                 Global.I.DC.Pollmap.Clear();
                 Global.I.StopPolling();
                 Global.I.Connect();
-                EventHandler answer = null;
-                answer = (s, e) =>
+                List<DataPair> written = Ui.Answering(f =>
                 {
-                    Form f = Ui.ModalForm();
-                    if (f == null) return;
-                    Application.Idle -= answer;
                     if (!(f is frmEditList)) { f.Close(); return; }
                     Ui.Ctl<ComboBox>(f, "cbSelect").SelectedIndex = 1;
                     Ui.Ctl<Button>(f, "OKButton").PerformClick();
-                };
-                Application.Idle += answer;
-
-                List<DataPair> written = Global.I.EditMenuItem("6", "1", 9, LoginLevel.administrator);
-                Application.Idle -= answer;
+                }, () => Global.I.EditMenuItem("6", "1", 9, LoginLevel.administrator));
 
                 Assert.Single(written);
                 Assert.Equal((BrasaTec9200.Control_mode + 4).ToString(), written[0].name);
                 Assert.Equal((0x0100 | 3).ToString(), written[0].value);
+            }
+        }
+
+        // "Generic Mapping Setups" > IP Address Table: IP 3's first octet is typed into its number
+        // cell's editor and the edit ended; the dialog writes the row to its five registers (24410..24414).
+        [Fact]
+        public void IpAddressTableWritesTheEditedCell()
+        {
+            int port = ChildProcess.FreePort();
+            using (ChildProcess.Instrument("--model 9200 --tcp " + port))
+            {
+                _c.ethernetPort = port;
+                Global.I.DC.Pollmap.Clear();
+                Global.I.Connect();
+                Ui.Answering(f =>
+                {
+                    DataGridView dgv = Ui.Ctl<DataGridView>(f, "dgvIP");
+                    dgv.CurrentCell = dgv.Rows[2].Cells[1];
+                    dgv.BeginEdit(true);
+                    dgv.EditingControl.Text = "10";
+                    dgv.EndEdit();
+                    f.Close();
+                }, () => Global.I.EditMenuItem("35", "0", 1, LoginLevel.administrator));
+
+                Assert.Equal(new ushort[] { 10, 0, 0, 0, 0 }, new ModbusTCPMaster().ReadRegisters(1, BrasaTec9200.gen_IP_info + 10, 5, "127.0.0.1", port).data);
             }
         }
     }

@@ -26,6 +26,22 @@ namespace Tests.Configurator
             try { Global.I.EditMenuItem(menu, sub, idx, LoginLevel.administrator); }
             finally { Application.Idle -= answer; }
         }
+
+        // Runs open, handing the first modal dialog it shows to answer.
+        public static T Answering<T>(Action<Form> answer, Func<T> open)
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                Form f = ModalForm();
+                if (f == null) return;
+                Application.Idle -= idle;
+                answer(f);
+            };
+            Application.Idle += idle;
+            try { return open(); }
+            finally { Application.Idle -= idle; }
+        }
     }
 
     // Adds c to Global.I's controllers as the active device; Dispose disconnects and takes it out again.
