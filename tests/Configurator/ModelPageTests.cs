@@ -55,18 +55,11 @@ namespace Tests.Configurator
             _c.data[BrasaTec9200.Control_out] = 1024;
             _c.data[BrasaTec9200.auto_man] = 0;
             decimal shown = -1;
-            EventHandler answer = null;
-            answer = (s, e) =>
+            Ui.Answering(f =>
             {
-                Form f = Ui.ModalForm();
-                if (f == null) return;
-                Application.Idle -= answer;
                 shown = Ui.Ctl<NumericUpDown>(f, "Value").Value;
                 f.Close();
-            };
-            Application.Idle += answer;
-            Global.I.EditOutput(1);
-            Application.Idle -= answer;
+            }, () => { Global.I.EditOutput(1); return true; });
             Assert.Equal(25, shown);
         }
 

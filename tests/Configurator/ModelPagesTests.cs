@@ -101,24 +101,11 @@ namespace Tests.Configurator
         // Opens a row's editor through Interface, lets choose set the dialog, then clicks its OK.
         private static List<DataPair> EditAndOK(string menu, string sub, int row, Action<Form> choose)
         {
-            EventHandler answer = null;
-            answer = (s, e) =>
+            return Ui.Answering(f =>
             {
-                Form f = Ui.ModalForm();
-                if (f == null) return;
-                Application.Idle -= answer;
                 choose(f);
                 Ui.Ctl<Button>(f, "cmdOK").PerformClick();
-            };
-            Application.Idle += answer;
-            try
-            {
-                return Global.I.EditMenuItem(menu, sub, row, LoginLevel.administrator);
-            }
-            finally
-            {
-                Application.Idle -= answer;
-            }
+            }, () => Global.I.EditMenuItem(menu, sub, row, LoginLevel.administrator));
         }
     }
 }
