@@ -973,7 +973,6 @@ namespace Configurator {
             foreach (Controller ctrl in Global.I.CD.controllers)
             {
                 Selector.Items.Add(ctrl.common_name);
-                if (ctrl.overview) ToolbarOverview.Enabled = true;
             }
             if (!_loaded && _startup_device != null && _startup_device.Length > 0)
             {
