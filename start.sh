@@ -32,9 +32,11 @@ if ! ls "$data"/Devices/*.Device >/dev/null 2>&1; then
     sed "s/9200/$MODEL/g" "stubs/Devices/Stand-in 9200.Device" > "$data/Devices/Stand-in $MODEL.Device"
 fi
 
+# The program's own folder as the current directory, as on Windows: the legacy files are read from there.
+cd bin
 export MONO_IOMAP=all
 if [ -n "$DISPLAY" ]; then
-    mono bin/Configurator.exe "$@"
+    mono Configurator.exe "$@"
 else
-    xvfb-run -a mono bin/Configurator.exe "$@"
+    xvfb-run -a mono Configurator.exe "$@"
 fi
