@@ -5,6 +5,7 @@ cd "$(dirname "$0")"
 MODEL=${MODEL:-9200}
 missing=""
 command -v mono >/dev/null && command -v mcs >/dev/null || missing="$missing mono-devel"
+command -v csharp >/dev/null || missing="$missing mono-csharp-shell"
 [ -n "$DISPLAY" ] || command -v xvfb-run >/dev/null || missing="$missing xvfb"
 [ -n "$DISPLAY" ] || command -v xauth >/dev/null || missing="$missing xauth"
 if [ -n "$missing" ]; then
@@ -29,7 +30,22 @@ data="$PWD/bin"
 # The stand-in's device file, only when the data path holds no devices yet.
 if ! ls "$data"/Devices/*.Device >/dev/null 2>&1; then
     mkdir -p "$data/Devices"
-    sed "s/9200/$MODEL/g" "stubs/Devices/Stand-in 9200.Device" > "$data/Devices/Stand-in $MODEL.Device"
+    if [ "$MODEL" = 9200 ]; then
+        cp "stubs/Devices/Stand-in 9200.Device" "$data/Devices/"
+    else
+        # The 9200's file as another model: its type and name, and the model's default menus as Options > Settings
+        # gives them (Exit, for Global.I leaves a thread of its own running).
+        csharp -r:bin/Configurator.exe -r:bin/JalriTec.dll -e "
+            var s = new System.Xml.Serialization.XmlSerializer(typeof(Configurator.Controller));
+            var c = (Configurator.Controller)s.Deserialize(new System.IO.StreamReader(\"stubs/Devices/Stand-in 9200.Device\"));
+            c.type = $MODEL;
+            c.common_name = \"Stand-in $MODEL\";
+            c.UpdateMenus(Configurator.Global.I.GetDefaultMenu(Configurator.LoginLevel.NLI, c.type),
+                Configurator.Global.I.GetDefaultMenu(Configurator.LoginLevel.supervisor, c.type),
+                Configurator.Global.I.GetDefaultMenu(Configurator.LoginLevel.administrator, c.type), false);
+            using (var w = new System.IO.StreamWriter(@\"$data/Devices/Stand-in $MODEL.Device\")) s.Serialize(w, c);
+            Environment.Exit(0);" </dev/null
+    fi
 fi
 
 # The program's own folder as the current directory, as on Windows: the legacy files are read from there.
