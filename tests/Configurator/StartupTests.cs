@@ -37,18 +37,11 @@ namespace Tests.Configurator
             WithMainForm((form, port) =>
             {
                 Connect(form);
-                EventHandler answer = null;
-                answer = (s, e) =>
+                Ui.Answering(f =>
                 {
-                    Form f = Ui.ModalForm();
-                    if (!(f is frmSettings)) return;
-                    Application.Idle -= answer;
                     Ui.Ctl<TextBox>(f, "txtName").Text = "Stand-in 2";
                     Ui.Ctl<Button>(f, "cmdOK").PerformClick();
-                };
-                Application.Idle += answer;
-                form.GetType().GetMethod("Settings_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
-                Application.Idle -= answer;
+                }, () => form.GetType().GetMethod("Settings_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty }));
                 Assert.Equal("Stand-in 2", Global.I.ActiveDevice.common_name);
 
                 new ModbusTCPMaster().WriteRegisters(1, 100, new List<short> { 456 }, "127.0.0.1", port);
