@@ -94,23 +94,39 @@ namespace Tests.Configurator
         [Fact]
         public void IpAddressTableWritesTheEditedCell()
         {
+            Assert.Equal(new ushort[] { 10, 0, 0, 0, 0 }, EditGenericCell(1, "dgvIP", 2, "10", BrasaTec9200.gen_IP_info + 10));
+        }
+
+        // Block Write 1 holds Count 5 and Target 200 (24503, 24504); only its Instrument is edited.
+        [Fact]
+        public void BlockWriteKeepsCountAndTarget()
+        {
+            Assert.Equal(new ushort[] { 3, 0, 0, 5, 200 }, EditGenericCell(2, "dgvWrites", 0, "3", BrasaTec9200.gen_blk_wr, 0, 0, 0, 5, 200));
+        }
+
+        // Types text into the first number cell of a row of a "Generic Mapping Setups" grid, after any
+        // preset of the registers from reg, and returns the five registers from reg as the stand-in holds them.
+        private ushort[] EditGenericCell(int item, string grid, int row, string text, int reg, params short[] preset)
+        {
             int port = ChildProcess.FreePort();
             using (ChildProcess.Instrument("--model 9200 --tcp " + port))
             {
                 _c.ethernetPort = port;
+                if (preset.Length > 0)
+                    new ModbusTCPMaster().WriteRegisters(1, reg, new List<short>(preset), "127.0.0.1", port);
                 Global.I.DC.Pollmap.Clear();
                 Global.I.Connect();
                 Ui.Answering(f =>
                 {
-                    DataGridView dgv = Ui.Ctl<DataGridView>(f, "dgvIP");
-                    dgv.CurrentCell = dgv.Rows[2].Cells[1];
+                    DataGridView dgv = Ui.Ctl<DataGridView>(f, grid);
+                    dgv.CurrentCell = dgv.Rows[row].Cells[1];
                     dgv.BeginEdit(true);
-                    dgv.EditingControl.Text = "10";
+                    dgv.EditingControl.Text = text;
                     dgv.EndEdit();
                     f.Close();
-                }, () => Global.I.EditMenuItem("35", "0", 1, LoginLevel.administrator));
+                }, () => Global.I.EditMenuItem("35", "0", item, LoginLevel.administrator));
 
-                Assert.Equal(new ushort[] { 10, 0, 0, 0, 0 }, new ModbusTCPMaster().ReadRegisters(1, BrasaTec9200.gen_IP_info + 10, 5, "127.0.0.1", port).data);
+                return new ModbusTCPMaster().ReadRegisters(1, reg, 5, "127.0.0.1", port).data;
             }
         }
     }

@@ -75,13 +75,10 @@ namespace Configurator.Editing_Forms.Generics
         {
             List<short> blockWrite = new List<short>();
 
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < 5; i++)
             {
                 blockWrite.Add(Convert.ToInt16(dgvWrites.Rows[BlockID].Cells[i + 1].Value));
             }
-            // Values are sent in column order 1, 2, 3, 5, 4.
-            blockWrite.Add(Convert.ToInt16(dgvWrites.Rows[BlockID].Cells[5].Value));
-            blockWrite.Add(Convert.ToInt16(dgvWrites.Rows[BlockID].Cells[4].Value));
 
             Global.I.PutGenericBlockWrite(BlockID, blockWrite);
         }
