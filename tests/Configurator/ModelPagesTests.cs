@@ -53,6 +53,16 @@ namespace Tests.Configurator
             }
         }
 
+        // MGA endo, "Active CH" names the channels the selector ticks: CH 1, 3 and 6 are bits 8, 10 and 13.
+        [Fact]
+        public void ActiveChannelsNameTheTickedChannels()
+        {
+            Controller c = new Controller(9215) { common_name = "Active CH", ip = "127.0.0.1" };
+            c.data[BrasaTec9215.AUTO_cal_seq] = 0x2501;
+            using (new ActiveController(c))
+                Assert.Equal("1, 3, 6", Global.I.GetMenuDetails("35", "0")[5].value);
+        }
+
         // MGA endo, "Active CH": ticking CH 1 (bit 8) writes 2502 to the stand-in, its other bits
         // kept, and returns the pair for the program's copy.
         [Fact]

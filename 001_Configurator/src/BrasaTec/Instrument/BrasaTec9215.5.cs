@@ -528,16 +528,15 @@ namespace BrasaTec.Instrument
             tmp.Add(new DataPair("Auto cal", _df.BinaryString(data[AUTO_cal_seq + i] & 0x0001, "ON", "off"), AUTO_cal_seq + i, data[AUTO_cal_seq + i])); 
             tmp.Add(new DataPair("Sequencing", _df.BinaryString(data[AUTO_cal_seq + i] & 0x0002, "ON", "off"), AUTO_cal_seq + i, data[AUTO_cal_seq + i])); 
             tmp.Add(new DataPair("Sequence mode", _df.BinaryString(data[AUTO_cal_seq + i] & 0x0004, "specific", "normal"), AUTO_cal_seq + i, data[AUTO_cal_seq + i])); 
-            // Only the six bits above 0x0100 are tested: the doubling happens before the first
-            // test, so j = 0 checks 0x0200 and j = 5 checks 0x4000; 0x0100 itself is never tested.
+            // Channels 1 to 6 are bits 0x0100 to 0x2000, as the channel selector of this row reads them.
             int x = 0x0100;
             for (int j = 0; j < 6; j++)
             {
-                x *= 2;
                 if ((data[AUTO_cal_seq + i] & x) != 0)
-                    t = t + j.ToString() + ", ";
+                    t = t + (j + 1).ToString() + ", ";
+                x *= 2;
             }
-            // Drops the trailing ", " left by the loop, so set bits 0x0200 and 0x0800 give "0, 2";
+            // Drops the trailing ", " left by the loop, so set bits 0x0100 and 0x0400 give "1, 3";
             // when no channel bit is set, the string stays empty.
             if (t.Length > 0)
                 t = t.Substring(0, t.Length - 2);
