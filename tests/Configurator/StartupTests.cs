@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -52,6 +54,19 @@ namespace Tests.Configurator
             });
         }
 
+        // Started on a saved size and saved splitter distances, the form scales to that size and the
+        // splitters then hold the saved distances, so that closing saves them unchanged.
+        [Fact]
+        public void SplittersKeepTheSavedDistances()
+        {
+            SettingsDataXml xml = new SettingsDataXml { FormSize = new Size(1000, 760), DataSplitterDistance = 143, DataTopSplitterDistance = 66, DataBottomSplitterDistance = 141 };
+            WithMainForm((form, port) =>
+            {
+                Application.DoEvents();
+                Assert.Equal(new[] { 143, 66, 141 }, new[] { "splitOuter", "splitInnerTop", "splitInnerBottom" }.Select(n => Ui.Ctl<SplitContainer>(form, n).SplitterDistance));
+            }, xml);
+        }
+
         // File > Connect, then waits for the polled blocks of 900 and 100.
         static void Connect(frmConfigurator form)
         {
@@ -62,9 +77,9 @@ namespace Tests.Configurator
                 Application.DoEvents();
         }
 
-        // Shows the main form on a DataPath with the device "Stand-in" for a stand-in 9200 (100 = 123)
-        // on a free port, runs job, and puts the settings file back.
-        static void WithMainForm(Action<frmConfigurator, int> job)
+        // Shows the main form on settings xml (or new ones) whose DataPath holds the device "Stand-in" for a
+        // stand-in 9200 (100 = 123) on a free port, runs job, and puts the settings file back.
+        static void WithMainForm(Action<frmConfigurator, int> job, SettingsDataXml xml = null)
         {
             string dir = Path.Combine(Path.GetTempPath(), "StartupTests." + Guid.NewGuid().ToString("N"));
             // The settings file where FileData looks for it (tests/run points XDG_DATA_HOME at a temp folder).
@@ -75,7 +90,11 @@ namespace Tests.Configurator
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(settings));
                 using (StreamWriter w = new StreamWriter(settings))   // FileData names it after the program
-                    new XmlSerializer(typeof(SettingsDataXml)).Serialize(w, new SettingsDataXml { DataPath = dir + "/" });
+                {
+                    xml = xml ?? new SettingsDataXml();
+                    xml.DataPath = dir + "/";
+                    new XmlSerializer(typeof(SettingsDataXml)).Serialize(w, xml);
+                }
                 Directory.CreateDirectory(Path.Combine(dir, "Devices"));
                 Controller c = new Controller(9200) { ip = "127.0.0.1", ethernetPort = port };
                 c.SetOperatorMenu(Global.I.GetDefaultMenu(LoginLevel.NLI, 9200));

@@ -948,6 +948,7 @@ namespace Configurator {
                 }
                 Location = Global.FD.Location;
                 Size = Global.FD.FormSize;
+                ResizeMe();   // scales from the designer size now, so the saved distances below are not scaled again
                 try
                 {
                     splitOuter.SplitterDistance = Global.FD.DataSplitterDistance;
