@@ -242,10 +242,13 @@ namespace BrasaTec.Instrument
             // only poll this range if it isn't already in the PollMap
             if (!Configurator.Global.I.PollmapInitialized)
             {
-                // This screen calls StandardMap and adds product_ID without taking the _pollmap
+                // This screen calls StandardMap and adds product_ID under the same _pollmap
                 // lock that the other screens hold for the same edit.
-                StandardMap();
-                _pollmap.Add(product_ID);
+                lock (_pollmap)
+                {
+                    StandardMap();
+                    _pollmap.Add(product_ID);
+                }
                 UpdatePollmap();
             }
             return list;
