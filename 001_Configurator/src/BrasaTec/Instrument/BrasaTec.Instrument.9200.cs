@@ -401,8 +401,12 @@ namespace BrasaTec.Instrument
 			retVal.Add(new DataPair("IP Gateway", values[0].ToString() + "." + values[1].ToString() + "." + values[2].ToString() + "." + values[3].ToString(), regnum, values));
 			if (!I.PollmapInitialized)
 			{
-				StandardMap();
-				_pollmap.Add(product_ID);
+				lock (_pollmap)
+				{
+					StandardMap();
+					_pollmap.Add(product_ID);
+				}
+				I.PollmapInitialized = true;
 				UpdatePollmap();
 			}
 			return retVal;
@@ -494,12 +498,12 @@ namespace BrasaTec.Instrument
 			cvalues >>= 1;
 			ncvalues >>= 1;
 			retVal.Add(new DataPair("Digital Input 1", AnalyzeAlarmBitmap(cvalues, ncvalues), regnum, values));
-			// The loop adds one more bit per pass up to modeE, with the label taken from i.
+			// The loop adds one more bit per pass up to modeE, with the label taken from i - 1.
 			for (int i = 3; i < modeE; i++)
 			{
 				cvalues >>= 1;
 				ncvalues >>= 1;
-				retVal.Add(new DataPair("Digital Input " + i.ToString(), AnalyzeAlarmBitmap(cvalues, ncvalues), regnum, values));
+				retVal.Add(new DataPair("Digital Input " + (i - 1).ToString(), AnalyzeAlarmBitmap(cvalues, ncvalues), regnum, values));
 			}
 			if (!I.PollmapInitialized)
 			{
