@@ -454,9 +454,9 @@ namespace BrasaTec.Instrument
             // ports are in LoDew mode, two "Lo Dew Value" rows appear.
             if (data[BrasaTec9020.modeD] == LODEW)
             {
-                if (data[BrasaTec9020.LD_com_stat] > 0)
+                if (data[BrasaTec9020.LD_com_stat_D] > 0)
                 {
-                    l.Add(new DataPair("Lo Dew Value", data[BrasaTec9020.LOW_DEW_value].ToString()));
+                    l.Add(new DataPair("Lo Dew Value", data[BrasaTec9020.LOW_DEW_value_D].ToString()));
                 }
                 else
                 {
