@@ -1009,9 +1009,9 @@ namespace BrasaTec.Instrument
                     }
                     else
                     {
-                        if (data[base_addr + Rate + offset_idx] > 8)
+                        if (data[base_addr + Rate + offset_idx - 1] > 8)
                         {
-                            ip.Add(new DataPair(name, _df.ADAMRangeFormat(data[base_addr + i], (short)(data[base_addr + 60 + offset_idx] & 0xff))));
+                            ip.Add(new DataPair(name, _df.ADAMRangeFormat(data[base_addr + i], (short)(data[base_addr + 60 + offset_idx - 1] & 0xff))));
                         } 
                         else
                         {
@@ -2347,6 +2347,11 @@ namespace BrasaTec.Instrument
                     }
                     break;
                 case 1:
+                    // Without the input 3 row, later rows sit one position earlier.
+                    if (data[AIB_instA] >= 4 && idx >= 18)
+                    {
+                        idx++;
+                    }
                     switch (idx)
                     {
                         case 0:
@@ -2359,7 +2364,7 @@ namespace BrasaTec.Instrument
                             }
                             else
                             {
-                                ret = _df.EditNumber("Enter new reset", Sec_Reset, 1, 100);
+                                ret = _df.EditNumber("Enter new reset", Sec_Reset, 2, 100);
                             }
                             break;
                         case 2:
@@ -2369,7 +2374,7 @@ namespace BrasaTec.Instrument
                             }
                             else
                             {
-                                ret = _df.EditNumber("Enter new rate", Sec_Rate, 1, 100);
+                                ret = _df.EditNumber("Enter new rate", Sec_Rate, 2, 100);
                             }
                             break;
                         case 3:
@@ -3178,8 +3183,8 @@ namespace BrasaTec.Instrument
             switch ((PVT9120Type)c.data[AIB_instA])
             {
                 case PVT9120Type.carbon:
-                    // Integer division: a %C value of 85 shows as 0.
-                    ret.data_ex.Add(new DataPair("%C", (c.data[Process_var] / 100).ToString(), Process_var, 0));
+                    // The %C value is stored in hundredths, so 85 shows as 0.85.
+                    ret.data_ex.Add(new DataPair("%C", (c.data[Process_var] / 100d).ToString("0.00"), Process_var, 0));
                     ret.data_ex.Add(new DataPair("Temp", c.data[Sec_Process_var].ToString(), Sec_Process_var, 0));
                     ret.data_ex[ret.data_ex.Count - 1].forecolor = System.Drawing.Color.Red;
                     ret.data_ex.Add(new DataPair("CO Factor", c.data[CO_factor].ToString(), CO_factor, 0));
