@@ -2013,7 +2013,7 @@ namespace BrasaTec.Instrument
         private List<DataPair> WaitLimits(ref short[] data)
         {
             List<DataPair> list = new List<DataPair>();
-            list.Add(new DataPair("Temp Wait Limit", data[25326].ToString(), (25087), data[25087]));
+            list.Add(new DataPair("Temp Wait Limit", data[25326].ToString(), (25326), data[25326]));
             if (!Configurator.Global.I.PollmapInitialized)
             {
                 lock (_pollmap)
@@ -3906,7 +3906,7 @@ namespace BrasaTec.Instrument
         {
             Configurator.DataEx dex = new Configurator.DataEx();
             short alarm;
-            int in_evt, rly_evt, x;
+            int in_evt, rly_evt, x, evt_word;
 
             // Bit 7 of register 56 turns on the timer rows. The Timer Control row is always added
             // because it also opens the timer dialog.
@@ -3982,6 +3982,7 @@ namespace BrasaTec.Instrument
             // Input events come from 25015 for bits 0-15 and 25033 for bits 16-31.
             in_evt = c.data[25015] & 65535;
             x = 0;
+            evt_word = 0;
             dex.input_events.Add(new DataPair("INPUTS", ""));
             while (x < c.input_events.Count)
             {
@@ -4006,8 +4007,9 @@ namespace BrasaTec.Instrument
                 }
                 // After the second word, x is forced to the end of the list, so at most two input
                 // words are read.
-                if ((x > -1) && (x < 16))
+                if (evt_word == 0)
                 {
+                    evt_word = 1;
                     x = 16;
                     in_evt = c.data[25033] & 65535;
                 }
@@ -4017,6 +4019,7 @@ namespace BrasaTec.Instrument
             ////////////////////
             rly_evt = c.data[25013] & 65535;            // 25031 25032 now
             x = 0;
+            evt_word = 0;
             dex.output_events.Add(new DataPair("OUTPUTS", ""));
             while (x < c.output_events.Count)
             {
@@ -4037,13 +4040,15 @@ namespace BrasaTec.Instrument
                     rly_evt >>= 1;
                     x = x + 1;
                 }
-                if (x < 16)
+                if (evt_word == 0)
                 {
+                    evt_word = 1;
                     x = 16;
                     rly_evt = c.data[25031] & 65535;
                 }
-                else if (x < 32)
+                else if (evt_word == 1)
                 {
+                    evt_word = 2;
                     x = 32;
                     rly_evt = c.data[25032] & 65535;
                 }
