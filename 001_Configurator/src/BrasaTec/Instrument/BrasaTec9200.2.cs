@@ -177,7 +177,7 @@ namespace BrasaTec.Instrument
                     // Integer division truncates toward zero, so fractional output percent is
                     // lost.
                     ret.Add((short)(data[output_percent] / modeE));
-                    ret.Add(data[Sec_auto_man]);//auto(1)/man(0)
+                    ret.Add(data[auto_man]);//auto(1)/man(0)
                     break;
                 case 2:
                     ret.Add(data[Sec_Process_var]);
@@ -829,7 +829,7 @@ namespace BrasaTec.Instrument
                     }
                     else
                     {
-                        aai.Add(new DataPair("Input " + (i + 1).ToString(), (modeE ^ Convert.ToInt32(Convert.ToDouble(data[IN1_value + i]) / 1000)).ToString("e2")));
+                        aai.Add(new DataPair("Input " + (i + 1).ToString(), Math.Pow(10, Convert.ToDouble(data[IN1_value + i]) / 1000).ToString("e2")));
                     }
                 }
             }
