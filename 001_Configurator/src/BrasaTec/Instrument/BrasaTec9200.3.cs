@@ -825,7 +825,8 @@ namespace BrasaTec.Instrument
                 t.Add(PV1_name + cnt);
                 s.Add(data[PV1_name + cnt]);
             }
-            result.Add(new DataPair("PV1 Name", _df.FurnaceName(ref data, PV1_name, 20)));
+            result.Add(new DataPair("PV1 Name", _df.FurnaceName(ref data, PV1_name, 20),
+                        t, s));
             t = new List<int>();
             s = new List<short>();
             for (int cnt = 0; cnt < 10; cnt++)
@@ -833,7 +834,8 @@ namespace BrasaTec.Instrument
                 t.Add(PV2_name + cnt);
                 s.Add(data[PV2_name + cnt]);
             }
-            result.Add(new DataPair("PV2 Name", _df.FurnaceName(ref data, PV2_name, 20)));
+            result.Add(new DataPair("PV2 Name", _df.FurnaceName(ref data, PV2_name, 20),
+                        t, s));
             t = new List<int>();
             s = new List<short>();
             for (int cnt = 0; cnt < 10; cnt++)
@@ -841,7 +843,8 @@ namespace BrasaTec.Instrument
                 t.Add(PV3_name + cnt);
                 s.Add(data[PV3_name + cnt]);
             }
-            result.Add(new DataPair("PV3 Name", _df.FurnaceName(ref data, PV3_name, 20)));
+            result.Add(new DataPair("PV3 Name", _df.FurnaceName(ref data, PV3_name, 20),
+                        t, s));
  
             // The name page polls block 300 but not def_limit_LTC, HLA1_SP or 600. It then pushes
             // the new list with UpdatePollmap.
