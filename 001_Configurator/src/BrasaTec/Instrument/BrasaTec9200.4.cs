@@ -211,6 +211,9 @@ namespace BrasaTec.Instrument
                     _pollmap.Add(100);
                     _pollmap.Add(product_ID);  // Not necessary
                     _pollmap.Add(Curve_Data);
+                    _pollmap.Add(Cus_curves);
+                    _pollmap.Add(19200);
+                    _pollmap.Add(19300);
                     // The program buffer stays polled because a program being edited can lead into
                     // curve entry.
                     _pollmap.Add(programbuffer);  // programmer maps do curve entry if editing a program
@@ -407,6 +410,7 @@ namespace BrasaTec.Instrument
                     _pollmap.Add(100);
                     _pollmap.Add(product_ID);  // Not necessary
                     _pollmap.Add(Cal_back);  // Not necessary
+                    _pollmap.Add(SL_RT_enable1);  // Necessary
                     _pollmap.Add(programbuffer);  // Not necessary
                 }
                 UpdatePollmap();
