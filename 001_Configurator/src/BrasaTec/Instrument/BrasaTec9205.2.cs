@@ -1115,26 +1115,26 @@ namespace BrasaTec.Instrument
 						else
 						{
 							// j has already been advanced past the header, so j-1 is this
-							// channel's module. The type and flow-name lookups below still use j,
-							// which is the next module.
+							// channel's module. The type and flow-name lookups below use j-1 as
+							// well.
 							if(data[AIB_COM_STAT1 + j-1] > 8)
 							{
-								if(data[Flow_meter_flag] != (j+1))
+								if(data[Flow_meter_flag] != j)
 								{
 									l.Add(new DataPair(
 										str,
 										_df.ADAMRangeFormat(
 											data[AIB_TC1 + i],
-											(short)(data[AIB_IN_type1 + j] & 0x00ff))));
+											(short)(data[AIB_IN_type1 + j-1] & 0x00ff))));
 								}
 								else
 								{
 									l.Add(new DataPair(
 										"IN" + (i+1).ToString() + " " + _df.ADAMFlowNames(
-											data[Flow_name1 + j]),
+											data[Flow_name1 + j-1]),
 										_df.ADAMRangeFormat(
 											data[AIB_TC1 + i],
-											(short)(data[AIB_IN_type1 + j] & 0x00ff))));
+											(short)(data[AIB_IN_type1 + j-1] & 0x00ff))));
 								}
 							}
 							else
