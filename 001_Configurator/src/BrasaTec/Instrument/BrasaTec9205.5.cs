@@ -160,11 +160,11 @@ namespace BrasaTec.Instrument
                         else
                             value = Global.I.ActiveDevice.data[PO_acc1P + (Loop * 3) + i];
 
-                        // Word i is scaled by i * 65536, not by 65536 to the power i, so word 2 is
-                        // weighted 131072. For example, words {10, 1, 1} give (10 + 65536 +
-                        // 131072) / 10 = 19661.8.
+                        // Word i is scaled by 65536 to the power i, so word 2 is weighted
+                        // 4294967296. For example, words {10, 1, 1} give (10 + 65536 +
+                        // 4294967296) / 10 = 429503284.2.
                         if (i > 0)
-                            value = value * (i * 65536);
+                            value = value << (16 * i);
 
                         // Each scaled word is divided by 10 before it is added, so the total is in
                         // tenths. Rounding to one decimal afterwards removes floating point
@@ -182,7 +182,7 @@ namespace BrasaTec.Instrument
                             value = Global.I.ActiveDevice.data[PO_acc1 + (Loop * 3) + i];
 
                         if (i > 0)
-                            value = value * (i * 65536);
+                            value = value << (16 * i);
 
                         result += Convert.ToDouble(value) / 10.0;
                     }
