@@ -163,7 +163,7 @@ namespace BrasaTec.Instrument
                 r.Add(data[Setpoint]);
                 // The output is stored in tenths of a percent; 755 becomes 75.
                 r.Add((short)(data[output_percent] / 10));
-                r.Add(data[Sec_auto_man]);
+                r.Add(data[auto_man]);
             }
             else if (loop == 2)
             {
@@ -412,10 +412,13 @@ namespace BrasaTec.Instrument
             // This resets the poll map to the standard set and adds the 16 calculation blocks 100
             // words apart, then pushes it to the poller.
             List<DataPair> r = new List<DataPair>();
-            StandardMap();
-            _pollmap.Add(600);
-            for (int i = 0; i < 16; i++)
-                _pollmap.Add(Inst_calc + (i*100));
+            lock (_pollmap)
+            {
+                StandardMap();
+                _pollmap.Add(600);
+                for (int i = 0; i < 16; i++)
+                    _pollmap.Add(Inst_calc + (i*100));
+            }
             UpdatePollmap();
 
             r.Add(new DataPair("Calculation Time (0 = disabled)", data[Inst_calc_enable].ToString(), Inst_calc_enable, data[Inst_calc_enable]));
