@@ -297,10 +297,10 @@ namespace BrasaTec.Instrument
             // Values are read from Global.I.ActiveDevice.data, not from a passed-in array, so they
             // reflect whichever device is active when the menu is built.
             FunctionData.Add(new DataPair("50% SP Bias", Math.Round(Convert.ToDouble(Global.I.ActiveDevice.data[DA_offset50]) / 100.0, 2).ToString("0.00"), DA_offset50, Global.I.ActiveDevice.data[DA_offset50]));
-            FunctionData.Add(new DataPair("60% SP Bias", Math.Round(Convert.ToDouble(Global.I.ActiveDevice.data[DA_offset60]) / 100.0, 2).ToString("0.00"), DA_offset50, Global.I.ActiveDevice.data[DA_offset60]));
-            FunctionData.Add(new DataPair("70% SP Bias", Math.Round(Convert.ToDouble(Global.I.ActiveDevice.data[DA_offset70]) / 100.0, 2).ToString("0.00"), DA_offset50, Global.I.ActiveDevice.data[DA_offset70]));
-            FunctionData.Add(new DataPair("80% SP Bias", Math.Round(Convert.ToDouble(Global.I.ActiveDevice.data[DA_offset80]) / 100.0, 2).ToString("0.00"), DA_offset50, Global.I.ActiveDevice.data[DA_offset80]));
-            FunctionData.Add(new DataPair("90% SP Bias", Math.Round(Convert.ToDouble(Global.I.ActiveDevice.data[DA_offset90]) / 100.0, 2).ToString("0.00"), DA_offset50, Global.I.ActiveDevice.data[DA_offset90]));
+            FunctionData.Add(new DataPair("60% SP Bias", Math.Round(Convert.ToDouble(Global.I.ActiveDevice.data[DA_offset60]) / 100.0, 2).ToString("0.00"), DA_offset60, Global.I.ActiveDevice.data[DA_offset60]));
+            FunctionData.Add(new DataPair("70% SP Bias", Math.Round(Convert.ToDouble(Global.I.ActiveDevice.data[DA_offset70]) / 100.0, 2).ToString("0.00"), DA_offset70, Global.I.ActiveDevice.data[DA_offset70]));
+            FunctionData.Add(new DataPair("80% SP Bias", Math.Round(Convert.ToDouble(Global.I.ActiveDevice.data[DA_offset80]) / 100.0, 2).ToString("0.00"), DA_offset80, Global.I.ActiveDevice.data[DA_offset80]));
+            FunctionData.Add(new DataPair("90% SP Bias", Math.Round(Convert.ToDouble(Global.I.ActiveDevice.data[DA_offset90]) / 100.0, 2).ToString("0.00"), DA_offset90, Global.I.ActiveDevice.data[DA_offset90]));
             
             if (!Global.I.PollmapInitialized)
             {
