@@ -110,11 +110,13 @@ namespace BrasaTec.Instrument
 
         private List<DataPair> EditGenericInstrumentSetup(int idx, ref short[] data)
         {
-            StandardMap();
-
             // Adds the six generic list blocks after the standard map so the generic forms get
             // live data.
-            for (int i = 0; i < 6; i++) { _pollmap.Add(gen_list + i * 100); }
+            lock (_pollmap)
+            {
+                StandardMap();
+                for (int i = 0; i < 6; i++) { _pollmap.Add(gen_list + i * 100); }
+            }
 
             switch (idx)
             {
