@@ -743,11 +743,11 @@ namespace BrasaTec.Instrument
 
         public void SetProgrammer(int programmer_number)
         {
-            // The guard tests the current p_num, not programmer_number. It then sets p_num to 0,
-            // so p_off always becomes programmer_offset.
-            if (p_num > -1 && p_num < 4)
+            // The guard tests programmer_number. It then stores it in p_num and recomputes p_off
+            // for that programmer.
+            if (programmer_number > -1 && programmer_number < 4)
             {
-                p_num = 0;
+                p_num = programmer_number;
                 p_off = programmer_offset + p_num * HLA1_SP;
             }
         }
