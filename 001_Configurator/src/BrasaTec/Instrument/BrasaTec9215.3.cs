@@ -106,46 +106,46 @@ namespace BrasaTec.Instrument
 						// the value and units.
 						switch (data[Gas_1_msg + offset + i * modeE]) {
 							case 0:
-								d.Add(new DataPair("Gas " + (i + 1), "Gas " + (i + 1) + ": " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset, data[Gas_1_val + offset]));
+								d.Add(new DataPair("Gas " + (i + 1), "Gas " + (i + 1) + ": " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset + i * modeE, data[Gas_1_val + offset + i * modeE]));
 								break;
 							case 1:
-								d.Add(new DataPair("Gas " + (i + 1), "CO: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset, data[Gas_1_val + offset]));
+								d.Add(new DataPair("Gas " + (i + 1), "CO: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset + i * modeE, data[Gas_1_val + offset + i * modeE]));
 								break;
 							case 2:
-								d.Add(new DataPair("Gas " + (i + 1), "CO2: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset, data[Gas_1_val + offset]));
+								d.Add(new DataPair("Gas " + (i + 1), "CO2: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset + i * modeE, data[Gas_1_val + offset + i * modeE]));
 								break;
 							case 3:
-								d.Add(new DataPair("Gas " + (i + 1), "CH4: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset, data[Gas_1_val + offset]));
+								d.Add(new DataPair("Gas " + (i + 1), "CH4: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset + i * modeE, data[Gas_1_val + offset + i * modeE]));
 								break;
 							case 4:
-								d.Add(new DataPair("Gas " + (i + 1), "H2: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset, data[Gas_1_val + offset]));
+								d.Add(new DataPair("Gas " + (i + 1), "H2: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset + i * modeE, data[Gas_1_val + offset + i * modeE]));
 								break;
 							case 5:
-								d.Add(new DataPair("Gas " + (i + 1), "O2: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset, data[Gas_1_val + offset]));
+								d.Add(new DataPair("Gas " + (i + 1), "O2: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset + i * modeE, data[Gas_1_val + offset + i * modeE]));
 								break;
 							case 6:
-								d.Add(new DataPair("Gas " + (i + 1), "CO/CO2 Ratio: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset, data[Gas_1_val + offset]));
+								d.Add(new DataPair("Gas " + (i + 1), "CO/CO2 Ratio: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset + i * modeE, data[Gas_1_val + offset + i * modeE]));
 								break;
 							case 7:
-								d.Add(new DataPair("Gas " + (i + 1), "Probe mV: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset, data[Gas_1_val + offset]));
+								d.Add(new DataPair("Gas " + (i + 1), "Probe mV: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset + i * modeE, data[Gas_1_val + offset + i * modeE]));
 								break;
 							case 8:
-								d.Add(new DataPair("Gas " + (i + 1), "Probe TC: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset, data[Gas_1_val + offset]));
+								d.Add(new DataPair("Gas " + (i + 1), "Probe TC: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset + i * modeE, data[Gas_1_val + offset + i * modeE]));
 								break;
 							case 9:
-								d.Add(new DataPair("Gas " + (i + 1), "Probe %C: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset, data[Gas_1_val + offset]));
+								d.Add(new DataPair("Gas " + (i + 1), "Probe %C: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset + i * modeE, data[Gas_1_val + offset + i * modeE]));
 								break;
 							case 10:
-								d.Add(new DataPair("Gas " + (i + 1), "IR %C: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset, data[Gas_1_val + offset]));
+								d.Add(new DataPair("Gas " + (i + 1), "IR %C: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset + i * modeE, data[Gas_1_val + offset + i * modeE]));
 								break;
 							case 11:
-								d.Add(new DataPair("Gas " + (i + 1), "NH3: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset, data[Gas_1_val + offset]));
+								d.Add(new DataPair("Gas " + (i + 1), "NH3: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset + i * modeE, data[Gas_1_val + offset + i * modeE]));
 								break;
 							case 12:
-								d.Add(new DataPair("Gas " + (i + 1), "DP: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset, data[Gas_1_val + offset]));
+								d.Add(new DataPair("Gas " + (i + 1), "DP: " + _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset + i * modeE, data[Gas_1_val + offset + i * modeE]));
 								break;
 							default:
-								d.Add(new DataPair("Gas " + (i + 1), _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset, data[Gas_1_val + offset]));
+								d.Add(new DataPair("Gas " + (i + 1), _df.FormatData(data[Gas_1_val + offset + i * modeE], data[Gas_1_sel + offset + i * modeE]) + GasUnits(data[Gas_1_units + offset + i * modeE]), Gas_1_val + offset + i * modeE, data[Gas_1_val + offset + i * modeE]));
 								break;
 						}
 					}
@@ -213,7 +213,7 @@ namespace BrasaTec.Instrument
 						d.Add(new DataPair("Event " + i, _df.BinaryString(evt, i - regoffset * 16, "ON", "off")));
 					}
 				} else {
-					d.Add(new DataPair("Event " + i, _df.BinaryString(data[p_off + 5 + 8], i, "ON", "off")));
+					d.Add(new DataPair("Event " + i, _df.BinaryString(i < 16 ? data[p_off + 5 + 8] : (i < 32 ? data[p_off + 5 + IN3_type] : data[p_off + 5 + AD3_fil_time]), i % 16, "ON", "off")));
 				}
 			}
 
