@@ -296,10 +296,9 @@ namespace BrasaTec.Instrument
             int b = 0;
             bool analoginputs = false;
             ex.input_events.Add(new DataPair("INPUTS", ""));
-            // The loop stops as soon as no set bits remain or the event name list runs out. If the
-            // digital word is zero, the loop ends before b reaches 16 and no analog inputs are
-            // shown.
-            for (; (bits != 0) && (b < c.input_events.Count); bits >>= 1, b++)
+            // The loop always runs on to b = 16, then stops as soon as no set bits remain or the
+            // event name list runs out.
+            for (; ((bits != 0) || (analoginputs == false)) && (b < c.input_events.Count); bits >>= 1, b++)
             {
                 // At b = 16 the bit source switches to a second register. From there its bit 0
                 // stands for event 16, bit 1 for event 17, and so on.
@@ -339,7 +338,7 @@ namespace BrasaTec.Instrument
             b = 0;
 
             ex.output_events.Add(new DataPair("OUTPUTS", ""));
-            for (; (bits != 0) && (b < c.output_events.Count); bits >>= 1, b++)
+            for (; ((bits != 0) || (analogoutputs == false)) && (b < c.output_events.Count); bits >>= 1, b++)
             {
                 // Outputs use three 16-bit words in turn: digital for events 0–15, a second
                 // register for 16–31, and a third for 32 and up. Each switch replaces whatever
