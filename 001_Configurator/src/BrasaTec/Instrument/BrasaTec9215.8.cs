@@ -211,9 +211,9 @@ namespace BrasaTec.Instrument
             }
             for (int i = 0; i < 4; i++)
             {
-                _pollmap.Add(BrasaTec9215.VAC_enable + i * BrasaTec9215.poll_size);
+                _ints.Add(BrasaTec9215.VAC_enable + i * BrasaTec9215.poll_size);
             }
-            _pollmap.Add(Televac);
+            _ints.Add(Televac);
 
             return _ints;
         }
