@@ -156,7 +156,7 @@ namespace BrasaTec.Instrument
                         // added, so each word's weight depends on its position i.
                         if (i > 0) 
                         {
-                            tempval = tempval * i * 65536;
+                            tempval = tempval << (16 * i);
                         }
                         // Each word's contribution is divided by 10, so the total is in tenths.
                         // For example, a first word of 123 adds 12.3.
@@ -179,7 +179,7 @@ namespace BrasaTec.Instrument
                         }
                         if (i > 0) 
                         {
-                            tempval = tempval * i * 65536;
+                            tempval = tempval << (16 * i);
                         }
                         retval += Convert.ToDouble(tempval) / 10;
                     }
