@@ -27,9 +27,8 @@ namespace BrasaTec.Instrument
 				} else {
 					// Types 16 and above are shown as a power of ten in exponent form; the
 					// register holds the exponent times 1000, so 2500 gives 10^2.5 and is printed
-					// as about 3.16e+002. Convert.ToInt32 rounds the exponent to a whole number
-					// first.
-					d.Add(new DataPair("Input " + (i + 1).ToString(), (Math.Pow(10, Convert.ToInt32(Convert.ToDouble(data[IN1_value + i]) / 1000d))).ToString("e2")));
+					// as about 3.16e+002. The exponent keeps its fractional part.
+					d.Add(new DataPair("Input " + (i + 1).ToString(), (Math.Pow(10, Convert.ToDouble(data[IN1_value + i]) / 1000d)).ToString("e2")));
 				}
 			}
 
