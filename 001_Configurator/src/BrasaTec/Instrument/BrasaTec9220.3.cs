@@ -26,7 +26,7 @@ namespace BrasaTec.Instrument
 				// all three rows edit the same register.
 				lst.Add(new DataPair("Source 1", this._df.TCCheckSource(m.ValueOfBits(data[TC_CK_SRC],0,4)), TC_CK_SRC, data[TC_CK_SRC] ) );
 				lst.Add(new DataPair("Source 2", this._df.TCCheckSource(m.ValueOfBits(data[TC_CK_SRC],5,9)), TC_CK_SRC, data[TC_CK_SRC] ) );
-				lst.Add(new DataPair("Source 3", this._df.TCCheckSource(m.ValueOfBits(data[TC_CK_SRC],10,our_addr)), TC_CK_SRC, data[TC_CK_SRC] ) );
+				lst.Add(new DataPair("Source 3", this._df.TCCheckSource(m.ValueOfBits(data[TC_CK_SRC],10,14)), TC_CK_SRC, data[TC_CK_SRC] ) );
 				lst.Add(new DataPair("Tolerance Band", this._df.FormatData(data[TC_CK_BND],0), TC_CK_BND, data[TC_CK_BND] ) );
 				lst.Add(new DataPair("Source 2 Offset", this._df.FormatData(data[TC_CK_OFF2],0), TC_CK_OFF2, data[TC_CK_OFF2] ) );
 				lst.Add(new DataPair("Source 3 Offset", this._df.FormatData(data[TC_CK_OFF3],0), TC_CK_OFF3, data[TC_CK_OFF3] ) );
