@@ -323,9 +323,9 @@ namespace BrasaTec.Instrument
                     interestingData.Add(new DataPair("Display Scaling", "torr", VAC_enable + 38 + offset, data[VAC_enable + 38 + offset]));
                     break;
             }
-            // This address is 39 + offset without VAC_enable, so it does not move when VacBase
-            // switches the block base.
-            interestingData.Add(new DataPair("Leak Up Test Data", "click", 39 + offset, data[39 + offset]));
+            // This address is VAC_enable + 39 + offset, so it moves with the block base that
+            // VacBase selects.
+            interestingData.Add(new DataPair("Leak Up Test Data", "click", VAC_enable + 39 + offset, data[VAC_enable + 39 + offset]));
             // The poll map is rebuilt only while the global flag says it is not yet initialized.
             // The lock keeps the poller from reading a half-built list between Clear and the last
             // Add. UpdatePollmap runs after the lock is released.
