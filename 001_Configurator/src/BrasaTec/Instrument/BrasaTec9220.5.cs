@@ -504,10 +504,10 @@ namespace BrasaTec.Instrument
                         }
                         if (i > 0)
                         {
-                            // Words after the first are scaled by i*65536, so the third word gets
-                            // 131072 rather than 65536 squared. With raw words 5, 1, 0 the sum is
+                            // Words after the first are scaled by 65536 to the power i, so the
+                            // third word gets 65536 squared. With raw words 5, 1, 0 the sum is
                             // 5 + 65536 + 0, and after the divide by ten the result is 6554.1.
-                            idx *= i * 65536;
+                            idx <<= 16 * i;
                         }
                         // Each word is divided by ten before it is summed, so the result is in
                         // tenths of the raw count.
@@ -530,7 +530,7 @@ namespace BrasaTec.Instrument
                         }
                         if (i > 0)
                         {
-                            idx *= i * 65536;
+                            idx <<= 16 * i;
                         }
                         result += (double)(Convert.ToDouble(idx) / 10.0);   //Must shift off since there is no float calculation
                     }
