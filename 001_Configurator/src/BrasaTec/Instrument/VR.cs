@@ -784,9 +784,11 @@ namespace BrasaTec.Instrument {
             rec.Add(baudB);
             rec.Add(baudC);
             rec.Add(baudD);
+            rec.Add(baudE);
             rec.Add(modeB);
             rec.Add(modeC);
             rec.Add(modeD);
+            rec.Add(modeE);
             // modeA is 12 here, used as a count: 12 registers from IP_addr are skipped on restore,
             // covering address 914-917, mask 918-921 and gateway 922-925, so a restored backup
             // never changes the unit's network identity.
