@@ -344,8 +344,8 @@ namespace Configurator.Calibration_Forms
 			if (cboRange.SelectedIndex < 0)
 				return false;
 
-			if (_data[AIB_cal_enable] != 0)
-				ExitCalMode();
+			if (_data[AIB_cal_enable] != 0 && !ExitCalMode())
+				return false;
 
 			bool success = false;
 			List<short> data = new List<short>();
