@@ -66,15 +66,15 @@ namespace Configurator.Calibration_Forms
 
                 if (_mode == CalMode.full)
                 {
-                    // Thirteen pages: cold junction, twelve input/range points, then two outputs.
-                    // Pages 10 and 11 cover input 3, and 12 and 13 cover the outputs.
+                    // Thirteen pages: cold junction, eight input/range points, the range jumpers of
+                    // inputs 1 and 2 on pages 10 and 11, then the two outputs on 12 and 13.
                     _page_count = 13;
                     NominalValuesButton.Visible = true;
 
-                    // This loop adds 12 entries, one per input 1..3 and range 0..3, in the same
-                    // order as pages 2..13. Page p corresponds to input (p-2)/4+1 and range
+                    // This loop adds 8 entries, one per input 1..2 and range 0..3, in the same
+                    // order as pages 2..9. Page p corresponds to input (p-2)/4+1 and range
                     // (p-2)%4.
-                    for (int i = 1; i < 4; i++)
+                    for (int i = 1; i < 3; i++)
                     {
                         for (int j = 0; j < 4; j++)
                         {
@@ -264,7 +264,7 @@ namespace Configurator.Calibration_Forms
                             // to the default of 17.500 mV.
                             Suggestion2.Text = "Enter span voltage (sugg. " + GetRecommendedSpan((_page - 2) % 4) + ")";
                             return;
-                        case 10: // first two cal points for input 3
+                        case 10: // range jumpers of inputs 1 and 2
                         case 11:
                             Cal2.Visible = true;
                             cmdPrepSpan.Visible = false;
@@ -876,9 +876,9 @@ namespace Configurator.Calibration_Forms
                             // example, 2.5 is sent as 2500.
                             temp[0] = Convert.ToSingle(CalDataNumeric1.Value) * 1000f;
                             Buffer.BlockCopy(temp, 0, temp2, 0, 4);
-                            // The zero command equals _page - 1, so page 2 sends 1 and page 13
-                            // sends 12. This matches the user-mode numbering of 1 + range for
-                            // input 1, 5 + range for input 2 and 9 + range for input 3.
+                            // The zero command equals _page - 1, so page 2 sends 1 and page 11
+                            // sends 10. This matches the user-mode numbering of 1 + range for
+                            // input 1 and 5 + range for input 2; the range jumpers send 9 and 10.
                             Calibrate(temp2[0], temp2[1], (short)(_page - 1));
                             break;
                     }
