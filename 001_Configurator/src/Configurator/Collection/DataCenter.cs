@@ -152,6 +152,7 @@ namespace Configurator.Collection
 						//and since only the normal polling will be used to confirm setting (since it returns the entire block)
 						//.. and since the send and response happen so quickly, just check the result.
 
+						lock (_queue)
 						if (_queue.Count > 0)
 						{
 							//queue takes precedent over polling
@@ -453,6 +454,7 @@ namespace Configurator.Collection
 				// Confirm waiters are released on success or exception, but only when
 				// ProcessResponse runs, which requires _error_count to be 0. Failed replies let
 				// the wait run to its timeout.
+				lock (_confirm_requests)
 				if (_confirm_requests.ContainsKey(MessageID))
 					_confirm_requests[MessageID].Set();
 			}
@@ -501,7 +503,7 @@ namespace Configurator.Collection
 				// call falls through to Start.
 				if (!_running)
 					_running = true;
-				else
+				else if ((_datacollection.ThreadState & System.Threading.ThreadState.Unstarted) != 0)
 					_datacollection.Start();
 			}
 
@@ -532,7 +534,8 @@ namespace Configurator.Collection
 		public int Request(string deviceID, int offset, int count)
 		{
 			Message outgoing = new Message(NextID(), offset, count, deviceID);
-			_queue.Enqueue(outgoing);
+			lock (_queue)
+				_queue.Enqueue(outgoing);
 			return outgoing.ID;
 		}
 		public bool ConfirmRequest(int offset, int count)
@@ -550,14 +553,18 @@ namespace Configurator.Collection
 		public bool ConfirmRequest(string deviceID, int offset, int count, int timeout)
 		{
 			Message outgoing = new Message(NextID(), offset, count, deviceID);
-			_confirm_requests.Add(outgoing.ID, new ManualResetEvent(false));
-			_queue.Enqueue(outgoing);
-			// The wait is twice the timeout given. Success is judged by ErrorCount, which reflects
-			// the latest transaction of any kind, not necessarily this request.
-			_confirm_requests[outgoing.ID].WaitOne(timeout * 2, false);
-			_confirm_requests.Remove(outgoing.ID);
+			ManualResetEvent done = new ManualResetEvent(false);
+			lock (_confirm_requests)
+				_confirm_requests.Add(outgoing.ID, done);
+			lock (_queue)
+				_queue.Enqueue(outgoing);
+			// The wait is twice the timeout given. Success requires this request's reply to have
+			// been processed before the wait ends.
+			bool answered = done.WaitOne(timeout * 2, false);
+			lock (_confirm_requests)
+				_confirm_requests.Remove(outgoing.ID);
 
-			if (ErrorCount == 0) //confirm timeout may react so fast that response hasn't been processed
+			if (answered && ErrorCount == 0) //confirm timeout may react so fast that response hasn't been processed
 				return true;
 			return false;
 		}
@@ -568,7 +575,8 @@ namespace Configurator.Collection
 		public int Request(string deviceID, int offset, List<short> data)
 		{
 			Message outgoing = new Message(NextID(), offset, data, deviceID);
-			_queue.Enqueue(outgoing);
+			lock (_queue)
+				_queue.Enqueue(outgoing);
 			return outgoing.ID;
 		}
 		/// <summary>
@@ -581,12 +589,14 @@ namespace Configurator.Collection
 		public int RequestAndRead(string deviceID, int offset, List<short> data)
 		{
 			Message outgoing = new Message(NextID(), offset, data, deviceID);
-			_queue.Enqueue(outgoing);
+			lock (_queue)
+				_queue.Enqueue(outgoing);
 
 			// Only the read-back ID is returned. Its reply posts the registers that were just
 			// written into the device data.
 			outgoing = new Message(NextID(), offset, data.Count, deviceID);
-			_queue.Enqueue(outgoing);
+			lock (_queue)
+				_queue.Enqueue(outgoing);
 			return outgoing.ID;
 		}
 		public bool ConfirmRequest(int offset, List<short> data)
@@ -610,12 +620,16 @@ namespace Configurator.Collection
 			// _confirm_requests and then removes it, so the Add never sees a duplicate key.
 			while (count++ < 2 && !ok)
 			{
-				_confirm_requests.Add(outgoing.ID, new ManualResetEvent(false));
-				_queue.Enqueue(outgoing);
-				_confirm_requests[outgoing.ID].WaitOne(timeout * 2, false);
-				_confirm_requests.Remove(outgoing.ID);
+				ManualResetEvent done = new ManualResetEvent(false);
+				lock (_confirm_requests)
+					_confirm_requests.Add(outgoing.ID, done);
+				lock (_queue)
+					_queue.Enqueue(outgoing);
+				bool answered = done.WaitOne(timeout * 2, false);
+				lock (_confirm_requests)
+					_confirm_requests.Remove(outgoing.ID);
 
-				if (ErrorCount == 0) //confirm timeout may react so fast that response hasn't been processed
+				if (answered && ErrorCount == 0) //confirm timeout may react so fast that response hasn't been processed
 					ok = true;
 			}
 			return ok;
