@@ -57,7 +57,7 @@ namespace Configurator.Editing_Forms.Generics
                 row.Cells[2].Value = ipData[(i * 5) + 1];
                 row.Cells[3].Value = ipData[(i * 5) + 2];
                 row.Cells[4].Value = ipData[(i * 5) + 3];
-                row.Cells[5].Value = ipData[(i * 5) + 4];
+                row.Cells[5].Value = unchecked((ushort)ipData[(i * 5) + 4]);
             }
         }
 
@@ -98,9 +98,9 @@ namespace Configurator.Editing_Forms.Generics
 
             for (int i = 0; i < 5; i++)
             {
-                // Values are converted to Int16, so a port above 32767 does not fit in a short and
-                // makes this conversion throw.
-                serverData.Add(Convert.ToInt16(dgvIP.Rows[IPIndex].Cells[i + 1].Value));
+                // Values are stored as Int16; a port above 32767 keeps its 16 bits and is carried
+                // in the short as a negative value.
+                serverData.Add(unchecked((short)Convert.ToInt32(dgvIP.Rows[IPIndex].Cells[i + 1].Value)));
             }
 
             Global.I.PutGenericIP(IPIndex, serverData);
