@@ -111,14 +111,14 @@ namespace Configurator.Editing_Forms
 						else
 						{
 							//figure out how many times we'll need to loop...
-							chunks = data.Count / 50;
+							chunks = (data.Count + 49) / 50;
 							pos = 0;
 							dataGood = false;
 							//fire each chunk out...
 							for (int x = 0; x < chunks; x++)
 							{
 								subData = new List<short>();
-								for (int s = 0; s < 50; s++)
+								for (int s = 0; s < 50 && pos + s < data.Count; s++)
 								{
 									subData.Add(data[pos + s]);
 								}
@@ -765,13 +765,13 @@ namespace Configurator.Editing_Forms
 				//used to ensure that a request gets a solicited response and allows
 				//allow for non-looping code in our thread to make halting requests...
 				Message msg = new Message(NextID(), offset, count, c.common_name);
-				// Both ConfirmRequest forms wait twice the given timeout, then judge success only
-				// by the shared error count, not by this message's own reply.
+				// Both ConfirmRequest forms wait twice the given timeout, then judge success by
+				// whether this message was answered and by the shared error count.
 				_confirm_requests.Add(msg.ID, new ManualResetEvent(false));
 				_queue.Enqueue(msg);
-				_confirm_requests[msg.ID].WaitOne((timeout * 2), false);
+				bool answered = _confirm_requests[msg.ID].WaitOne((timeout * 2), false);
 				_confirm_requests.Remove(msg.ID);
-				if (ErrorCount == 0)
+				if (answered && ErrorCount == 0)
 				{
 					return true;
 				}
@@ -794,9 +794,9 @@ namespace Configurator.Editing_Forms
 				{
 					_confirm_requests.Add(msg.ID, new ManualResetEvent(false));
 					_queue.Enqueue(msg);
-					_confirm_requests[msg.ID].WaitOne((timeout * 2), false);
+					bool answered = _confirm_requests[msg.ID].WaitOne((timeout * 2), false);
 					_confirm_requests.Remove(msg.ID);
-					if (ErrorCount == 0)
+					if (answered && ErrorCount == 0)
 					{
 						confirmed = true;
 					}
