@@ -227,7 +227,7 @@ namespace Configurator.Editing_Forms
 
             // For 9005 and 9215 this still selects index 36, which there is a programmer event
             // rather than a combination entry.
-            if (a >= combo_offset)
+            if (a >= combo_offset && a != 999)
             {
                 // alarm combination
                 switch (_device_type)
@@ -322,9 +322,13 @@ namespace Configurator.Editing_Forms
             }
             else
             {
-                // A negative code falls back to the first entry. A positive code past the end of
-                // the list, such as the 999 written for N/A, makes SelectedIndex throw.
-                if (a > -1)
+                // A negative code falls back to the first entry and 999 selects N/A, the last
+                // entry. Another positive code past the end of the list makes SelectedIndex throw.
+                if (a == 999)
+                {
+                    cbSelect.SelectedIndex = cbSelect.Items.Count - 1;
+                }
+                else if (a > -1)
                 {
                     cbSelect.SelectedIndex = a;
                 }
@@ -436,8 +440,8 @@ namespace Configurator.Editing_Forms
             }
             else if (cbSelect.Text == "N/A")
             {
-                // N/A is written as 999 rather than as its list index. Reopening the form on that
-                // value fails, as noted at the load code.
+                // N/A is written as 999 rather than as its list index. The load code maps that
+                // value back to the N/A entry.
                 d.Add(999);
             }
             else
