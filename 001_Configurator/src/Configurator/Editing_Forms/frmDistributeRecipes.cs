@@ -631,7 +631,12 @@ namespace Configurator.Editing_Forms
                 }
                 else MessageBox.Show("Recipe Transfer in progress");
             }
-            catch { }
+            catch (Exception ex)
+            {
+                this.Cursor = Cursors.Default;
+                dgData.Enabled = true;
+                _errorLog = _errorLog + "Recipe save failed: " + ex.Message + "\n";
+            }
         }
 
         private void TransferRecipe()
@@ -862,7 +867,12 @@ namespace Configurator.Editing_Forms
 
                     }
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    this.Cursor = Cursors.Default;
+                    dgData.Enabled = true;
+                    _errorLog = _errorLog + "Recipe transfer failed: " + ex.Message + "\n";
+                }
             }
             else MessageBox.Show("Recipe Transfer in progress");
         }
