@@ -53,9 +53,10 @@ namespace Configurator.Editing_Forms
                 cboInstrument.SelectedIndex = v;
             else
                 cboInstrument.SelectedIndex = 0;
-            // The stored address must lie within the control's 0 to 249 range; setting Value
-            // outside it throws.
-            numAddress.Value = Configurator.Global.I.ActiveDevice.data[250 + (_inst * 2) + 1];
+            // A stored address outside the control's 0 to 249 range is clamped to it, as the type
+            // falls back to entry 0.
+            Int16 a = Configurator.Global.I.ActiveDevice.data[250 + (_inst * 2) + 1];
+            numAddress.Value = Math.Min(numAddress.Maximum, Math.Max(numAddress.Minimum, (decimal)a));
 
 
         }
