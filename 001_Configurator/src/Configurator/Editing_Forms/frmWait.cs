@@ -68,7 +68,10 @@ namespace Configurator.Editing_Forms
 					pbProgress.Refresh();
 				}
 			}
-			catch {}
+			catch (Exception ex)
+			{
+				MessageBox.Show(this, ex.Message, "Transfer failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 			finally
 			{
 				this.Cursor = Cursors.Default;
