@@ -2480,7 +2480,7 @@ namespace Configurator
                 case 9005:
                     return _my9005.Backup(ref data);
                 case 9020:
-                    return _my9100.Backup(ref data);
+                    return _my9020.Backup(ref data);
                 case 9021:
                     return _my9021.Backup(ref data);
                 case 9100:
@@ -3269,14 +3269,14 @@ namespace Configurator
                     {
                         // Writes in chunks of 50. For example, 100 values give two writes, at the
                         // buffer start and at the buffer start plus 50.
-                        int iterations = DataWriteBuf.Count / 50; // this will get us to the last one, each iteration is 50 bytes
+                        int iterations = (DataWriteBuf.Count + 49) / 50; // this will get us to the last one, each iteration is 50 bytes
                         int offset = 0;
                         bool local_success = false;
                         for (int i = 0; i < iterations; i++)
                         {
                             store_buf = new List<short>();
 
-                            for (int ix = 0; ix < 50; ix++)
+                            for (int ix = 0; ix < 50 && offset + ix < DataWriteBuf.Count; ix++)
                             {
                                 store_buf.Add(DataWriteBuf[offset + ix]);
                             }
