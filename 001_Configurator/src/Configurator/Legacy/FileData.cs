@@ -77,15 +77,19 @@ namespace Configurator.Legacy
                         switch (cr.type)
                         {
                             case 9000:
+                                cr.backup_data.Add(Convert9000Backup(split));
                                 break;
                             case 9120:
+                                cr.backup_data.Add(Convert9100Backup(split));
                                 break;
                             case 9200:
                                 cr.backup_data.Add(Convert9200Backup(split));
                                 break;
                             case 9210:
+                                cr.backup_data.Add(Convert9210Backup(split));
                                 break;
                             case 9220:
+                                cr.backup_data.Add(Convert9220Backup(split));
                                 break;
                         }
                     }
