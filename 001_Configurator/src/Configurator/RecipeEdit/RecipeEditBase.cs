@@ -83,12 +83,12 @@ namespace Configurator.RecipeEdit
             nud.Visible = true;
             nud.Dock = System.Windows.Forms.DockStyle.Top;
             nud.DecimalPlaces = decimalplace;
-            nud.Minimum = min;
-            nud.Maximum = max;
+            nud.Minimum = min / (decimal)Math.Pow(10, decimalplace);
+            nud.Maximum = max / (decimal)Math.Pow(10, decimalplace);
             // One step of the box equals the last shown digit, so 2 decimal places give 0.01.
             _multiplier = 1 / Math.Pow(10, decimalplace);
             nud.Increment = (decimal)_multiplier;
-            nud.Value = (short)Value;
+            nud.Value = value / (decimal)Math.Pow(10, decimalplace);
         }
 
         //external constructor -- nud[min, max, decimalplace]
@@ -102,11 +102,11 @@ namespace Configurator.RecipeEdit
             nud.Visible = true;
             nud.Dock = System.Windows.Forms.DockStyle.Top;
             nud.DecimalPlaces = decimalplace;
-            nud.Minimum = min;
-            nud.Maximum = max;
+            nud.Minimum = min / (decimal)Math.Pow(10, decimalplace);
+            nud.Maximum = max / (decimal)Math.Pow(10, decimalplace);
             _multiplier = 1 / Math.Pow(10, decimalplace);
             nud.Increment = (decimal)_multiplier;
-            nud.Value = (short)Value;
+            nud.Value = value / (decimal)Math.Pow(10, decimalplace);
             _disable_value = disable_value;
 
             chk.Visible = true;
@@ -259,6 +259,10 @@ namespace Configurator.RecipeEdit
                     {
                         return _disable_value;
                     }
+                    if (cbo.SelectedIndex < 0)
+                    {
+                        return _value;
+                    }
                     return _corresponding_values[cbo.SelectedIndex];
                 // Types with no case here, checklist included, read as 0.
                 default:
@@ -268,6 +272,7 @@ namespace Configurator.RecipeEdit
 
         private void SetValue(Object value)
         {
+            _value = value;
         }
 
         protected override void Dispose(bool disposing)
