@@ -111,7 +111,7 @@ namespace Configurator.Special_Tools
             uGain = Global.I.ActiveDevice.data[ultimateGain];
 
             // figure out maximum and minimum values for the Optimizer data
-            if (chkLopsided.Visible)
+            if (LopsidedTuneAvailable)
             {
                 int count = 0;
                 int idx = baseOffset;
@@ -130,6 +130,7 @@ namespace Configurator.Special_Tools
                         // the pair (idx + 2t - 1, idx + 2t) is float t.
                         data[i++] = IntToFloat(Global.I.ActiveDevice.data[idx + (t * 2) - 1], Global.I.ActiveDevice.data[idx + (t * 2)]);
                     }
+                    idx += 79;
                     count += 40;
                 }
 
@@ -285,9 +286,11 @@ namespace Configurator.Special_Tools
                 }
 
                 // For example delta 200 and denominator 2830 give 100 * 2 / (3.14159 * 10000 /
-                // 2830), about 18. A delta of zero makes the quotient infinite and Convert.ToInt16
-                // throws.
-                uGain = Convert.ToInt16(100.0 * (2.0 / (3.14159 * ((50.0 * delta) / Denominator))));
+                // 2830), about 18. A delta of zero keeps the device gain.
+                if (delta == 0)
+                    uGain = Global.I.ActiveDevice.data[ultimateGain];
+                else
+                    uGain = Convert.ToInt16(100.0 * (2.0 / (3.14159 * ((50.0 * delta) / Denominator))));
             }
             else
             {
