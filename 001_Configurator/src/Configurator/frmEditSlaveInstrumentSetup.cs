@@ -424,7 +424,7 @@ namespace Configurator
                 {
                     cboPort.SelectedIndex = _old_port;
                     // Returning here keeps the instrument chosen from _old_inst. Otherwise the end
-                    // of this method resets the instrument to the first entry.
+                    // of this method selects the first entry only when no instrument was matched.
                     return;
                 }
                 else if (_old_port == - 1)
@@ -440,7 +440,7 @@ namespace Configurator
                         }
                     }
                 }
-                if (cboInstrument.Items.Count > 0)
+                if (cboInstrument.SelectedIndex < 0 && cboInstrument.Items.Count > 0)
                     cboInstrument.SelectedIndex = 0;
             }
         }
