@@ -108,7 +108,7 @@ namespace Configurator
             }
             else
             {
-                _screen_units.Add(_device_map.Count - 1);
+                _screen_units.Add(_device_map.Count);
                 cmdOVPrevious.Visible = false; //toggle off 
                 cmdOVNext.Visible = false; //  forward/back screens to view more outputs
             }
