@@ -184,8 +184,10 @@ namespace Configurator
         private void DataListView_Click(object sender, EventArgs e)
         {            
             ListView.SelectedListViewItemCollection itemCol = DataListView.SelectedItems;
-            // The row index is the register's position within its column of ten. It reads
-            // SelectedItems[0], so it depends on a row being selected when the click arrives.
+            // The row index is the register's position within its column of ten. A click with no
+            // row selected does nothing.
+            if (itemCol.Count == 0)
+              return;
             int selected_col = itemCol[0].Index;
             int reg;
 
