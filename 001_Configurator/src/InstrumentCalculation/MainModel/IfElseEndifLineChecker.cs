@@ -78,14 +78,15 @@ namespace InstrumentCalculation.MainModel
         }
 
         /// <summary>
-        /// Walks backward and stops at the first IF, ELSE or ENDIF; the ELSE is valid only if that
-        /// nearest marker is an IF.
+        /// Walks backward, skipping complete nested IF/ENDIF blocks, and stops at the first IF or ELSE
+        /// on the same level; the ELSE is valid only if that nearest marker is an IF.
         /// </summary>
         private void SetErrorsElse()
         {
 
             bool foundIf = false;
             bool foundEnd = false;
+            int depth = 0;
             int startIndex = this.index - 1;
             if (index < 0) startIndex = 0;
             // For the first line startIndex is -1, so the loop does not run and the ELSE is
@@ -102,9 +103,13 @@ namespace InstrumentCalculation.MainModel
                 }
                 if (lines[i].StartsWith("IF"))
                 {
-                    foundIf = true;
+                    if (depth == 0) foundIf = true; else depth--;
                 }
-                if (lines[i].StartsWith("ENDIF") || lines[i].StartsWith("ELSE"))
+                if (lines[i].StartsWith("ENDIF"))
+                {
+                    depth++;
+                }
+                else if (depth == 0 && lines[i].StartsWith("ELSE"))
                 {
                     foundEnd = true;
                 }
