@@ -282,6 +282,10 @@ namespace JalriTec
         {
             if (_bmp == null || _bmp.Width != Width || _bmp.Height != Height)
             {
+                if (_g != null)
+                    _g.Dispose();
+                if (_bmp != null)
+                    _bmp.Dispose();
                 _bmp = new Bitmap(Width, Height);
                 _g = Graphics.FromImage(_bmp);
             }
