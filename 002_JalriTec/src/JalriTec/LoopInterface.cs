@@ -286,6 +286,7 @@ namespace JalriTec
 			PV.Text = "PV";
 			PV.TextAlign = ContentAlignment.MiddleLeft;
 			PV.UseVisualStyleBackColor = true;
+			PV.Click += new EventHandler(PV_Clicked);
 			
 			AutoScaleDimensions = new SizeF(6f, 13f);
 			AutoScaleMode = AutoScaleMode.Font;
