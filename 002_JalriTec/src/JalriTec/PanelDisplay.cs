@@ -61,6 +61,9 @@ namespace JalriTec {
     /// </summary>
     private void CreateGdiObjects() {
       if (_bmp == null || _bmp.Width != Width || _bmp.Height != Height) {
+        if (_g != null) _g.Dispose();
+        if (_bmp != null) _bmp.Dispose();
+        if (DataFont != null) DataFont.Dispose();
         _bmp = new Bitmap(Width, Height);
         DataFont = new Font(Font.Name, Height / 5.0f, FontStyle.Bold);
         Font = new Font(DataFont.Name, Height / 10.0f, FontStyle.Bold);
