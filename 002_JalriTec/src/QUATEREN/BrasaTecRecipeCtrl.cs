@@ -963,6 +963,8 @@ namespace QUATEREN
                     System.Drawing.Imaging.PixelFormat.Format32bppArgb);
             else
                 _backBuffer = null;
+
+            base.OnResize(e);
         }
 
         protected override void OnLayout(LayoutEventArgs e)
