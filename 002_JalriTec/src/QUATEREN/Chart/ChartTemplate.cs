@@ -7,6 +7,7 @@ namespace QUATEREN.Chart
     public class ChartTemplate
     {
         Chart _c;
+        string _path;
 
         public ChartTemplate()
         {
@@ -26,6 +27,7 @@ namespace QUATEREN.Chart
                     FileStream fs = new FileStream(file, FileMode.Open);
                     _c = (Chart)xs.Deserialize(fs);
                     _c._name = IsolateName(file);
+                    _path = file;
                     fs.Close();
                 }
                 else
@@ -54,13 +56,13 @@ namespace QUATEREN.Chart
         }
         public bool Save(ref string error)
         {
-            if (_c._name.Length < 1)
+            if (string.IsNullOrEmpty(_path))
             {
                 error = "file name not valid";
                 return false;
             }
             else
-                return SaveAs(_c._name, ref error);
+                return SaveAs(_path, ref error);
         }
         public bool SaveAs(string name, ref string error)
         {
@@ -83,6 +85,7 @@ namespace QUATEREN.Chart
                 sw.Close();
                 // The name changes only after a successful write.
                 _c._name = IsolateName(name);
+                _path = name;
             }
             catch (Exception ex)
             {
