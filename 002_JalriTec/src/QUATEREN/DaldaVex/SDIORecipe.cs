@@ -104,6 +104,11 @@ namespace QUATEREN.DaldaVex
             {
                 components.Dispose();
             }
+            if (disposing && _update != null)
+            {
+                _update.Stop();
+                _update.Dispose();
+            }
             if (_backBuffer != null) _backBuffer.Dispose();
             base.Dispose(disposing);
         }
@@ -819,6 +824,7 @@ namespace QUATEREN.DaldaVex
                             switch (_rg.riloc)
                             {
                                 case _RecipeInfoLocation.summary:
+                                    int shownStep = _step;
                                     switch (_state)
                                     {
                                         case "running":
@@ -839,7 +845,7 @@ namespace QUATEREN.DaldaVex
                                         default:
                                             // When stopped, the summary line shows step 1 so there
                                             // is always a step to display.
-                                            _step = 1;
+                                            shownStep = 1;
                                             memoryGraphics.DrawString("Recipe " + prognum + " " + _state, Font, mybrush, _rg.detail1.Left, _rg.detail1.Top);
                                             mybrush.Color = Color.Black;
                                             break;
@@ -847,7 +853,7 @@ namespace QUATEREN.DaldaVex
                                     // ShowStep fills its fourth and third outputs into com[3] and
                                     // com[2], so com[2] is the temperature column drawn at
                                     // tempcol.
-                                    _MyRecipe.ShowStep(_step, ref com[0], ref com[1], ref com[3], ref com[2], ref com[4]);
+                                    _MyRecipe.ShowStep(shownStep, ref com[0], ref com[1], ref com[3], ref com[2], ref com[4]);
                                     memoryGraphics.DrawString(com[0], Font, mybrush, _rg._steps[0].Left + 2f, _rg._steps[0].Top);
                                     memoryGraphics.DrawString(com[2], Font, mybrush, _rg._steps[0].Left + tempcol, _rg._steps[0].Top);
                                     memoryGraphics.DrawString(com[3], Font, mybrush, _rg._steps[0].Left + atmcol, _rg._steps[0].Top);
@@ -1678,9 +1684,9 @@ namespace QUATEREN.DaldaVex
         }
         private StepOpcode EditOpcode(int Offset)
         {
-            // Subtracting the column offset from the tag gives the step's opcode index, used to
-            // look up that opcode's limits.
-            return _MyRecipe.RecipeInfo.Opcodes[_MyRecipe.RecipeInfo.OpcodeByValue((short)((int)txtEdit.Tag - Offset))];
+            // Subtracting the column offset from the tag gives the buffer index of the step's opcode
+            // word; its value selects the opcode whose limits apply.
+            return _MyRecipe.RecipeInfo.Opcodes[_MyRecipe.RecipeInfo.OpcodeByValue((short)_MyRecipe.RecipeData[(int)txtEdit.Tag - Offset])];
         }
         private bool GetNumber(string Text, out float MyNumber)
         {
