@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using System.Text;
 
 namespace QUATEREN.DaldaVex
 {
@@ -31,7 +32,7 @@ namespace QUATEREN.DaldaVex
       short slavetbl,                  // size of data
       short ID,                        // slave register id
       short[] dataval,                 // out data array
-      string error_buffer              // passed so we can report the error
+      StringBuilder error_buffer       // passed so we can report the error
       );
 
     [DllImport("brasatec", EntryPoint = "getdata")]
@@ -90,7 +91,10 @@ namespace QUATEREN.DaldaVex
     {
       // The register count given to the driver is the array length, so Data must be sized to the
       // number of registers to read or write.
-      return rw_inst(Mode, Channel, (short)Data.Length, Register, Data, _last_error);
+      StringBuilder errorBuffer = new StringBuilder(new string(' ', 255), 255);
+      short result = rw_inst(Mode, Channel, (short)Data.Length, Register, Data, errorBuffer);
+      _last_error = errorBuffer.ToString();
+      return result;
     }
 
     /// <summary>
@@ -217,7 +221,7 @@ namespace QUATEREN.DaldaVex
     }
 
     /// <summary>
-    /// 255 spaces, handed to rw_inst as the error buffer.
+    /// Starts as 255 spaces; holds the text rw_inst last wrote to its error buffer.
     /// </summary>
     static string _last_error = new string(' ', 255);
     static byte[] _chInfo = new byte[160];
