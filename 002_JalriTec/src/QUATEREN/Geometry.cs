@@ -94,9 +94,9 @@ namespace QUATEREN
 					break;
 			}
 
-			// Height is the last step's bottom, which equals the span because the first step
-			// starts at y = 0. An empty step list throws here.
-			recipe_bg = new Rectangle((int)_steps[0].Left, (int)_steps[0].Top, (int)_steps[0].Width, (int)_steps[_steps.Count - 1].Bottom);
+			// Height is the span from the first step's top to the last step's bottom.
+			// An empty step list throws here.
+			recipe_bg = new Rectangle((int)_steps[0].Left, (int)_steps[0].Top, (int)_steps[0].Width, (int)(_steps[_steps.Count - 1].Bottom - _steps[0].Top));
 			return row_height;
 		}
 	}
