@@ -271,7 +271,11 @@ namespace QUATEREN
 					max_val = float.MinValue;
 					for(int jj = 0; jj < this.total_minutes; jj++)
 					{
-						val = logdata[jj,ii] * CF.Multiplier(ii);
+						if(CF.Function(ii) != 0)
+							val = logdata[jj,ii] * CF.Multiplier(ii);
+						else
+							val = Convert.ToSingle(Convert.ToDouble(logdata[jj,ii]) * Convert.ToDouble(CF.Multiplier(ii))
+								* Math.Pow(10.0, Convert.ToDouble(fndata[jj,ii])));
 						if(val > max_val) max_val  = val;
 					}
 					Label = CF.PointName(ii) + " (" + max_val.ToString(CF.Format(ii)) + ")";
