@@ -317,7 +317,7 @@ namespace BrasaTec
     					}break;
     			}
     		}
-    		return "n/a";
+    		return retval.Length > 0 ? retval : "n/a";
     	}
 
     	public Int16 chinfo(int ch, int rec )
