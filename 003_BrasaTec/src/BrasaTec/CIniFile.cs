@@ -20,7 +20,7 @@ namespace BrasaTec
         /// Values longer than LINEMAX-1 characters come back truncated.
         /// </summary>
         [DllImport("kernel32")]
-        static extern long WritePrivateProfileString(string section,
+        static extern int WritePrivateProfileString(string section,
     	    string key, string val, string filePath);
         [DllImport("kernel32")]
         static extern int GetPrivateProfileString(string section,
