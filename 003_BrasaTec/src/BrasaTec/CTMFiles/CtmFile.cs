@@ -305,7 +305,7 @@ namespace BrasaTec.CTMFiles
 
         /// <summary>
         /// Both indices are checked against the list before the removal. After the delete the list
-        /// is one shorter, so moving to the last index fails at InsertTrend and the point is lost.
+        /// is one shorter, so moving to the last index appends the point to the end.
         /// </summary>
         public bool MoveTrend(int from, int to)
         {
@@ -314,7 +314,7 @@ namespace BrasaTec.CTMFiles
             if (_ctm.Valid(from) && _ctm.Valid(to)) {
                 CTMPoint p = _ctm.Point(from);
                 if (_ctm.DeleteTrend(from)) {
-                    returnValue = _ctm.InsertTrend(p, to);
+                    returnValue = (to == _ctm.Trendlines()) ? _ctm.AddTrend(p) : _ctm.InsertTrend(p, to);
                 }
             }
             return returnValue;
