@@ -145,7 +145,16 @@ namespace BrasaTec.Forms
             int idx = ObjectNames.IndexOf(object_name);
 
             if (idx != -1)
-                ResizeThisIdx(idx, this.pForm.Controls[idx]);
+            {
+                Int32 count = 0;
+                foreach (Control ctrl in this.pForm.Controls)
+                {
+                    if (count++ == idx) { ResizeThisIdx(idx, ctrl); return; }
+
+                    foreach (Control cctrl in ctrl.Controls)
+                        if (count++ == idx) { ResizeThisIdx(idx, cctrl); return; }
+                }
+            }
         }
 
         private void ResizeThisIdx(Int32 idx, Control c)
