@@ -624,7 +624,7 @@ namespace BrasaTec.IO
         {
             BrasaTecSDResult sdr = new BrasaTecSDResult();
             sdr._smsg = (BrasaTecMessage)stateInfo;
-            // Stays a block-read failure unless at least one driver call succeeds.
+            // Stays a block-read failure unless every driver call succeeds.
             sdr.result = RX_CODE.sd_read_block_fail;
 
             String error_buf = new String(' ', 255);
@@ -658,6 +658,7 @@ namespace BrasaTec.IO
                             // On failure the error buffer becomes the result message, and no
                             // further full blocks are read.
                             sdr.message = error_buf;
+                            sdr.result = RX_CODE.sd_read_block_fail;
                             break;
                         }
                     }
@@ -676,6 +677,7 @@ namespace BrasaTec.IO
                         else
                         {
                             sdr.message = error_buf;
+                            sdr.result = RX_CODE.sd_read_block_fail;
                             break;
                         }
                     }
@@ -684,7 +686,7 @@ namespace BrasaTec.IO
 
                 }
 
-                if (ReadLoopRes != 0)
+                if (ReadLoopRes != 0 && read_time == ReadLoop)
                 {
                     if (use_pmc)
                     {
@@ -699,6 +701,7 @@ namespace BrasaTec.IO
                         else
                         {
                             sdr.message = error_buf;
+                            sdr.result = RX_CODE.sd_read_block_fail;
                         }
                     }
                     else
@@ -714,6 +717,7 @@ namespace BrasaTec.IO
                         else
                         {
                             sdr.message = error_buf;
+                            sdr.result = RX_CODE.sd_read_block_fail;
                         }
                     }
                 }
@@ -773,6 +777,7 @@ namespace BrasaTec.IO
                         {
                             sdr.message = error_buf;
                             OnMessageDone(sdr);
+                            return;
                         }
                     }
                     else
@@ -786,6 +791,7 @@ namespace BrasaTec.IO
                         {
                             sdr.message = error_buf;
                             OnMessageDone(sdr);
+                            return;
                         }
                     }
 
@@ -814,6 +820,7 @@ namespace BrasaTec.IO
                             {
                                 sdr.message = error_buf;
                                 OnMessageDone(sdr);
+                                return;
                             }
                         }
                         else
@@ -822,6 +829,7 @@ namespace BrasaTec.IO
                             {
                                 sdr.message = error_buf;
                                 OnMessageDone(sdr);
+                                return;
                             }
                         }
                     }
@@ -837,6 +845,7 @@ namespace BrasaTec.IO
                             {
                                 sdr.message = error_buf;
                                 OnMessageDone(sdr);
+                                return;
                             }
                         }
                         else
@@ -845,6 +854,7 @@ namespace BrasaTec.IO
                             {
                                 sdr.message = error_buf;
                                 OnMessageDone(sdr);
+                                return;
                             }
                         }
                     }
