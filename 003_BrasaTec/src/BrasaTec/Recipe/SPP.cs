@@ -882,9 +882,9 @@ namespace BrasaTec.Recipe
         private short Checksum()
         {
             long sum = 0;
-            // Sums only step words, from word 4 through word _step_count*4+3, so the header words,
-            // including the checksum word itself, never feed into the result.
-            for (int i = 1; i <= _step_count; i++)
+            // Sums only step words, from word 4 through word _step_count*4+3 or the last whole step
+            // present, so the header words, including the checksum word itself, never feed into the result.
+            for (int i = 1; i <= _step_count && (i * 4) + 3 < _recipe_data.Count; i++)
             {
                 sum += (long)_recipe_data[i * 4];
                 sum += (long)_recipe_data[i * 4 + 1];
