@@ -69,10 +69,12 @@ namespace BriveNix.BrasaTecRecipe
         }
         /// <summary>
         /// Returns the decimals of the first option with this register, or 0 if none matches. The
-        /// options must already be loaded.
+        /// options load on first use.
         /// </summary>
         public static int GetDecimal(int Register)
         {
+            if (_options == null)
+                PopulateOptions();
             for (int i = 0; i < _options.Count; i++)
             {
                 if (_options[i].Register == Register)
@@ -89,6 +91,8 @@ namespace BriveNix.BrasaTecRecipe
         /// </summary>
         public static string GetUnits(int Register)
         {
+            if (_options == null)
+                PopulateOptions();
             for (int i = 0; i < _options.Count; i++)
             {
                 if (_options[i].Register == Register)
