@@ -169,15 +169,15 @@ namespace BriveNix.BrasaTecRecipe
         /// </summary>
         public short TransformAdjustedValue(double AdjustedVal)
         {
-            // The inner cast to short happens before clamping, so an input beyond the short range
-            // wraps instead of clamping.
-            short Tempshort = (short)((short)Math.Round(AdjustedVal / Factor) - Offset);
+            // The value is clamped before it is cast to short, so an input beyond the short range
+            // clamps instead of wrapping.
+            double Tempshort = Math.Round(AdjustedVal / Factor) - Offset;
             if (Tempshort < Min)
                 return Min;
             else if (Tempshort > Max)
                 return Max;
             else
-                return Tempshort;
+                return (short)Tempshort;
         }
 
         /// <summary>
