@@ -400,10 +400,9 @@ namespace BriveNix.BrasaTecRecipe
         public short Checksum(short[] recipe)
         {
             List<short> recipe_list = new List<short>();
-            // The array must hold at least Steps*4 entries or this throws; steps are appended from
-            // index 0, header included, so the last step's final words are skipped by the length
-            // check in the list overload.
-            for (int instruction = 0; instruction < RecipeInfo.Steps * 4; instruction++)
+            // The whole array is copied from index 0, header included; steps that run past its end
+            // are skipped by the length check in the list overload.
+            for (int instruction = 0; instruction < recipe.Length; instruction++)
             {
                 recipe_list.Add(recipe[instruction]);
             }
@@ -529,7 +528,7 @@ namespace BriveNix.BrasaTecRecipe
                     CopyStep(i, StepData(i + 1));
                 }
                 InsertNoOp(RecipeInfo.Steps);
-
+                return true;
             }
             return false;
         }
