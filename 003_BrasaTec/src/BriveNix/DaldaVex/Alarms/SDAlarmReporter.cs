@@ -90,7 +90,7 @@ namespace BriveNix.DaldaVex.Alarms
             get
             {
                 List<int> available = new List<int>();
-                for(int ch=0; ch<=MAXCHANNELS; ch++)
+                for(int ch=0; ch<MAXCHANNELS; ch++)
                 {
                     if(_sd.chinfo(ch, CHINFORECORDS.CHANTYPE)>0)
                     {
@@ -160,10 +160,10 @@ namespace BriveNix.DaldaVex.Alarms
                                     {
                                         for (int i = 0; i < 16; i++)
                                         {
-                                            // Bit i of a skid word selects alarm FIRSTALARM + i.
+                                            // Bit i of a skid word selects alarm FIRSTALARM + i + skid * 16.
                                             if ((testAlarms & 1) != 0)
                                             {
-                                                _alarms.Add(new SDAlarm(alarmtexts.GetData("GLOBAL ALARM TEXT", "ALARM" + (_sd.chinfo(ch, CHINFORECORDS.FIRSTALARM) + i).ToString(), "DaldaVex alarm")));
+                                                _alarms.Add(new SDAlarm(alarmtexts.GetData("GLOBAL ALARM TEXT", "ALARM" + (_sd.chinfo(ch, CHINFORECORDS.FIRSTALARM) + i + (recs * 16)).ToString(), "DaldaVex alarm")));
                                             }
                                             // The cast is needed because shifting a short yields
                                             // an int. After i shifts, bit 0 holds the original bit
@@ -268,7 +268,7 @@ namespace BriveNix.DaldaVex.Alarms
                                             }
                                             #region process skid alarms
                                             testAlarms = _sd.chinfo(ch, CHINFORECORDS.FIRSTALARM);
-                                            for(int skid=0; skid<_sd.chinfo(ch, CHINFORECORDS.NALRECORDS); skid++)
+                                            for(int skid=0; skid<_sd.chinfo(ch, CHINFORECORDS.NALRECORDS); skid++, currentColumn += (_sd.chinfo(ch, CHINFORECORDS.RECORDALARMSHIGH) > 0 ? 1 : 0))
                                             {
                                                 currentColumn++;
                                                 // Each of the 16 bits is scanned on its own across
