@@ -1,3 +1,4 @@
+using System;
 using System.IO.Ports;
 using Modbus.Utility;
 using Modbus.Message;
@@ -44,7 +45,7 @@ namespace Modbus.Device
         public override void Listen()
         {
             // Any exception, such as a failed read or a malformed frame, ends the loop, and Listen
-            // returns without reporting it.
+            // returns after writing it to the console.
             try
             {
                 while (true)
@@ -61,8 +62,9 @@ namespace Modbus.Device
                     Transport.Write(response);
                 }
             }
-            catch
+            catch (Exception err)
             {
+                Console.WriteLine("ModbusSerialSlave.Listen: " + err.Message);
             }
         }
     }
