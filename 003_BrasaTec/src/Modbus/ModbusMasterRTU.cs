@@ -118,10 +118,11 @@ namespace Modbus
                     try
                     {
                         //run the read transaction
-                        _msgtimer.Stop();
                         // MBAddress is cut to its low byte, and Offset and Count wrap outside 0 to
                         // 65535.
-                        return new TransactionResult(RX_CODE.success, _msgtimer.ElapsedMilliseconds, _master.ReadHoldingRegisters((byte)MBAddress, (ushort)Offset, (ushort)Count), "", MessageID);
+                        ushort[] data = _master.ReadHoldingRegisters((byte)MBAddress, (ushort)Offset, (ushort)Count);
+                        _msgtimer.Stop();
+                        return new TransactionResult(RX_CODE.success, _msgtimer.ElapsedMilliseconds, data, "", MessageID);
                     }
                     //exception
                     catch (Exception ex)
