@@ -487,12 +487,14 @@ namespace BrasaTec.Instrument
             }
         
 
-            // This path adds to the map without clearing it and without taking the lock, unlike
-            // the menus above.
+            // This path rebuilds the map under the lock, as the menus above do.
             if (!Configurator.Global.I.PollmapInitialized)
             {
-                StandardMap();
-                _pollmap.Add(DP_block0);
+                lock (_pollmap)
+                {
+                    StandardMap();
+                    _pollmap.Add(DP_block0);
+                }
                 UpdatePollmap();
                 Configurator.Global.I.PollmapInitialized = true;
             }

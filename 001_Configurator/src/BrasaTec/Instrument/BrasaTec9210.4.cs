@@ -265,10 +265,12 @@ namespace BrasaTec.Instrument
 
             if (!Global.I.PollmapInitialized)
             {
-                // This appends register 800 to the standard map without clearing the existing list
-                // first.
-                StandardMap();
-                _pollmap.Add(800);
+                // This appends register 800 to the standard map, under the lock as the other menus.
+                lock (_pollmap)
+                {
+                    StandardMap();
+                    _pollmap.Add(800);
+                }
                 UpdatePollmap();
             }
 

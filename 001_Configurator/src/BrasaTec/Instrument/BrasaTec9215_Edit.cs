@@ -57,13 +57,16 @@ namespace BrasaTec.Instrument
         private List<DataPair> InstrumentCalculations(ref short[] data)
         {
             List<DataPair> arr = new List<DataPair>();
-            StandardMap();
-            _pollmap.Add(9500);
-
-            // Adds 16 calculation blocks, each poll_size registers apart, starting at Inst_calc.
-            for (int i = 0; i < 16; i++)
+            lock (_pollmap)
             {
-                _pollmap.Add(Inst_calc + i * poll_size);
+                StandardMap();
+                _pollmap.Add(9500);
+
+                // Adds 16 calculation blocks, each poll_size registers apart, starting at Inst_calc.
+                for (int i = 0; i < 16; i++)
+                {
+                    _pollmap.Add(Inst_calc + i * poll_size);
+                }
             }
 
             UpdatePollmap();
