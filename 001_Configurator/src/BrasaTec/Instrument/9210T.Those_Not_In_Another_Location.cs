@@ -493,6 +493,9 @@ namespace BrasaTec.Instrument
                     _pollmap.Add(IN1_value);
                     _pollmap.Add(product_ID);
                     _pollmap.Add(Curve_Data);
+                    _pollmap.Add(Cus_curves);
+                    _pollmap.Add(19200);
+                    _pollmap.Add(19300);
                     _pollmap.Add(programbuffer);
                 }
                 UpdatePollmap();

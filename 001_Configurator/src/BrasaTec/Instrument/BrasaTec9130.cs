@@ -2381,7 +2381,10 @@ namespace BrasaTec.Instrument
             if (!Configurator.Global.I.PollmapInitialized)
             {
                 StandardMap();
-                _pollmap.Add(Curve_Data + sel);
+                _pollmap.Add(Curve_Data);
+                _pollmap.Add(Cus_curves);
+                _pollmap.Add(19200);
+                _pollmap.Add(19300);
                 UpdatePollmap();
             }
             return list;

@@ -335,7 +335,10 @@ namespace BrasaTec.Instrument {
 			}
 			if (!Configurator.Global.I.PollmapInitialized) {
 				StandardMap();
-				_pollmap.Add(Curve_Data + sel); //current
+				_pollmap.Add(Curve_Data);
+				_pollmap.Add(Cus_curves);
+				_pollmap.Add(19200);
+				_pollmap.Add(19300);
 				UpdatePollmap();
 			}
 			return plist;

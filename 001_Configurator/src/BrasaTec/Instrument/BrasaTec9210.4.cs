@@ -134,6 +134,7 @@ namespace BrasaTec.Instrument
                     _pollmap.Add(IN1_value);
                     _pollmap.Add(product_ID);
                     _pollmap.Add(2200);
+                    _pollmap.Add(SL_RT_enable1);
                     _pollmap.Add(programbuffer);
                 }
                 UpdatePollmap();
