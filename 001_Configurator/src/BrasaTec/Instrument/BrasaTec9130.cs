@@ -1571,7 +1571,7 @@ namespace BrasaTec.Instrument
                             k++;
                         }
                         else if (data[AIB_COM_STAT1 + k - 1] > 8)                 // this previous version is always false
-                            list.Add(new DataPair(name, _df.ADAMRangeFormat(data[AIB_TC1 + x], (short)(data[AIB_IN_type1 + k] & 255))));
+                            list.Add(new DataPair(name, _df.ADAMRangeFormat(data[AIB_TC1 + x], (short)(data[AIB_IN_type1 + k - 1] & 255))));
                         else
                             list.Add(new DataPair("bad coms", ""));
                     }
@@ -2683,7 +2683,7 @@ namespace BrasaTec.Instrument
                         if (Configurator.Global.I.ActiveDevice.data[PO_acc1P + Loop * 3 + x] < 0) n64 = (Int64)(Configurator.Global.I.ActiveDevice.data[PO_acc1P + Loop * 3 + x] + 0x10000);
                         else n64 = (Int64)Configurator.Global.I.ActiveDevice.data[PO_acc1P + Loop * 3 + x];
                         if (x > 0)
-                            n64 = (Int64)n64 * (x * 0x10000);
+                            n64 = n64 << (16 * x);
                         // The stored counts are tenths of a second, so each word is divided by 10
                         // and the total is rounded to one decimal.
                         retVal += Convert.ToDouble(n64) / 10.0;
@@ -2697,7 +2697,7 @@ namespace BrasaTec.Instrument
                         else n64 = (Int64)Configurator.Global.I.ActiveDevice.data[PO_acc1 + Loop * 3 + x];
 
                         if (x > 0)
-                            n64 = (Int64)n64 * (x * 0x10000);
+                            n64 = n64 << (16 * x);
                         retVal += Convert.ToDouble(n64) / 10.0;
                     }
                 }
