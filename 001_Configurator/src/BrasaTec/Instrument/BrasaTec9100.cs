@@ -705,7 +705,7 @@ namespace BrasaTec.Instrument
                         res.Add(data[Process_var]);
                         res.Add(data[Setpoint]);
                         res.Add((short)(data[output_percent] / 10));
-                        res.Add(data[Sec_auto_man]);
+                        res.Add(data[auto_man]);
                         break;
                     case 2:
                         res.Add(data[Sec_Process_var]);
@@ -2139,7 +2139,7 @@ namespace BrasaTec.Instrument
                             }
                             else
                             {
-                                res = _df.EditNumber("Enter new reset", BrasaTec9100.Sec_Reset, 1, 100);
+                                res = _df.EditNumber("Enter new reset", BrasaTec9100.Sec_Reset, 2, 100);
                             }
                             break;
                         case 2:
@@ -2149,7 +2149,7 @@ namespace BrasaTec.Instrument
                             }
                             else
                             {
-                                res = _df.EditNumber("Enter new rate", BrasaTec9100.Sec_Rate, 1, 100);
+                                res = _df.EditNumber("Enter new rate", BrasaTec9100.Sec_Rate, 2, 100);
                             }
                             break;
                         case 3:
