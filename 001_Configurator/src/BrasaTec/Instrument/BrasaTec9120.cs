@@ -3216,9 +3216,8 @@ namespace BrasaTec.Instrument
                     }
                     else
                     {
-                        // The division by 100 is integer division, so the fraction is dropped
-                        // before formatting.
-                        ret.data_ex.Add(new DataPair("H2", (c.data[Hydrogen] / 100).ToString("0.0") + "%", Hydrogen, 0));
+                        // The H2 value is stored in hundredths, so 235 shows as 2.35%.
+                        ret.data_ex.Add(new DataPair("H2", (c.data[Hydrogen] / 100d).ToString("0.00") + "%", Hydrogen, 0));
                     }
                     break;
                 case PVT9120Type.probe_redundancy:
