@@ -1491,7 +1491,7 @@ namespace BrasaTec.Instrument
                 dummy.Add(BrasaTec9100.PV1_name + i);
                 dummy2.Add(data[BrasaTec9100.PV1_name + i]);
             }
-            res.Add(new DataPair("PV1 Name", _df.FurnaceName(ref data, BrasaTec9100.PV1_name, 20)));
+            res.Add(new DataPair("PV1 Name", _df.FurnaceName(ref data, BrasaTec9100.PV1_name, 20), dummy, dummy2));
 
             dummy = new List<int>();
             dummy2 = new List<short>();
@@ -1500,7 +1500,7 @@ namespace BrasaTec.Instrument
                 dummy.Add(BrasaTec9100.PV2_name + i);
                 dummy2.Add(data[BrasaTec9100.PV2_name + i]);
             }
-            res.Add(new DataPair("PV2 Name", _df.FurnaceName(ref data, BrasaTec9100.PV2_name, 20)));
+            res.Add(new DataPair("PV2 Name", _df.FurnaceName(ref data, BrasaTec9100.PV2_name, 20), dummy, dummy2));
 
             // PVT codes are not contiguous: 0 to 9, then 16, 17, 32 and 63. Any other value
             // displays "error" but stays editable through the same register.

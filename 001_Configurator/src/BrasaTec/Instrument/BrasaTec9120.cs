@@ -1403,7 +1403,7 @@ namespace BrasaTec.Instrument
                 values.Add(data[PV1_name + i]);
             }
 
-            ret.Add(new DataPair("PV1 Name", _df.FurnaceName(ref data, PV1_name, 20)));
+            ret.Add(new DataPair("PV1 Name", _df.FurnaceName(ref data, PV1_name, 20), addresses, values));
             addresses = new List<int>();
             values = new List<short>();
 
@@ -1413,7 +1413,7 @@ namespace BrasaTec.Instrument
                 values.Add(data[PV2_name + i]);
             }
 
-            ret.Add(new DataPair("PV2 Name", _df.FurnaceName(ref data, PV2_name, 20)));
+            ret.Add(new DataPair("PV2 Name", _df.FurnaceName(ref data, PV2_name, 20), addresses, values));
 
             switch (data[AIB_instA])
             {

@@ -1958,7 +1958,7 @@ namespace BrasaTec.Instrument
                 mb.Add(PV1_name + x);
                 d.Add(data[PV1_name + x]);
             }
-            list.Add(new DataPair("PV1 Name", _df.FurnaceName(ref data, PV1_name, IN1_DP)));
+            list.Add(new DataPair("PV1 Name", _df.FurnaceName(ref data, PV1_name, IN1_DP), mb, d));
             list.Add(new DataPair("Clear Events, end of recipe", _df.BinaryString(data[25338] & 1, "yes", "no"), 25338, data[25338]));
 
             // 25339 is shown as an input number only from 0 to 31. 0 means the recipe opcode

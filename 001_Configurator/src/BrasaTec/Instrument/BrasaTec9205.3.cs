@@ -472,7 +472,7 @@ namespace BrasaTec.Instrument
                 al.Add(PV1_name + x);
                 as1.Add(data[PV1_name + x]);
             }
-            list.Add(new DataPair("PV1 Name", _df.FurnaceName(ref data, PV1_name, 20)));
+            list.Add(new DataPair("PV1 Name", _df.FurnaceName(ref data, PV1_name, 20), al, as1));
             al = new List<int>();
             as1 = new List<short>();
             for (x = 0; x < 10; x++)
@@ -480,7 +480,7 @@ namespace BrasaTec.Instrument
                 al.Add(PV2_name + x);
                 as1.Add(data[PV2_name + x]);
             }
-            list.Add(new DataPair("PV2 Name", _df.FurnaceName(ref data, PV2_name, 20)));
+            list.Add(new DataPair("PV2 Name", _df.FurnaceName(ref data, PV2_name, 20), al, as1));
             al = new List<int>();
             as1 = new List<short>();
             for (x = 0; x < 10; x++)
@@ -488,7 +488,7 @@ namespace BrasaTec.Instrument
                 al.Add(PV3_name + x);
                 as1.Add(data[PV3_name + x]);
             }
-            list.Add(new DataPair("PV3 Name", _df.FurnaceName(ref data, PV3_name, 20)));
+            list.Add(new DataPair("PV3 Name", _df.FurnaceName(ref data, PV3_name, 20), al, as1));
             list.Add(new DataPair("Clear Events, end of recipe", _df.BinaryString(data[25338] & 0x01, "yes", "no"), 25338, data[25338]));
             // 0 means quench starts from the recipe opcode, and 1-31 name a digital input. Any
             // value outside 0-31, including negatives, means quench never starts from an input.
