@@ -767,7 +767,7 @@ public const int instruments = 10; //10
         }
         /// <summary>
         /// These registers are left untouched when a profile is restored: the unit's own address,
-        /// the B, C and D port baud and mode settings, and the 12 IP registers (address 914-917,
+        /// the B, C, D and E (host 232) port baud and mode settings, and the 12 IP registers (address 914-917,
         /// mask 918-921, gateway 922-925). The unit keeps how it is reached.
         /// </summary>
         public override List<int> DoNotRestore()
@@ -777,9 +777,11 @@ public const int instruments = 10; //10
             restorepoll.Add(baudB);
             restorepoll.Add(baudC);
             restorepoll.Add(baudD);
+            restorepoll.Add(baudE);
             restorepoll.Add(modeB);
             restorepoll.Add(modeC);
             restorepoll.Add(modeD);
+            restorepoll.Add(modeE);
             for (int i = 0; i < 12; i++)
             {
                 restorepoll.Add(IP_addr + i);
