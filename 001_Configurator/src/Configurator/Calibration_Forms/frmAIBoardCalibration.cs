@@ -746,8 +746,8 @@ namespace Configurator.Calibration_Forms
             if (cboRange.SelectedIndex < 0)
                 return false;
 
-            if (_data[CalStatusOffset] != 0)
-                ExitCalMode();
+            if (_data[CalStatusOffset] != 0 && !ExitCalMode())
+                return false;
 
             bool ConfirmWrite = false;
 
