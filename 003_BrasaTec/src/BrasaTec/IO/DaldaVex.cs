@@ -1,6 +1,7 @@
 using System;
 using System.Net.Sockets;
 using System.Collections.Generic;
+using System.Text;
 using System.Threading;
 using Modbus;
 using BrasaTec.Messaging.Queue;
@@ -112,7 +113,7 @@ namespace BrasaTec.IO
             Int16 slavetbl, 
             Int16 ID, 
             short[] dataval,
-            String error_buffer);
+            StringBuilder error_buffer);
 
         [DllImport("mmi.dll",
             EntryPoint = "pmc_getbuff_all"
@@ -127,7 +128,7 @@ namespace BrasaTec.IO
             Int16 slavetbl, 
             Int16 ID, 
             Int16[] dataval,
-            String error_buffer);
+            StringBuilder error_buffer);
 
         /// <summary>
         /// slmap and logdata are passed by ref to their first elements, so the driver receives the
@@ -222,7 +223,7 @@ namespace BrasaTec.IO
         public TransactionResult ReadRegisters(int MessageID, int Offset, int Count, int Channel)
         {
             TransactionResult TXRX = new TransactionResult();
-            String error_buf = new String(' ', 255);
+            StringBuilder error_buf = new StringBuilder(new String(' ', 255), 255);
             Int32 read_time = 0;
             // Offset is narrowed to Int16, so addresses above 32767 wrap to negative values. The
             // running offset wraps the same way as blocks are added.
@@ -378,7 +379,7 @@ namespace BrasaTec.IO
         public TransactionResult WriteRegisters(int MessageID, int Offset, List<short> Data, int Channel)
         {
             TransactionResult TXRX = new TransactionResult();
-            String error_buf = new String(' ', 255);
+            StringBuilder error_buf = new StringBuilder(new String(' ', 255), 255);
             Int32 write_time = 0;
             Int16 send_offset = (Int16)Offset;
             Int16 send_index = 0;
@@ -627,7 +628,7 @@ namespace BrasaTec.IO
             // Stays a block-read failure unless every driver call succeeds.
             sdr.result = RX_CODE.sd_read_block_fail;
 
-            String error_buf = new String(' ', 255);
+            StringBuilder error_buf = new StringBuilder(new String(' ', 255), 255);
             Int32 read_time = 0;
             Int16 send_offset = (Int16)sdr._smsg._offset;
             Int16 ReadLoop = (Int16)(sdr._smsg._count / MaxReadCount);
@@ -657,7 +658,7 @@ namespace BrasaTec.IO
                         {
                             // On failure the error buffer becomes the result message, and no
                             // further full blocks are read.
-                            sdr.message = error_buf;
+                            sdr.message = error_buf.ToString();
                             sdr.result = RX_CODE.sd_read_block_fail;
                             break;
                         }
@@ -676,7 +677,7 @@ namespace BrasaTec.IO
                         }
                         else
                         {
-                            sdr.message = error_buf;
+                            sdr.message = error_buf.ToString();
                             sdr.result = RX_CODE.sd_read_block_fail;
                             break;
                         }
@@ -700,7 +701,7 @@ namespace BrasaTec.IO
                         }
                         else
                         {
-                            sdr.message = error_buf;
+                            sdr.message = error_buf.ToString();
                             sdr.result = RX_CODE.sd_read_block_fail;
                         }
                     }
@@ -716,7 +717,7 @@ namespace BrasaTec.IO
                         }
                         else
                         {
-                            sdr.message = error_buf;
+                            sdr.message = error_buf.ToString();
                             sdr.result = RX_CODE.sd_read_block_fail;
                         }
                     }
@@ -744,7 +745,7 @@ namespace BrasaTec.IO
             sdr._smsg = (BrasaTecMessage)stateInfo;
             sdr.result = RX_CODE.sd_write_block_fail;
 
-            String error_buf = new String(' ', 255);
+            StringBuilder error_buf = new StringBuilder(new String(' ', 255), 255);
             Int32 write_time = 0;
             Int16 send_offset = (Int16)sdr._smsg._offset;
             Int16 send_index = 0;
@@ -775,7 +776,7 @@ namespace BrasaTec.IO
                         }
                         else
                         {
-                            sdr.message = error_buf;
+                            sdr.message = error_buf.ToString();
                             OnMessageDone(sdr);
                             return;
                         }
@@ -789,7 +790,7 @@ namespace BrasaTec.IO
                         }
                         else
                         {
-                            sdr.message = error_buf;
+                            sdr.message = error_buf.ToString();
                             OnMessageDone(sdr);
                             return;
                         }
@@ -818,7 +819,7 @@ namespace BrasaTec.IO
                         {
                             if (pmc_rw_inst(MB_WRITE_PARM, (Int16)sdr._smsg._addr, WriteLoopRes, send_offset, first_block, error_buf) == 0)
                             {
-                                sdr.message = error_buf;
+                                sdr.message = error_buf.ToString();
                                 OnMessageDone(sdr);
                                 return;
                             }
@@ -827,7 +828,7 @@ namespace BrasaTec.IO
                         {
                             if (rw_inst(MB_WRITE_PARM, (Int16)sdr._smsg._addr, WriteLoopRes, send_offset, first_block, error_buf) == 0)
                             {
-                                sdr.message = error_buf;
+                                sdr.message = error_buf.ToString();
                                 OnMessageDone(sdr);
                                 return;
                             }
@@ -843,7 +844,7 @@ namespace BrasaTec.IO
                         {
                             if (pmc_rw_inst(MB_WRITE_BLOCK, (Int16)sdr._smsg._addr, WriteLoopRes, send_offset, first_block, error_buf) == 0)
                             {
-                                sdr.message = error_buf;
+                                sdr.message = error_buf.ToString();
                                 OnMessageDone(sdr);
                                 return;
                             }
@@ -852,7 +853,7 @@ namespace BrasaTec.IO
                         {
                             if (rw_inst(MB_WRITE_BLOCK, (Int16)sdr._smsg._addr, WriteLoopRes, send_offset, first_block, error_buf) == 0)
                             {
-                                sdr.message = error_buf;
+                                sdr.message = error_buf.ToString();
                                 OnMessageDone(sdr);
                                 return;
                             }
