@@ -119,6 +119,8 @@ namespace JalriTec
                 _rFill = new Rectangle(0, 0, (int)((float)Width * 0.33f), (int)(Height * _base_factor));
                 _rScale = new Rectangle(_rFill.Right, 0, this.Width - _rFill.Width, _rFill.Height);
                 _rData = new Rectangle(0, _rFill.Bottom, Width, Height - _rFill.Height);
+                if (DataFont != null)
+                    DataFont.Dispose();
                 DataFont = new Font(Font.Name, (float)((double)Height - _rFill.Height) / 4f, FontStyle.Bold);
                 Font = new Font(DataFont.Name, DataFont.Size / 2f, FontStyle.Bold);
                 _tick_width = Width * 0.05;

@@ -786,6 +786,8 @@ namespace QUATEREN.DaldaVex
             {
                 _backBuffer = null;
             }
+
+            base.OnResize(e);
         }
         protected Bitmap _backBuffer;
         protected override void OnPaint(PaintEventArgs e)
