@@ -419,6 +419,7 @@ namespace Configurator.Editing_Forms
 						{
 							// Queued requests always go before polls; with polling on and an empty
 							// poll map nothing is sent.
+							lock (_queue)
 							if (_queue.Count > 0)
 							{
 								//process next message in output queue...
@@ -750,6 +751,7 @@ namespace Configurator.Editing_Forms
 					OnDataCenterEventOccurred(0, "DataCenter::ProcessResponse - " + exception.ToString());
 				}
 				//set the ready signal for the updated message...
+				lock (_confirm_requests)
 				if (_confirm_requests.ContainsKey(MessageID))
 				{
 					_confirm_requests[MessageID].Set();
@@ -767,10 +769,14 @@ namespace Configurator.Editing_Forms
 				Message msg = new Message(NextID(), offset, count, c.common_name);
 				// Both ConfirmRequest forms wait twice the given timeout, then judge success by
 				// whether this message was answered and by the shared error count.
-				_confirm_requests.Add(msg.ID, new ManualResetEvent(false));
-				_queue.Enqueue(msg);
-				bool answered = _confirm_requests[msg.ID].WaitOne((timeout * 2), false);
-				_confirm_requests.Remove(msg.ID);
+				ManualResetEvent done = new ManualResetEvent(false);
+				lock (_confirm_requests)
+					_confirm_requests.Add(msg.ID, done);
+				lock (_queue)
+					_queue.Enqueue(msg);
+				bool answered = done.WaitOne((timeout * 2), false);
+				lock (_confirm_requests)
+					_confirm_requests.Remove(msg.ID);
 				if (answered && ErrorCount == 0)
 				{
 					return true;
@@ -792,10 +798,14 @@ namespace Configurator.Editing_Forms
 				// signal the second.
 				while (retrycount++ < 2 && !confirmed)
 				{
-					_confirm_requests.Add(msg.ID, new ManualResetEvent(false));
-					_queue.Enqueue(msg);
-					bool answered = _confirm_requests[msg.ID].WaitOne((timeout * 2), false);
-					_confirm_requests.Remove(msg.ID);
+					ManualResetEvent done = new ManualResetEvent(false);
+					lock (_confirm_requests)
+						_confirm_requests.Add(msg.ID, done);
+					lock (_queue)
+						_queue.Enqueue(msg);
+					bool answered = done.WaitOne((timeout * 2), false);
+					lock (_confirm_requests)
+						_confirm_requests.Remove(msg.ID);
 					if (answered && ErrorCount == 0)
 					{
 						confirmed = true;
