@@ -93,7 +93,7 @@ namespace Configurator.Editing_Forms.Generics
                 {
                     // Cells 1-3 hold register, count and storage offset; cell 0 is only the read
                     // label.
-                    tempData.Add(Convert.ToInt16(dgvReads.Rows[ReadNumber].Cells[Index + 1].Value));
+                    tempData.Add(unchecked((short)Convert.ToInt32(dgvReads.Rows[ReadNumber].Cells[Index + 1].Value)));
                 }
 
                 Global.I.PutGenericList(cboInstrument.SelectedIndex, ReadNumber, tempData);
@@ -112,7 +112,7 @@ namespace Configurator.Editing_Forms.Generics
                 // Each read has three values in readData, register, count and storage offset, so
                 // read 2 takes readData[3..5]; this needs CollectInstrumentReadData to have filled
                 // readData before the rows are added.
-                CurrentRow.Cells[1].Value = readData[readIndex * 3];
+                CurrentRow.Cells[1].Value = unchecked((ushort)readData[readIndex * 3]);
                 CurrentRow.Cells[2].Value = readData[readIndex * 3 + 1];
                 CurrentRow.Cells[3].Value = readData[readIndex * 3 + 2];
             }
@@ -151,7 +151,7 @@ namespace Configurator.Editing_Forms.Generics
             for (int readIndex = 0; readIndex < 3; readIndex++)
             {
                 lTempData.Add(Convert.ToInt16(dgvData.Rows[readIndex].Cells[1].Value));
-                lTempData.Add(Convert.ToInt16(dgvData.Rows[readIndex].Cells[2].Value));
+                lTempData.Add(unchecked((short)Convert.ToInt32(dgvData.Rows[readIndex].Cells[2].Value)));
 
                 // The output format word comes before the input one, matching how
                 // dgvData_RowsAdded reads index 2 as output and index 3 as input; swapping these
@@ -236,7 +236,7 @@ namespace Configurator.Editing_Forms.Generics
                 // format, in that order, so row 1 (SP) starts at profileData[4] and its input
                 // format is profileData[7].
                 CurrentRow.Cells[1].Value = profileData[readIndex * 4];
-                CurrentRow.Cells[2].Value = profileData[readIndex * 4 + 1];
+                CurrentRow.Cells[2].Value = unchecked((ushort)profileData[readIndex * 4 + 1]);
 
                 //Input Register Information
                 tempInt = (profileData[readIndex * 4 + 3] & 0xFF00) / 256;
