@@ -60,7 +60,7 @@ namespace Configurator.Special_Tools
                 num2 &= 15;
                 try
                 {
-                    now = new DateTime(0x76c + (Global.I.ActiveDevice.data[this.offset + 1 + (3 * num2)] / 0x100), Global.I.ActiveDevice.data[this.offset + 1 + (3 * num2)] & 0xff, (Global.I.ActiveDevice.data[this.offset + 2 + (3 * num2)] & 0xffff) / 0x800, ((Global.I.ActiveDevice.data[this.offset + 2 + (3 * num2)] & 0xffff) & 0x7c0) / 0x40, Global.I.ActiveDevice.data[this.offset + 2 + (3 * num2)] & 0x3f, 0);
+                    now = new DateTime(0x76c + ((Global.I.ActiveDevice.data[this.offset + 1 + (3 * num2)] & 0xffff) / 0x100), Global.I.ActiveDevice.data[this.offset + 1 + (3 * num2)] & 0xff, (Global.I.ActiveDevice.data[this.offset + 2 + (3 * num2)] & 0xffff) / 0x800, ((Global.I.ActiveDevice.data[this.offset + 2 + (3 * num2)] & 0xffff) & 0x7c0) / 0x40, Global.I.ActiveDevice.data[this.offset + 2 + (3 * num2)] & 0x3f, 0);
                     list.Add(new SFDEntry(now, Global.I.ActiveDevice.data[this.offset + 3 + (3 * num2)]));
                 }
                 catch
