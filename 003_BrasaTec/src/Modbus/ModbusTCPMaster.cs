@@ -94,13 +94,14 @@ namespace Modbus
             {
                 try
                 {
-                    // The timer stops before the read runs inside the constructor call below, so
-                    // elapsed covers connection setup only.
+                    // The timer stops after the read, so elapsed covers the connection and the
+                    // exchange.
+                    ushort[] registers = _master.ReadHoldingRegisters(250, (ushort)Offset, (ushort)Count);
                     _msgtimer.Stop();
                     _rslt = new TransactionResult(
                         code: RX_CODE.success,
                         elapsed: _msgtimer.ElapsedMilliseconds,
-                        registers: _master.ReadHoldingRegisters(250, (ushort)Offset, (ushort)Count),
+                        registers: registers,
                         ErrorText: String.Empty,
                         msgid: MessageID,
                         fun: MBFunctions.READ_HOLDING_REGISTERS,
