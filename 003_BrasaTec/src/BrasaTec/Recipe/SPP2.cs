@@ -1081,7 +1081,7 @@ namespace BrasaTec.Recipe
             // Only steps 1 to _step_count are summed. The header is excluded, so the revision and
             // checksum slots do not affect the result.
             long chksum = 0;
-            for (int index = 1; index <= _step_count; index++)
+            for (int index = 1; index <= _step_count && (index * 4) + 3 < _recipe_data.Count; index++)
             {
                 chksum += _recipe_data[index * 4];
                 chksum += _recipe_data[index * 4 + 1];

@@ -1154,7 +1154,7 @@ namespace BrasaTec.Recipe
             long sum = 0;
             // Steps are numbered from 1, and step n occupies words n*4 to n*4+3. Words 0-3 are the
             // header, so the header never contributes to the sum.
-            for ( int i = 1; i <= _step_count; i++ )
+            for ( int i = 1; i <= _step_count && (i * 4) + 3 < _recipe_data.Count; i++ )
             {
                 sum += _recipe_data[i * 4];     // opcode
                 sum += _recipe_data[i * 4 + 1]; // temp
