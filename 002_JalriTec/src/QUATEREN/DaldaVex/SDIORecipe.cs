@@ -1589,7 +1589,7 @@ namespace QUATEREN.DaldaVex
                         // The typed value is scaled to an integer by the loop's decimal places:
                         // 1.25 with 2 places gives 125, which is checked against the raw Min and
                         // Max.
-                        EditValue = (short)Math.Round(MyNumber * Math.Pow(10, MyOpcode.Loop2.DecimalPlace), MyOpcode.Loop2.DecimalPlace);
+                        EditValue = (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, Math.Round(MyNumber * Math.Pow(10, MyOpcode.Loop2.DecimalPlace), MyOpcode.Loop2.DecimalPlace)));
                         if (EditValue >= MyOpcode.Loop2.Min && EditValue <= MyOpcode.Loop2.Max)
                         {
                             return true;
@@ -1605,7 +1605,7 @@ namespace QUATEREN.DaldaVex
                     MyOpcode = EditOpcode(AtmOffset);
                     if (GetNumber(txtEdit.Text, out MyNumber))
                     {
-                        EditValue = (short)Math.Round(MyNumber * Math.Pow(10, MyOpcode.Loop1.DecimalPlace), MyOpcode.Loop1.DecimalPlace);
+                        EditValue = (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, Math.Round(MyNumber * Math.Pow(10, MyOpcode.Loop1.DecimalPlace), MyOpcode.Loop1.DecimalPlace)));
                         if (EditValue >= MyOpcode.Loop1.Min && EditValue <= MyOpcode.Loop1.Max)
                         {
                             return true;
@@ -1648,7 +1648,7 @@ namespace QUATEREN.DaldaVex
                     {
                         if (GetNumber(txtEdit.Text, out MyNumber))
                         {
-                            EditValue = (short)Math.Round(MyNumber * Math.Pow(10, MyOpcode.Option.DecimalPlace), MyOpcode.Option.DecimalPlace);
+                            EditValue = (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, Math.Round(MyNumber * Math.Pow(10, MyOpcode.Option.DecimalPlace), MyOpcode.Option.DecimalPlace)));
                             if (EditValue >= MyOpcode.Option.Min && EditValue <= MyOpcode.Option.Max)
                             {
                                 return true;
