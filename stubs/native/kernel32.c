@@ -227,8 +227,8 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
     return ret;
 }
 
-/* Returns long, as the project's import declares it; nonzero on success. */
-long WritePrivateProfileString(const char *section, const char *key, const char *value, const char *file)
+/* Returns int, as the project's import declares it; nonzero on success. */
+int WritePrivateProfileString(const char *section, const char *key, const char *value, const char *file)
 {
     ini_t ini;
     int start, end, k, i, last, ok;
