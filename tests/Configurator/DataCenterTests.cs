@@ -63,6 +63,8 @@ namespace Tests.Configurator
 
                     Assert.True(Global.I.DC.ConfirmRequest(500, new List<short> { 4321, -7 }));
                     Assert.Equal(new ushort[] { 4321, 65529 }, readBack());
+                    // A request that nothing answers is not confirmed, though the last exchange went well.
+                    Assert.False(Global.I.DC.ConfirmRequest("no such device", 500, 2, 100));
                 }
             }
             finally

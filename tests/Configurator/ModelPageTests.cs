@@ -91,22 +91,24 @@ namespace Tests.Configurator
 
         // "Generic Mapping Setups" > IP Address Table: IP 3's first octet is typed into its number
         // cell's editor and the edit ended; the dialog writes the row to its five registers (24410..24414).
+        // A port above 32767 keeps its 16 bits.
         [Fact]
         public void IpAddressTableWritesTheEditedCell()
         {
-            Assert.Equal(new ushort[] { 10, 0, 0, 0, 0 }, EditGenericCell(1, "dgvIP", 2, "10", BrasaTec9200.gen_IP_info + 10));
+            Assert.Equal(new ushort[] { 10, 0, 0, 0, 0 }, EditGenericCell(1, "dgvIP", 2, 1, "10", BrasaTec9200.gen_IP_info + 10));
+            Assert.Equal(new ushort[] { 0, 0, 0, 0, 50000 }, EditGenericCell(1, "dgvIP", 0, 5, "50000", BrasaTec9200.gen_IP_info));
         }
 
         // Block Write 1 holds Count 5 and Target 200 (24503, 24504); only its Instrument is edited.
         [Fact]
         public void BlockWriteKeepsCountAndTarget()
         {
-            Assert.Equal(new ushort[] { 3, 0, 0, 5, 200 }, EditGenericCell(2, "dgvWrites", 0, "3", BrasaTec9200.gen_blk_wr, 0, 0, 0, 5, 200));
+            Assert.Equal(new ushort[] { 3, 0, 0, 5, 200 }, EditGenericCell(2, "dgvWrites", 0, 1, "3", BrasaTec9200.gen_blk_wr, 0, 0, 0, 5, 200));
         }
 
-        // Types text into the first number cell of a row of a "Generic Mapping Setups" grid, after any
-        // preset of the registers from reg, and returns the five registers from reg as the stand-in holds them.
-        private ushort[] EditGenericCell(int item, string grid, int row, string text, int reg, params short[] preset)
+        // Types text into a number cell of a row of a "Generic Mapping Setups" grid, after any preset
+        // of the registers from reg, and returns the five registers from reg as the stand-in holds them.
+        private ushort[] EditGenericCell(int item, string grid, int row, int cell, string text, int reg, params short[] preset)
         {
             int port = ChildProcess.FreePort();
             using (ChildProcess.Instrument("--model 9200 --tcp " + port))
@@ -119,7 +121,7 @@ namespace Tests.Configurator
                 Ui.Answering(f =>
                 {
                     DataGridView dgv = Ui.Ctl<DataGridView>(f, grid);
-                    dgv.CurrentCell = dgv.Rows[row].Cells[1];
+                    dgv.CurrentCell = dgv.Rows[row].Cells[cell];
                     dgv.BeginEdit(true);
                     dgv.EditingControl.Text = text;
                     dgv.EndEdit();

@@ -69,7 +69,7 @@ namespace Tests.Configurator
         public void ChannelSelectorWritesTheInstrument()
         {
             List<DataPair> written = null;
-            short[] read = OnStandIn9215(BrasaTec9215.AUTO_cal_seq, new short[] { 2561 }, () =>
+            short[] read = OnStandIn(9215, BrasaTec9215.AUTO_cal_seq, new short[] { 2561 }, () =>
                 written = EditAndOK("35", "0", 5, f => Ui.Ctl<CheckedListBox>(f, "clbItems").SetItemChecked(0, true)));
             Assert.Equal(2561 | 0x100, read[0]);
             Assert.Equal("2502", written.Single().name);
@@ -82,7 +82,7 @@ namespace Tests.Configurator
         public void FlowPresetChoosesDisabledOrCurrentFlow()
         {
             bool[] shown = new bool[2];
-            short[] read = OnStandIn9215(BrasaTec9215.Valve1_PSET0, new short[] { -2, -1 }, () =>
+            short[] read = OnStandIn(9215, BrasaTec9215.Valve1_PSET0, new short[] { -2, -1 }, () =>
             {
                 EditAndOK("36", "0", 1, f => { shown[0] = Ui.Ctl<RadioButton>(f, "rbCurrentFlow").Checked; Ui.Ctl<RadioButton>(f, "rbDisabled").Checked = true; });
                 EditAndOK("36", "0", 2, f => { shown[1] = Ui.Ctl<RadioButton>(f, "rbDisabled").Checked; Ui.Ctl<RadioButton>(f, "rbCurrentFlow").Checked = true; });
@@ -91,13 +91,25 @@ namespace Tests.Configurator
             Assert.Equal(new short[] { -1, -2 }, read);
         }
 
-        // Runs edit connected to the stand-in as a 9215, its registers from first on (and the
+        // 9210 relay setup: relay 1 set to N/A (999) opens on N/A, so OK writes 999 again.
+        [Fact]
+        public void RelaySetToNotApplicableStaysSo()
+        {
+            short[] read = OnStandIn(9210, BrasaTec9210.Relay1_assign, new short[] { 999 }, () =>
+            {
+                Global.I.ActiveDevice.data[BrasaTec9210.product_ID] = 9210;
+                Ui.Answering(f => Ui.Ctl<Button>(f, "OKButton").PerformClick(), () => Global.I.EditMenuItem("14", "0", 0, LoginLevel.administrator));
+            });
+            Assert.Equal(999, read[0]);
+        }
+
+        // Runs edit connected to the stand-in as the model, its registers from first on (and the
         // program's copy) seeded with seeds; returns those registers read back from the stand-in.
-        private static short[] OnStandIn9215(int first, short[] seeds, Action edit)
+        private static short[] OnStandIn(short model, int first, short[] seeds, Action edit)
         {
             int port = ChildProcess.FreePort();
-            Controller c = new Controller(9215) { common_name = "Edit 9215", ip = "127.0.0.1", ethernetPort = port };
-            using (ChildProcess.Instrument("--model 9215 --tcp " + port + string.Concat(seeds.Select((v, i) => " " + (first + i) + "=" + v))))
+            Controller c = new Controller(model) { common_name = "Edit " + model, ip = "127.0.0.1", ethernetPort = port };
+            using (ChildProcess.Instrument("--model " + model + " --tcp " + port + string.Concat(seeds.Select((v, i) => " " + (first + i) + "=" + v))))
             using (new ActiveController(c))
             {
                 Array.Copy(seeds, 0, c.data, first, seeds.Length);
