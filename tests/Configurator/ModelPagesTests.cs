@@ -103,6 +103,24 @@ namespace Tests.Configurator
             Assert.Equal(999, read[0]);
         }
 
+        // 9120 of PVT type 4 (no input 3 row), loop 2: "Positive Output Accumulator" answered Yes
+        // clears that loop's three accumulator words on the stand-in.
+        [Fact]
+        public void PositiveAccumulatorOfLoop2Resets()
+        {
+            short[] read = OnStandIn(9120, BrasaTec9120.PO_acc1P + 3, new short[] { 5, 6, 7 }, () =>
+            {
+                Global.I.ActiveDevice.data[0] = 124;
+                Global.I.ActiveDevice.data[BrasaTec9120.AIB_instA] = 4;
+                Ui.Answering(f =>
+                {
+                    Button yes = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Contains("Yes"));
+                    if (yes != null) yes.PerformClick(); else f.Close();
+                }, () => Global.I.EditMenuItem("5", "1", 18, LoginLevel.administrator));
+            });
+            Assert.Equal(new short[] { 0, 0, 0 }, read);
+        }
+
         // Runs edit connected to the stand-in as the model, its registers from first on (and the
         // program's copy) seeded with seeds; returns those registers read back from the stand-in.
         private static short[] OnStandIn(short model, int first, short[] seeds, Action edit)
