@@ -2,7 +2,7 @@ namespace BrasaTec.Instrument
 {
     /// <summary>
     /// PVT type of the DPVT controllers (register 12); the numbers are those of the PVT type tables in
-    /// BrasaTec9205.3.cs, where 63 is the test mode. dew_pt and mV are other names of dewpoint and
+    /// BrasaTec9205.SetupPages.cs, where 63 is the test mode. dew_pt and mV are other names of dewpoint and
     /// millivolts.
     /// </summary>
     public enum DPVTType : short
