@@ -172,7 +172,7 @@ namespace BrasaTec.Recipe
             {
                 CMath cmath = new CMath();
                 _valve_dp = valve_dp;
-                _recipe_data[1] = (short)cmath.SetBitValues(_recipe_data[1], 6, 8, (short)_valve_dp);	// Valve DECIMAL POINT (16,256)
+                _recipe_data[1] = cmath.SetBitValues(_recipe_data[1], 6, 8, (short)_valve_dp);	// Valve DECIMAL POINT (16,256)
                 // Indexing _opcodes by the code works only because Initialize adds opcodes in code
                 // order up to GTCINQDEL; VLUP_chk, code 113, sits at index 51.
                 _opcodes[SET_VALVE]._atm._dp = _valve_dp; // Valve Setpoint (1280)

@@ -171,7 +171,7 @@ namespace BrasaTec.Recipe
 
                 // change data around
                 CMath cmath = new CMath();
-                _recipe_data[1] = (short)cmath.SetBitValues(_recipe_data[1], 6, 8, (short)_valve_dp);
+                _recipe_data[1] = cmath.SetBitValues(_recipe_data[1], 6, 8, (short)_valve_dp);
                 _opcodes[SET_VALVE]._atm._dp = _valve_dp;
                 _opcodes[SET_VALVE]._temp._dp = _valve_dp;
             }

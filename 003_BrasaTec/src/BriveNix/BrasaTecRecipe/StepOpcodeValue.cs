@@ -171,13 +171,13 @@ namespace BriveNix.BrasaTecRecipe
         {
             // The value is clamped before it is cast to short, so an input beyond the short range
             // clamps instead of wrapping.
-            double Tempshort = Math.Round(AdjustedVal / Factor) - Offset;
-            if (Tempshort < Min)
+            double TempValue = Math.Round(AdjustedVal / Factor) - Offset;
+            if (TempValue < Min)
                 return Min;
-            else if (Tempshort > Max)
+            else if (TempValue > Max)
                 return Max;
             else
-                return (short)Tempshort;
+                return (short)TempValue;
         }
 
         /// <summary>
