@@ -534,8 +534,7 @@ namespace Configurator.Collection
 		public int Request(string deviceID, int offset, int count)
 		{
 			Message outgoing = new Message(NextID(), offset, count, deviceID);
-			lock (_queue)
-				_queue.Enqueue(outgoing);
+			Enqueue(outgoing);
 			return outgoing.ID;
 		}
 		public bool ConfirmRequest(int offset, int count)
@@ -552,21 +551,7 @@ namespace Configurator.Collection
 		}
 		public bool ConfirmRequest(string deviceID, int offset, int count, int timeout)
 		{
-			Message outgoing = new Message(NextID(), offset, count, deviceID);
-			ManualResetEvent done = new ManualResetEvent(false);
-			lock (_confirm_requests)
-				_confirm_requests.Add(outgoing.ID, done);
-			lock (_queue)
-				_queue.Enqueue(outgoing);
-			// The wait is twice the timeout given. Success requires this request's reply to have
-			// been processed before the wait ends.
-			bool answered = done.WaitOne(timeout * 2, false);
-			lock (_confirm_requests)
-				_confirm_requests.Remove(outgoing.ID);
-
-			if (answered && ErrorCount == 0) //confirm timeout may react so fast that response hasn't been processed
-				return true;
-			return false;
+			return SendAndWait(new Message(NextID(), offset, count, deviceID), timeout);
 		}
 		public int Request(int offset, List<short> data)
 		{
@@ -575,8 +560,7 @@ namespace Configurator.Collection
 		public int Request(string deviceID, int offset, List<short> data)
 		{
 			Message outgoing = new Message(NextID(), offset, data, deviceID);
-			lock (_queue)
-				_queue.Enqueue(outgoing);
+			Enqueue(outgoing);
 			return outgoing.ID;
 		}
 		/// <summary>
@@ -589,14 +573,12 @@ namespace Configurator.Collection
 		public int RequestAndRead(string deviceID, int offset, List<short> data)
 		{
 			Message outgoing = new Message(NextID(), offset, data, deviceID);
-			lock (_queue)
-				_queue.Enqueue(outgoing);
+			Enqueue(outgoing);
 
 			// Only the read-back ID is returned. Its reply posts the registers that were just
 			// written into the device data.
 			outgoing = new Message(NextID(), offset, data.Count, deviceID);
-			lock (_queue)
-				_queue.Enqueue(outgoing);
+			Enqueue(outgoing);
 			return outgoing.ID;
 		}
 		public bool ConfirmRequest(int offset, List<short> data)
@@ -619,20 +601,30 @@ namespace Configurator.Collection
 			// The same message and ID are queued up to twice. Each pass adds the ID to
 			// _confirm_requests and then removes it, so the Add never sees a duplicate key.
 			while (count++ < 2 && !ok)
-			{
-				ManualResetEvent done = new ManualResetEvent(false);
-				lock (_confirm_requests)
-					_confirm_requests.Add(outgoing.ID, done);
-				lock (_queue)
-					_queue.Enqueue(outgoing);
-				bool answered = done.WaitOne(timeout * 2, false);
-				lock (_confirm_requests)
-					_confirm_requests.Remove(outgoing.ID);
-
-				if (answered && ErrorCount == 0) //confirm timeout may react so fast that response hasn't been processed
-					ok = true;
-			}
+				ok = SendAndWait(outgoing, timeout);
 			return ok;
+		}
+
+		private void Enqueue(Message outgoing)
+		{
+			lock (_queue)
+				_queue.Enqueue(outgoing);
+		}
+
+		/// <summary>
+		/// Queues outgoing and waits twice the timeout given for its reply. Success requires this
+		/// request's reply to have been processed before the wait ends, with ErrorCount 0.
+		/// </summary>
+		private bool SendAndWait(Message outgoing, int timeout)
+		{
+			ManualResetEvent done = new ManualResetEvent(false);
+			lock (_confirm_requests)
+				_confirm_requests.Add(outgoing.ID, done);
+			Enqueue(outgoing);
+			bool answered = done.WaitOne(timeout * 2, false);
+			lock (_confirm_requests)
+				_confirm_requests.Remove(outgoing.ID);
+			return answered && ErrorCount == 0;
 		}
 
 		#endregion

@@ -766,22 +766,7 @@ namespace Configurator.Editing_Forms
 			{
 				//used to ensure that a request gets a solicited response and allows
 				//allow for non-looping code in our thread to make halting requests...
-				Message msg = new Message(NextID(), offset, count, c.common_name);
-				// Both ConfirmRequest forms wait twice the given timeout, then judge success by
-				// whether this message was answered and by the shared error count.
-				ManualResetEvent done = new ManualResetEvent(false);
-				lock (_confirm_requests)
-					_confirm_requests.Add(msg.ID, done);
-				lock (_queue)
-					_queue.Enqueue(msg);
-				bool answered = done.WaitOne((timeout * 2), false);
-				lock (_confirm_requests)
-					_confirm_requests.Remove(msg.ID);
-				if (answered && ErrorCount == 0)
-				{
-					return true;
-				}
-				return false;
+				return SendAndWait(new Message(NextID(), offset, count, c.common_name), timeout);
 			}
 
 			public bool ConfirmRequest(int offset, List<short> data)
@@ -798,20 +783,26 @@ namespace Configurator.Editing_Forms
 				// signal the second.
 				while (retrycount++ < 2 && !confirmed)
 				{
-					ManualResetEvent done = new ManualResetEvent(false);
-					lock (_confirm_requests)
-						_confirm_requests.Add(msg.ID, done);
-					lock (_queue)
-						_queue.Enqueue(msg);
-					bool answered = done.WaitOne((timeout * 2), false);
-					lock (_confirm_requests)
-						_confirm_requests.Remove(msg.ID);
-					if (answered && ErrorCount == 0)
-					{
-						confirmed = true;
-					}
+					confirmed = SendAndWait(msg, timeout);
 				}
 				return confirmed;
+			}
+
+			/// <summary>
+			/// Both ConfirmRequest forms wait twice the given timeout, then judge success by whether
+			/// this message was answered and by the shared error count.
+			/// </summary>
+			private bool SendAndWait(Message msg, int timeout)
+			{
+				ManualResetEvent done = new ManualResetEvent(false);
+				lock (_confirm_requests)
+					_confirm_requests.Add(msg.ID, done);
+				lock (_queue)
+					_queue.Enqueue(msg);
+				bool answered = done.WaitOne((timeout * 2), false);
+				lock (_confirm_requests)
+					_confirm_requests.Remove(msg.ID);
+				return answered && ErrorCount == 0;
 			}
 
 		}
