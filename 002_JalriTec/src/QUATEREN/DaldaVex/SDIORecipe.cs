@@ -1589,7 +1589,7 @@ namespace QUATEREN.DaldaVex
                         // The typed value is scaled to an integer by the loop's decimal places:
                         // 1.25 with 2 places gives 125, which is checked against the raw Min and
                         // Max.
-                        EditValue = (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, Math.Round(MyNumber * Math.Pow(10, MyOpcode.Loop2.DecimalPlace), MyOpcode.Loop2.DecimalPlace)));
+                        EditValue = ScaledValue(MyNumber, MyOpcode.Loop2.DecimalPlace);
                         if (EditValue >= MyOpcode.Loop2.Min && EditValue <= MyOpcode.Loop2.Max)
                         {
                             return true;
@@ -1605,7 +1605,7 @@ namespace QUATEREN.DaldaVex
                     MyOpcode = EditOpcode(AtmOffset);
                     if (GetNumber(txtEdit.Text, out MyNumber))
                     {
-                        EditValue = (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, Math.Round(MyNumber * Math.Pow(10, MyOpcode.Loop1.DecimalPlace), MyOpcode.Loop1.DecimalPlace)));
+                        EditValue = ScaledValue(MyNumber, MyOpcode.Loop1.DecimalPlace);
                         if (EditValue >= MyOpcode.Loop1.Min && EditValue <= MyOpcode.Loop1.Max)
                         {
                             return true;
@@ -1648,7 +1648,7 @@ namespace QUATEREN.DaldaVex
                     {
                         if (GetNumber(txtEdit.Text, out MyNumber))
                         {
-                            EditValue = (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, Math.Round(MyNumber * Math.Pow(10, MyOpcode.Option.DecimalPlace), MyOpcode.Option.DecimalPlace)));
+                            EditValue = ScaledValue(MyNumber, MyOpcode.Option.DecimalPlace);
                             if (EditValue >= MyOpcode.Option.Min && EditValue <= MyOpcode.Option.Max)
                             {
                                 return true;
@@ -1689,6 +1689,12 @@ namespace QUATEREN.DaldaVex
             // Subtracting the column offset from the tag gives the buffer index of the step's opcode
             // word; its value selects the opcode whose limits apply.
             return _MyRecipe.RecipeInfo.Opcodes[_MyRecipe.RecipeInfo.OpcodeByValue((short)_MyRecipe.RecipeData[(int)txtEdit.Tag - Offset])];
+        }
+        // The typed number scaled to an integer by the decimal places, held within the 16-bit range
+        // before the cast so a value past it cannot wrap into the opcode's limits.
+        private static short ScaledValue(float MyNumber, int DecimalPlace)
+        {
+            return (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, Math.Round(MyNumber * Math.Pow(10, DecimalPlace), DecimalPlace)));
         }
         private bool GetNumber(string Text, out float MyNumber)
         {
