@@ -2381,10 +2381,8 @@ namespace BrasaTec.Instrument
             if (!Configurator.Global.I.PollmapInitialized)
             {
                 StandardMap();
-                _pollmap.Add(Curve_Data);
-                _pollmap.Add(Cus_curves);
-                _pollmap.Add(19200);
-                _pollmap.Add(19300);
+                for (int i = 0; i < 4; i++)
+                    _pollmap.Add(Curve_Data + i * 100);  // the blocks of all five 68-register curves
                 UpdatePollmap();
             }
             return list;

@@ -210,10 +210,8 @@ namespace BrasaTec.Instrument
                     _pollmap.Add(0);  // required for connection verification
                     _pollmap.Add(100);
                     _pollmap.Add(product_ID);  // Not necessary
-                    _pollmap.Add(Curve_Data);
-                    _pollmap.Add(Cus_curves);
-                    _pollmap.Add(19200);
-                    _pollmap.Add(19300);
+                    for (int i = 0; i < 4; i++)
+                        _pollmap.Add(Curve_Data + i * 100);  // the blocks of all five 68-register curves
                     // The program buffer stays polled because a program being edited can lead into
                     // curve entry.
                     _pollmap.Add(programbuffer);  // programmer maps do curve entry if editing a program

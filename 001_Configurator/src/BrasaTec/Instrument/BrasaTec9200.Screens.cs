@@ -406,7 +406,6 @@ namespace BrasaTec.Instrument
 					StandardMap();
 					_pollmap.Add(product_ID);
 				}
-				I.PollmapInitialized = true;
 				UpdatePollmap();
 			}
 			return retVal;

@@ -492,10 +492,8 @@ namespace BrasaTec.Instrument
                     _pollmap.Add(100);
                     _pollmap.Add(IN1_value);
                     _pollmap.Add(product_ID);
-                    _pollmap.Add(Curve_Data);
-                    _pollmap.Add(Cus_curves);
-                    _pollmap.Add(19200);
-                    _pollmap.Add(19300);
+                    for (int i = 0; i < 4; i++)
+                        _pollmap.Add(Curve_Data + i * 100);  // the blocks of all five 68-register curves
                     _pollmap.Add(programbuffer);
                 }
                 UpdatePollmap();
