@@ -121,6 +121,21 @@ namespace Tests.Configurator
             Assert.Equal(new short[] { 0, 0, 0 }, read);
         }
 
+        // 9005 with programmer 2 shown and its quench alarm (115) up: acknowledging it clears that
+        // programmer's alarm and sets its quench hold (offset 98).
+        [Fact]
+        public void AlarmOfTheShownProgrammerIsCleared()
+        {
+            short[] seeds = new short[71];
+            seeds[0] = 115;
+            short[] read = OnStandIn(9005, BrasaTec9005.programmer_offset + 500 + 28, seeds, () =>
+            {
+                Global.I.GetMenuDetails("1", "0");
+                Global.I.ClearProgrammerAlarm();
+            });
+            Assert.Equal(new short[] { 0, 1 }, new[] { read[0], read[70] });
+        }
+
         // Runs edit connected to the stand-in as the model, its registers from first on (and the
         // program's copy) seeded with seeds; returns those registers read back from the stand-in.
         private static short[] OnStandIn(short model, int first, short[] seeds, Action edit)

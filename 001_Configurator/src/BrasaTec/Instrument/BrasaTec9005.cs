@@ -998,20 +998,20 @@ namespace BrasaTec.Instrument
         {
             List<short> w = new List<short>();
             int aloop;
-            switch (Configurator.Global.I.ActiveDevice.data[programmer_offset + 28])
+            switch (Configurator.Global.I.ActiveDevice.data[p_off + 28])
             {
                 case 112:
-                    aloop = Configurator.Global.I.ActiveDevice.data[programmer_offset + 25] / 2048;
-                    if ((aloop > 0) && (Configurator.Global.I.ActiveDevice.data[programmer_offset + 106 + aloop * 4 + 4] == 17) && (Configurator.Global.I.ActiveDevice.data[programmer_offset + 106 + aloop * 4 + 7] > 0))
+                    aloop = Configurator.Global.I.ActiveDevice.data[p_off + 25] / 2048;
+                    if ((aloop > 0) && (Configurator.Global.I.ActiveDevice.data[p_off + 106 + aloop * 4 + 4] == 17) && (Configurator.Global.I.ActiveDevice.data[p_off + 106 + aloop * 4 + 7] > 0))
                     {
-                        w.Add(Configurator.Global.I.ActiveDevice.data[programmer_offset + 106 + aloop * 4 + 7]);
-                        Configurator.Global.I.DC.ConfirmRequest(programmer_offset + 27, w);
+                        w.Add(Configurator.Global.I.ActiveDevice.data[p_off + 106 + aloop * 4 + 7]);
+                        Configurator.Global.I.DC.ConfirmRequest(p_off + 27, w);
                         w.Clear();
                     }
                     break;
                 case 115:
                     w.Add(1);
-                    Configurator.Global.I.DC.ConfirmRequest(programmer_offset + 98, w);
+                    Configurator.Global.I.DC.ConfirmRequest(p_off + 98, w);
                     w.Clear();
                     break;
 
