@@ -121,6 +121,24 @@ namespace Tests.Configurator
             Assert.Equal(new short[] { 0, 0, 0 }, read);
         }
 
+        // 9005 of four vacuum inputs: the relay setpoint page lists input 4's, and programmer 1's
+        // display shows a relay setpoint of -2000 (1000 x log10 torr) as 10 microns.
+        [Fact]
+        public void VacuumRelaySetpointsShowAllFourInputsInTorr()
+        {
+            Controller c = new Controller(9005) { common_name = "Relays 9005", ip = "127.0.0.1" };
+            c.data[BrasaTec9005.RLY_SPA_IN4_ON] = -3000;
+            c.data[BrasaTec9005.programmer_offset + BrasaTec9005.Inst_SU] = (short)global::BrasaTec.Recipe.SPP2Type.TORR;
+            c.data[BrasaTec9005.VAC_enable] = 1;
+            c.data[BrasaTec9005.RLY_SPA_IN1_ON] = -2000;
+            using (new ActiveController(c))
+            {
+                Assert.Equal(1e-3.ToString("e"), Global.I.GetMenuDetails("26", "0")[18].value);
+                Global.I.GetMenuDetails("0", "0");
+                Assert.Equal("A:On:10µm", Global.I.DisplayDataEx().data_ex[1].name);
+            }
+        }
+
         // 9005 with programmer 2 shown and its quench alarm (115) up: acknowledging it clears that
         // programmer's alarm and sets its quench hold (offset 98).
         [Fact]

@@ -2441,7 +2441,7 @@ namespace BrasaTec.Instrument
         {
             List<DataPair> dp = new List<DataPair>();
 
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < 4; i++)
             {
                 // Setpoints are stored as 1000 times log10 of the value; the loop steps 6
                 // registers per input (A/B/C on and off).
@@ -3702,11 +3702,11 @@ namespace BrasaTec.Instrument
 
         private String FormatScaledVacuum(ref short[] data, int mb_addr)
         {
-            double temp = Math.Log10(data[mb_addr] / 1000.0);
+            double temp = Math.Pow(10, data[mb_addr] / 1000.0);
             double scaled = temp * 1000;
             if (scaled < 1)
             {
-                return (Math.Pow(10, temp).ToString("e2") + "t");
+                return (temp.ToString("e2") + "t");
             }
             else if (scaled > 9999)
             {
