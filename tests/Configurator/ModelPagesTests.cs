@@ -121,6 +121,35 @@ namespace Tests.Configurator
             Assert.Equal(new short[] { 0, 0, 0 }, read);
         }
 
+        // 9100: channel 2 of an eight-channel module reads with its own module's status, an alarm
+        // on PV2 or IN2 shows its setpoint at that source's decimal places, and the aux input,
+        // analog output and furnace setup pages poll the blocks of the registers they show.
+        [Fact]
+        public void Pages9100ShowTheirOwnRegisters()
+        {
+            Controller c = new Controller(9100) { common_name = "Pages 9100", ip = "127.0.0.1" };
+            c.data[BrasaTec9100.AIB_COM_STAT1] = 9;
+            c.data[BrasaTec9100.Alarm_setpt] = 1234;
+            c.data[BrasaTec9100.Sec_PV_DP] = 1;
+            c.data[BrasaTec9100.IN2_DP] = 2;
+            c.data[BrasaTec9100.Process_var] = 3;
+            c.data[BrasaTec9100.IN2_value] = 3;
+            using (new ActiveController(c))
+            {
+                Assert.Equal("TC 2", Global.I.GetMenuDetails("3", "0")[2].name);
+                c.data[BrasaTec9100.Alarm_type] = 1 * 8;
+                Assert.Equal("123.4", Global.I.GetMenuDetails("11", "0")[0].value);
+                c.data[BrasaTec9100.Alarm_type] = 4 * 8;
+                Assert.Equal("12.34", Global.I.GetMenuDetails("11", "0")[0].value);
+                foreach (var page in new[] { Tuple.Create("3", BrasaTec9100.AIB_TC1), Tuple.Create("10", 200), Tuple.Create("6", BrasaTec9100.product_ID) })
+                {
+                    Global.I.PollmapInitialized = false;
+                    Global.I.GetMenuDetails(page.Item1, "0");
+                    Assert.Contains(page.Item2, Global.I.DC.Pollmap.Select(m => m.Offset));
+                }
+            }
+        }
+
         // 9005 of four vacuum inputs: the relay setpoint page lists input 4's, and programmer 1's
         // display shows a relay setpoint of -2000 (1000 x log10 torr) as 10 microns.
         [Fact]

@@ -720,7 +720,7 @@ namespace BrasaTec.Instrument
                 res.Add(data[Process_var]);
                 res.Add(data[Setpoint]);
                 res.Add(data[output_percent]);
-                res.Add(data[Sec_auto_man]);
+                res.Add(data[auto_man]);
             }
 
 
@@ -1229,9 +1229,11 @@ namespace BrasaTec.Instrument
                         }
                         else
                         {
-                            if (data[BrasaTec9100.AIB_COM_STAT1 + sel] > 8)
+                            // sel has already moved past this channel's module, so its module is
+                            // sel - 1.
+                            if (data[BrasaTec9100.AIB_COM_STAT1 + sel - 1] > 8)
                             {
-                                res.Add(new DataPair(dummy, _df.ADAMRangeFormat(data[BrasaTec9100.AIB_TC1 + i], (short)(data[BrasaTec9100.AIB_IN_type1 + sel] & 255))));
+                                res.Add(new DataPair(dummy, _df.ADAMRangeFormat(data[BrasaTec9100.AIB_TC1 + i], (short)(data[BrasaTec9100.AIB_IN_type1 + sel - 1] & 255))));
                             }
                             else
                             {
@@ -1242,8 +1244,8 @@ namespace BrasaTec.Instrument
                     break;
             }
 
-            // The aux input screen polls block 2100, which is not listed anywhere else in this
-            // class.
+            // The aux input screen polls the readings, cold junctions, status and types from
+            // AIB_TC1, and block 2100, which is not listed anywhere else in this class.
             if (!Global.I.PollmapInitialized)
             {
                 lock (_pollmap)
@@ -1252,6 +1254,7 @@ namespace BrasaTec.Instrument
                     _pollmap.Add(0);
                     _pollmap.Add(poll_size);
                     _pollmap.Add(700);
+                    _pollmap.Add(BrasaTec9100.AIB_TC1);
                     _pollmap.Add(2100);
                 }
                 UpdatePollmap();
@@ -1616,6 +1619,7 @@ namespace BrasaTec.Instrument
                     _pollmap.Add(300);
                     _pollmap.Add(400);
                     _pollmap.Add(500);
+                    _pollmap.Add(BrasaTec9100.product_ID);
                 }
                 UpdatePollmap();
             }
@@ -1759,6 +1763,7 @@ namespace BrasaTec.Instrument
                 lock (_pollmap)
                 {
                     StandardMap();
+                    _pollmap.Add(200);
                 }
                 UpdatePollmap();
             }
@@ -1811,9 +1816,9 @@ namespace BrasaTec.Instrument
                         return 0;
                     }
                 case 1:     // PV2
-                    if (data[BrasaTec9100.Process_var] > -1 && data[BrasaTec9100.Process_var] < 4)
+                    if (data[BrasaTec9100.Sec_PV_DP] > -1 && data[BrasaTec9100.Sec_PV_DP] < 4)
                     {
-                        return data[BrasaTec9100.Process_var];
+                        return data[BrasaTec9100.Sec_PV_DP];
                     }
                     else
                     {
@@ -1838,9 +1843,9 @@ namespace BrasaTec.Instrument
                         return 0;
                     }
                 case 4: // IN2
-                    if (data[BrasaTec9100.IN2_value] > -1 && data[BrasaTec9100.IN2_value] < 4)
+                    if (data[BrasaTec9100.IN2_DP] > -1 && data[BrasaTec9100.IN2_DP] < 4)
                     {
-                        return data[BrasaTec9100.IN2_value];
+                        return data[BrasaTec9100.IN2_DP];
                     }
                     else
                     {
