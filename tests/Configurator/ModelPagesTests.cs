@@ -183,6 +183,24 @@ namespace Tests.Configurator
             Assert.Equal(new short[] { 0, 1 }, new[] { read[0], read[70] });
         }
 
+        // A combined list edit puts each list's substitute into its own bit field of the word, and
+        // a number edit of bit 0 changes only that bit.
+        [Fact]
+        public void BitFieldEditsKeepTheOtherBits()
+        {
+            List<string> items = new List<string> { "a", "b", "c" };
+            short[] read = OnStandIn(9200, 3000, new short[] { 0x7070, 0x00F0 }, () =>
+            {
+                short[] data = Global.I.ActiveDevice.data;
+                frmEditList list = new frmEditList(ref data, 3000, 0, 4, items, new List<short> { 5, 6, 7 }, 3000, 8, 4, items, new List<short> { 9, 10, 11 });
+                list.CombineData();
+                Ui.Answering(f => { Ui.Ctl<ComboBox>(f, "cbSelect").SelectedIndex = 1; Ui.Ctl<ComboBox>(f, "cbSubSelect").SelectedIndex = 2; Ui.Ctl<Button>(f, "OKButton").PerformClick(); }, () => list.ShowDialog());
+                frmEditNumber bit = new frmEditNumber("Bit 0", 3001, 0, 1, 0, 0);
+                Ui.Answering(f => { Ui.Ctl<NumericUpDown>(f, "Value").Value = 1; Ui.Ctl<Button>(f, "OKButton").PerformClick(); }, () => bit.ShowDialog());
+            });
+            Assert.Equal(new short[] { 0x7B76, 0x00F1 }, read);
+        }
+
         // Runs edit connected to the stand-in as the model, its registers from first on (and the
         // program's copy) seeded with seeds; returns those registers read back from the stand-in.
         private static short[] OnStandIn(short model, int first, short[] seeds, Action edit)

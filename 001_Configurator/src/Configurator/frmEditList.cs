@@ -328,14 +328,12 @@ namespace Configurator
                 v = _m.SetBitValues( _data[_o], _sb, _sb + ( _bc - 1 ), ( short )cbSelect.SelectedIndex );
             }
 
-            // Here v is the whole word, so the range check and subs lookup use the word rather
-            // than the field alone.
+            // Subs are looked up by the selected index, and the substitute takes the field's
+            // place (or the whole word's).
             if( _use_subs ) {
-                if( v > -1 && v <= _sv.Count - 1 ) {
-                    v = _sv[v];
-                } else {
-                    v = _sv[0];
-                }
+                short s = ( short )cbSelect.SelectedIndex;
+                s = ( s > -1 && s <= _sv.Count - 1 ) ? _sv[s] : _sv[0];
+                v = ( _sb == WORDVAL ) ? s : _m.SetBitValues( v, _sb, _sb + ( _bc - 1 ), s );
             }
 
             if( _use_two_lists ) {
@@ -348,11 +346,9 @@ namespace Configurator
                 }
 
                 if( _use_subs2 ) {
-                    if( v > -1 && v <= _sv2.Count - 1 ) {
-                        v = _sv2[v];
-                    } else {
-                        v = _sv2[0];
-                    }
+                    short s = ( short )cbSubSelect.SelectedIndex;
+                    s = ( s > -1 && s <= _sv2.Count - 1 ) ? _sv2[s] : _sv2[0];
+                    v = ( _sb2 == WORDVAL ) ? s : _m.SetBitValues( v, _sb2, _sb2 + ( _bc2 - 1 ), s );
                 }
             }
 
@@ -415,10 +411,17 @@ namespace Configurator
                     }
 
                     if( _use_subs2 ) {
-                        if( d[0] > -1 && d[0] <= _sv2.Count - 1 ) {
-                            d[0] = _sv2[d[0]];
+                        if( _sb2 == WORDVAL ) {
+                            if( d[0] > -1 && d[0] <= _sv2.Count - 1 ) {
+                                d[0] = _sv2[d[0]];
+                            } else {
+                                d[0] = _sv2[0];
+                            }
                         } else {
-                            d[0] = _sv2[0];
+                            // As for the first list: subs2 is looked up by the selected index and
+                            // merged into the original word.
+                            int s = cbSubSelect.SelectedIndex;
+                            d[0] = _m.SetBitValues( _data[_o2], _sb2, _sb2 + ( _bc2 - 1 ), ( s > -1 && s <= _sv2.Count - 1 ) ? _sv2[s] : _sv2[0] );
                         }
                     }
 

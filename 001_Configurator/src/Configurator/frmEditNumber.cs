@@ -363,7 +363,7 @@ namespace Configurator
                             wd = new List<short>();
                             // Only bits _sbit through _ebit are copied from the shifted value into
                             // the current register, so other bits keep their device state.
-                            if (_sbit != -1 && _ebit != 0)
+                            if (_sbit != -1 && _ebit != -1)
                             {
                                 short bit = Global.I.ActiveDevice.data[_idx];
                                 // Shifting the short promotes to int and casts back, so high bits
@@ -409,7 +409,7 @@ namespace Configurator
                                     round + 0.5 / round);
                             }
                             wd = new List<short>();
-                            if (_sbit != -1 && _ebit != 0)
+                            if (_sbit != -1 && _ebit != -1)
                             {
                                 short bit = Global.I.ActiveDevice.data[_idx];
                                 _new_value <<= _sbit;
