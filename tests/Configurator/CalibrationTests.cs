@@ -56,5 +56,30 @@ namespace Tests.Configurator
                 Assert.Equal(96, new ModbusTCPMaster().ReadRegisters(1, 243, 1, "127.0.0.1", port).data[0]);
             }
         }
+
+        // The 9100's full calibration, input 1 range 0 (page 2): the span goes with command 33, 32
+        // above the page's zero command 1, as in user calibration.
+        [Fact]
+        public void FullCalibrationSpanSendsThePagesSpanCommand()
+        {
+            int port = ChildProcess.FreePort();
+            Controller c = new Controller(9100) { common_name = "Cal 9100", ip = "127.0.0.1", ethernetPort = port };
+            int command = -1;
+            using (ChildProcess.Instrument("--model 9100 --tcp " + port + " 240=85"))
+            using (new ActiveController(c))
+            {
+                Global.I.DC.Pollmap.Clear();
+                Global.I.Connect();
+                Ui.Answering(f =>
+                {
+                    Ui.Ctl<Button>(f, "CalNextButton").PerformClick();
+                    Ui.Ctl<NumericUpDown>(f, "CalDataNumeric2").Value = 1.5m;
+                    Ui.Ctl<Button>(f, "CalButton2").PerformClick();
+                    command = new ModbusTCPMaster().ReadRegisters(1, 243, 1, "127.0.0.1", port).data[0];
+                    f.Close();
+                }, () => Global.I.EditMenuItem("13", "0", 1, LoginLevel.uberuser));
+            }
+            Assert.Equal(33, command);
+        }
     }
 }

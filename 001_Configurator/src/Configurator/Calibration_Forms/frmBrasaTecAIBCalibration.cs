@@ -1040,9 +1040,9 @@ namespace Configurator.Calibration_Forms
                         default:
                             temp[0] = Convert.ToSingle(CalDataNumeric2.Value) * 1000f;
                             Buffer.BlockCopy(temp, 0, temp2, 0, 4);
-                            // Span points on full-mode input pages of this device all use command
-                            // 128, unlike the other device, which derives a per-page span command.
-                            Calibrate(temp2[0], temp2[1], 128);
+                            // The span command is _page + 31, 32 above the zero command _page - 1,
+                            // as user mode's 33 + range is 32 above its 1 + range.
+                            Calibrate(temp2[0], temp2[1], (short)(_page + 31));
                             break;
                     }
                 }
