@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Xml.Serialization;
 using BrasaTec.CTMFiles;
 using Xunit;
 
@@ -48,6 +50,27 @@ namespace Tests.BrasaTec
             CTMFile again = new CTMFile();
             Assert.True(again.Open(xml));
             Assert.False(again.IsLegacy());
+        }
+
+        // A layout saved with SaveAs reopens with its points, and a copied trend is a point of its own.
+        [Fact]
+        public void SavedLayoutKeepsItsPointsAndCopies()
+        {
+            string xml = Path.Combine(_dir, "LAYOUT.CTM");
+            CTMPoint p = new CTMPoint { name = "Zone 1", chan = 7, trend_color = Color.Red };
+            CTMFile file = new CTMFile();
+            file.AddTrend(p);
+            Assert.True(file.CopyTrend(0));
+            p.name = "Zone 2";
+            Assert.True(file.SaveAs(xml));
+
+            CTM ctm;
+            using (StreamReader r = new StreamReader(xml))
+                ctm = (CTM)new XmlSerializer(typeof(CTM)).Deserialize(r);
+            Assert.Equal(2, ctm.Trendlines());
+            Assert.Equal(new[] { "Zone 2", "Zone 1" }, new[] { ctm.Point(0).name, ctm.Point(1).name });
+            Assert.Equal(7, ctm.Point(1).chan);
+            Assert.Equal(Color.Red.ToArgb(), ctm.Point(1).trend_color.ToArgb());
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Xml.Serialization;
 
 namespace BrasaTec.CTMFiles
 {
@@ -18,7 +19,13 @@ namespace BrasaTec.CTMFiles
         public float multiplier = D_MULT;
         public string format_string = D_FORMAT_STRING;
 
+		[XmlIgnore]
 		public Color trend_color = D_TREND_COLOR;
+		/// <summary>
+		/// The trend colour as ARGB, the form in which a layout saves it, since Color has no
+		/// settable members.
+		/// </summary>
+		public int trend_argb { get { return trend_color.ToArgb(); } set { trend_color = Color.FromArgb(value); } }
 
 		public int line_style = D_LINE;
 
@@ -72,6 +79,14 @@ namespace BrasaTec.CTMFiles
 	
 		public CTMPoint()
 		{
+		}
+
+		/// <summary>
+		/// A new point with the same values; every field is a value or a string.
+		/// </summary>
+		public CTMPoint Copy()
+		{
+			return (CTMPoint)MemberwiseClone();
 		}
 	}
 }

@@ -15,7 +15,7 @@ namespace BrasaTec.CTMFiles
         public string revision = "1.0.0";
         private const string REVISION = "2.0.0";
         public bool IsLegacy = false;
-        private List<CTMPoint> Points = new List<CTMPoint>();
+        public List<CTMPoint> Points = new List<CTMPoint>();
 
         public CTM()
         {
@@ -321,28 +321,28 @@ namespace BrasaTec.CTMFiles
         }
 
         /// <summary>
-        /// Inserts the same point object, not a copy, so later edits to one entry show in both.
+        /// Inserts a copy of the point, so later edits to one entry do not show in the other.
         /// </summary>
         public bool CopyTrend(int from, int to)
         {
             bool returnValue = false;
 
             if (_ctm.Valid(from) && _ctm.Valid(to)) {
-                CTMPoint p = _ctm.Point(from);
+                CTMPoint p = _ctm.Point(from).Copy();
                 returnValue = _ctm.InsertTrend(p, to);
             }
             return returnValue;
         }
 
         /// <summary>
-        /// Appends the same object reference to the end of the list.
+        /// Appends a copy of the point to the end of the list.
         /// </summary>
         public bool CopyTrend(int from)
         {
             bool returnValue = false;
 
             if (_ctm.Valid(from)) {
-                CTMPoint p = _ctm.Point(from);
+                CTMPoint p = _ctm.Point(from).Copy();
                 returnValue = _ctm.AddTrend(p);
             }
             return returnValue;
