@@ -6,7 +6,8 @@ using Xunit;
 namespace Tests.BrasaTec
 {
     // Recipe opcode tables: an opcode number names a different opcode on the SPP programmers and
-    // on the 9220 vacuum programmer; a step written into a recipe shows by its opcode name.
+    // on the 9220 vacuum programmer; a step written into a recipe shows by its opcode name; a new
+    // vacuum recipe carries its valve decimal places in header word 1.
     public class RecipeOpcodeTests
     {
         [Fact]
@@ -19,6 +20,12 @@ namespace Tests.BrasaTec
             Assert.Equal("RAMPR", vacuum.GetOpcodeData(64)._name);
             Assert.Equal("DELAY", vacuum.GetOpcodeData(81)._name);
             Assert.Equal("NO-OP", spp.GetOpcodeData(99)._name);
+        }
+
+        [Fact]
+        public void NewVacuumRecipeCarriesValveDecimalPlaces()
+        {
+            Assert.Equal(3 << 6, new SPP9220(3).GetRecipe()[1]);
         }
 
         [Fact]

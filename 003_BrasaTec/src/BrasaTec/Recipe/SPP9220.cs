@@ -123,9 +123,8 @@ namespace BrasaTec.Recipe
             {
                 CMath calc = new CMath();
                 this._valve_dp = valve_dp;
-                // Passes word 1 by value to SetBitValues and discards the result. Nothing in the
-                // shown code writes the new bits back into the list.
-                calc.SetBitValues( _recipe_data[1], 6, 8, (short) _valve_dp );
+                // Word 1 of the header carries the valve decimal places in bits 6 to 8.
+                _recipe_data[1] = calc.SetBitValues( _recipe_data[1], 6, 8, (short) _valve_dp );
             }
         }
 
