@@ -719,7 +719,7 @@ namespace Configurator.FileSettings
     }
     /// <summary>
     /// Returns false if the user declines the overwrite or the old file was already gone; in the
-    /// latter case the new file is still written.
+    /// latter case the new file is still written. Saved under its old name (in any case), the file is kept.
     /// </summary>
     public bool SaveDeviceAs(Controller cr, string OldDeviceName)
     {
@@ -732,7 +732,7 @@ namespace Configurator.FileSettings
       {
         if (File.Exists(OldFileName))
         {
-          File.Delete(OldFileName);
+          if (!string.Equals(OldDeviceName, cr.common_name, StringComparison.OrdinalIgnoreCase)) File.Delete(OldFileName);
         }
         else
         {
