@@ -52,7 +52,7 @@ namespace BrasaTec
             _mbsd.MessageDone += new DaldaVex.TransactionComplete(_mbsd_MessageDone);
 
             // The queues are shared with the caller, who adds requests to send and takes replies
-            // from receive.
+            // from receive, each under a lock on that queue.
             _send_messages = send;
             _receive_messages = receive;
 
@@ -116,7 +116,8 @@ namespace BrasaTec
                     // with the next pass.
                     if (_send_messages.Count > 0)
                     {
-                        BrasaTecMessage msg = _send_messages.Dequeue();
+                        BrasaTecMessage msg;
+                        lock (_send_messages) msg = _send_messages.Dequeue();
                         
                         switch (msg.Command)
                         {
@@ -235,7 +236,7 @@ namespace BrasaTec
             // The reply is queued before the gate is reopened, so it is already in the return
             // queue when the next request on this link goes out. Replies are queued on failure as
             // well as success.
-            _receive_messages.Enqueue(sp_result._smsg);
+            lock (_receive_messages) _receive_messages.Enqueue(sp_result._smsg);
             _mre_serial.Set();
         }
 
@@ -266,7 +267,7 @@ namespace BrasaTec
                     _tcp_status.sample_ms.Dequeue();
                 _tcp_status.sample_ms.Enqueue(10000);
             }
-            _receive_messages.Enqueue(sp_result._smsg);
+            lock (_receive_messages) _receive_messages.Enqueue(sp_result._smsg);
             _mre_tcp.Set();
         }
 
@@ -317,7 +318,7 @@ namespace BrasaTec
                     _sd_status.sample_ms.Dequeue();
                 _sd_status.sample_ms.Enqueue(10000);
             }
-            _receive_messages.Enqueue(sp_result._smsg);
+            lock (_receive_messages) _receive_messages.Enqueue(sp_result._smsg);
             _mre_sd.Set();
         }
 
