@@ -189,8 +189,8 @@ namespace Configurator.RecipeEdit
             for (int ii = 0; ii < check_count; ii++)
             {
                 // Items are numbered from 1, so item_text "A" with a count of 3 gives "A 1" to "A
-                // 3".
-                chklb.Items.Add(item_text + " " + (ii + 1).ToString());
+                // 3". Item ii is ticked when bit ii of value is set.
+                chklb.Items.Add(item_text + " " + (ii + 1).ToString(), ((value >> ii) & 1) != 0);
             }
 
             SetValue(value);
@@ -264,7 +264,15 @@ namespace Configurator.RecipeEdit
                         return _value;
                     }
                     return _corresponding_values[cbo.SelectedIndex];
-                // Types with no case here, checklist included, read as 0.
+                case EditType.checklist:
+                    // Each ticked item sets its bit, so items 1 and 3 ticked give 5.
+                    short bits = 0;
+                    foreach (int ii in chklb.CheckedIndices)
+                    {
+                        bits |= (short)(1 << ii);
+                    }
+                    return bits;
+                // Types with no case here read as 0.
                 default:
                     return 0;
             }
