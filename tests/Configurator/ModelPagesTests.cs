@@ -183,12 +183,13 @@ namespace Tests.Configurator
             Assert.Equal(new short[] { 0, 1 }, new[] { read[0], read[70] });
         }
 
-        // A combined list edit puts each list's substitute into its own bit field of the word, and
-        // a number edit of bit 0 changes only that bit.
+        // A combined list edit puts each list's substitute into its own bit field of the word, a
+        // number edit of bit 0 changes only that bit, and one of bits 4-7 opens at their value.
         [Fact]
         public void BitFieldEditsKeepTheOtherBits()
         {
             List<string> items = new List<string> { "a", "b", "c" };
+            decimal opened = -1;
             short[] read = OnStandIn(9200, 3000, new short[] { 0x7070, 0x00F0 }, () =>
             {
                 short[] data = Global.I.ActiveDevice.data;
@@ -197,8 +198,11 @@ namespace Tests.Configurator
                 Ui.Answering(f => { Ui.Ctl<ComboBox>(f, "cbSelect").SelectedIndex = 1; Ui.Ctl<ComboBox>(f, "cbSubSelect").SelectedIndex = 2; Ui.Ctl<Button>(f, "OKButton").PerformClick(); }, () => list.ShowDialog());
                 frmEditNumber bit = new frmEditNumber("Bit 0", 3001, 0, 1, 0, 0);
                 Ui.Answering(f => { Ui.Ctl<NumericUpDown>(f, "Value").Value = 1; Ui.Ctl<Button>(f, "OKButton").PerformClick(); }, () => bit.ShowDialog());
+                frmEditNumber field = new frmEditNumber("Bits 4-7", 3001, 0, 15, 0, 4, 7);
+                Ui.Answering(f => { opened = Ui.Ctl<NumericUpDown>(f, "Value").Value; f.Close(); }, () => field.ShowDialog());
             });
             Assert.Equal(new short[] { 0x7B76, 0x00F1 }, read);
+            Assert.Equal(15, opened);
         }
 
         // Runs edit connected to the stand-in as the model, its registers from first on (and the

@@ -218,6 +218,7 @@ namespace Configurator
                 _ebit = bit;
             }
             _max = max;
+            _original_value = StartValue();
             InitializeComponent();
         }
 
@@ -236,7 +237,22 @@ namespace Configurator
             }
             _max = max;
             _min = min;
+            _original_value = StartValue();
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// The value the bit-field forms open at: the field's current value (or the register's,
+        /// when no bits are set), scaled down by 10^decimal_place.
+        /// </summary>
+        private decimal StartValue()
+        {
+            short v = Global.I.ActiveDevice.data[_idx];
+            if (_sbit != -1)
+            {
+                v = new BrasaTec.CMath().ValueOfBits(v, _sbit, _ebit);
+            }
+            return Convert.ToDecimal(Math.Round(v / Math.Pow(10, _decimal_place), _decimal_place));
         }
 
         /// <summary>
