@@ -141,19 +141,18 @@ namespace Tests.Configurator
                 Assert.Equal("123.4", Global.I.GetMenuDetails("11", "0")[0].value);
                 c.data[BrasaTec9100.Alarm_type] = 4 * 8;
                 Assert.Equal("12.34", Global.I.GetMenuDetails("11", "0")[0].value);
-                foreach (var page in new[] { Tuple.Create("3", BrasaTec9100.AIB_TC1), Tuple.Create("10", 200), Tuple.Create("6", BrasaTec9100.product_ID) })
-                {
-                    Global.I.PollmapInitialized = false;
-                    Global.I.GetMenuDetails(page.Item1, "0");
-                    Assert.Contains(page.Item2, Global.I.DC.Pollmap.Select(m => m.Offset));
-                }
+                Assert.Contains(BrasaTec9100.AIB_TC1, Polled("3"));
+                Assert.Contains(200, Polled("10"));
+                Assert.Contains(BrasaTec9100.product_ID, Polled("6"));
             }
         }
 
-        // 9005 of four vacuum inputs: the relay setpoint page lists input 4's, and programmer 1's
-        // display shows a relay setpoint of -2000 (1000 x log10 torr) as 10 microns.
+        // 9005 of four vacuum inputs: the relay setpoint page lists input 4's, programmer 1's
+        // display shows a relay setpoint of -2000 (1000 x log10 torr) as 10 microns, channel 2 of
+        // an eight-channel module reads with its own module's status, and the aux input and
+        // passcode pages poll the blocks they show.
         [Fact]
-        public void VacuumRelaySetpointsShowAllFourInputsInTorr()
+        public void Pages9005ShowTheirOwnRegisters()
         {
             Controller c = new Controller(9005) { common_name = "Relays 9005", ip = "127.0.0.1" };
             c.data[BrasaTec9005.RLY_SPA_IN4_ON] = -3000;
@@ -165,7 +164,19 @@ namespace Tests.Configurator
                 Assert.Equal(1e-3.ToString("e"), Global.I.GetMenuDetails("26", "0")[18].value);
                 Global.I.GetMenuDetails("0", "0");
                 Assert.Equal("A:On:10µm", Global.I.DisplayDataEx().data_ex[1].name);
+                c.data[BrasaTec9005.AIB_COM_STAT1] = 9;
+                Assert.Equal("TC 2", Global.I.GetMenuDetails("5", "0")[1].name);
+                Assert.Contains(BrasaTec9005.BrasaTec_ai, Polled("5"));
+                Assert.Contains(400, Polled("16"));
             }
+        }
+
+        // The block offsets the active controller's page polls, the page's map rebuilt.
+        private static IEnumerable<int> Polled(string menu)
+        {
+            Global.I.PollmapInitialized = false;
+            Global.I.GetMenuDetails(menu, "0");
+            return Global.I.DC.Pollmap.Select(m => m.Offset);
         }
 
         // 9005 with programmer 2 shown and its quench alarm (115) up: acknowledging it clears that

@@ -1427,9 +1427,10 @@ namespace BrasaTec.Instrument
                         }
                         j++;
                     }
-                    else if (data[BrasaTec_ai_status + j] > 8)
+                    // j has already moved past this channel's module, so its module is j - 1.
+                    else if (data[BrasaTec_ai_status + j - 1] > 8)
                     {
-                        dp.Add(new DataPair(s, _df.ADAMRangeFormat(data[BrasaTec_ai + i], (short)(data[BrasaTec_ai_type + j] & 0xff))));
+                        dp.Add(new DataPair(s, _df.ADAMRangeFormat(data[BrasaTec_ai + i], (short)(data[BrasaTec_ai_type + j - 1] & 0xff))));
                     }
                     else
                     {
@@ -1442,6 +1443,7 @@ namespace BrasaTec.Instrument
                 lock (_pollmap)
                 {
                     StandardMap();
+                    _pollmap.Add(BrasaTec_ai);
                     _pollmap.Add(AIB_CJ_IN1);
                 }
                 UpdatePollmap();
@@ -2188,6 +2190,7 @@ namespace BrasaTec.Instrument
                 lock (_pollmap)
                 {
                     StandardMap();
+                    _pollmap.Add(400);
                 }
                 UpdatePollmap();
             }
