@@ -331,8 +331,7 @@ namespace Configurator
             // Subs are looked up by the selected index, and the substitute takes the field's
             // place (or the whole word's).
             if( _use_subs ) {
-                short s = ( short )cbSelect.SelectedIndex;
-                s = ( s > -1 && s <= _sv.Count - 1 ) ? _sv[s] : _sv[0];
+                short s = Substitute( _sv, cbSelect.SelectedIndex );
                 v = ( _sb == WORDVAL ) ? s : _m.SetBitValues( v, _sb, _sb + ( _bc - 1 ), s );
             }
 
@@ -346,8 +345,7 @@ namespace Configurator
                 }
 
                 if( _use_subs2 ) {
-                    short s = ( short )cbSubSelect.SelectedIndex;
-                    s = ( s > -1 && s <= _sv2.Count - 1 ) ? _sv2[s] : _sv2[0];
+                    short s = Substitute( _sv2, cbSubSelect.SelectedIndex );
                     v = ( _sb2 == WORDVAL ) ? s : _m.SetBitValues( v, _sb2, _sb2 + ( _bc2 - 1 ), s );
                 }
             }
@@ -356,6 +354,14 @@ namespace Configurator
             // Both fields are reported under _o alone; _o2 is not written in this path.
             Global.I.DC.ConfirmRequest( _o, d );
             ret.Add( new Instrument.DataPair( _o.ToString(), d[0].ToString() ) );
+        }
+
+        /// <summary>
+        /// The substitute for a list position; a position outside subs gets the first one.
+        /// </summary>
+        private short Substitute( List<short> subs, int index )
+        {
+            return ( index > -1 && index <= subs.Count - 1 ) ? subs[index] : subs[0];
         }
 
         private void OKButton_Click( object sender, EventArgs e )
@@ -420,8 +426,7 @@ namespace Configurator
                         } else {
                             // As for the first list: subs2 is looked up by the selected index and
                             // merged into the original word.
-                            int s = cbSubSelect.SelectedIndex;
-                            d[0] = _m.SetBitValues( _data[_o2], _sb2, _sb2 + ( _bc2 - 1 ), ( s > -1 && s <= _sv2.Count - 1 ) ? _sv2[s] : _sv2[0] );
+                            d[0] = _m.SetBitValues( _data[_o2], _sb2, _sb2 + ( _bc2 - 1 ), Substitute( _sv2, cbSubSelect.SelectedIndex ) );
                         }
                     }
 
